@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using Tizen.Content.MediaContent;
+using Tizen.NUI.Binding;
+using Tizen.NUI.Components;
+using Tizen.System;
+using SettingWallpaper.Common;
+using SettingWallpaper.Models;
+
+namespace SettingWallpaper.ViewModels
+{
+    internal class AlbumInfoViewModel : ObservableCollection<AlbumDataModel>
+    {
+        public AlbumInfoViewModel()
+        {
+            CreateData();
+        }
+
+        /// <summary>
+        /// Builds one entry per folder from the provider's list. This code assumes that list is not
+        /// null.
+        /// </summary>
+        private void CreateData()
+        {
+            List<Folder> albumList = AlbumDataProvider.AlbumList;
+            foreach (Folder folder in albumList)
+            {
+                AlbumDataModel model = new AlbumDataModel(folder.Name, folder.Id);
+                Add(model);
+            }
+        }
+    }
+}
