@@ -1,0 +1,308 @@
+// Stand-in for the application framework: the lifecycle runs on the host loop (OnPreCreate,
+// OnCreate, OnAppControlReceived with the launch request made of the program's arguments,
+// OnResume; OnPause and OnTerminate at the end). Launch requests and replies are printed.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
+namespace Tizen.Applications
+{
+    public abstract class Application : IDisposable
+    {
+        public static Application Current { get; internal set; }
+
+        private DirectoryInfo directoryInfo;
+
+        public DirectoryInfo DirectoryInfo => directoryInfo ??= new DirectoryInfo(GetType().Assembly.GetName().Name);
+
+        public virtual void Exit()
+        {
+            HostLoop.ExitRequested = true;
+        }
+
+        public void Dispose() { }
+
+        /// <summary>Runs the program on the host loop, reading commands from standard input.</summary>
+        public virtual void Run(string[] args)
+        {
+            HostLoop.RunWithInput((CoreApplication)this, args);
+        }
+    }
+
+    public class DirectoryInfo
+    {
+        private readonly string name;
+
+        internal DirectoryInfo(string assemblyName)
+        {
+            name = assemblyName;
+        }
+
+        /// <summary>The part's res/ folder in the output, ending in "/".</summary>
+        public string Resource => Path.Combine(AppContext.BaseDirectory, "res", name) + "/";
+
+        public string SharedResource => Resource;
+
+        /// <summary>The app's data folder in the device folder, ending in "/".</summary>
+        public string Data
+        {
+            get
+            {
+                string dir = Path.Combine(DeviceFolder.Path, "apps", name, "data");
+                Directory.CreateDirectory(dir);
+                return dir + "/";
+            }
+        }
+
+        public string Cache => Data;
+    }
+
+    public abstract class CoreApplication : Application
+    {
+        static CoreApplication()
+        {
+            HostLoop.OnReset(() => Current = null);
+        }
+
+        public event EventHandler Created;
+        public event EventHandler<AppControlReceivedEventArgs> AppControlReceived;
+
+        protected virtual void OnPreCreate() { }
+
+        protected virtual void OnCreate()
+        {
+            Created?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected virtual void OnAppControlReceived(AppControlReceivedEventArgs e)
+        {
+            AppControlReceived?.Invoke(this, e);
+        }
+
+        protected virtual void OnTerminate() { }
+
+        protected virtual void OnLowMemory(LowMemoryEventArgs e) { }
+
+        protected virtual void OnLocaleChanged(LocaleChangedEventArgs e) { }
+
+        /// <summary>Runs the action on the main loop.</summary>
+        public static void Post(Action runner) => HostLoop.Post(runner);
+
+        internal virtual void Boot(string[] args)
+        {
+            Current = this;
+            OnPreCreate();
+            OnCreate();
+            ReceiveLaunchRequest(HostLoop.ParseRequest(string.Join(" ", args)));
+        }
+
+        internal virtual void Terminate()
+        {
+            OnTerminate();
+        }
+
+        internal void ReceiveLaunchRequest(AppControl request)
+        {
+            OnAppControlReceived(new AppControlReceivedEventArgs(new ReceivedAppControl(request)));
+        }
+    }
+
+    public class LowMemoryEventArgs : EventArgs
+    {
+    }
+
+    public class LocaleChangedEventArgs : EventArgs
+    {
+        public string Locale { get; internal set; }
+    }
+
+    public class AppControlReceivedEventArgs : EventArgs
+    {
+        public AppControlReceivedEventArgs(ReceivedAppControl appControl)
+        {
+            ReceivedAppControl = appControl;
+        }
+
+        public ReceivedAppControl ReceivedAppControl { get; }
+    }
+
+    public enum AppControlReplyResult
+    {
+        AppStarted = 1,
+        Succeeded = 0,
+        Failed = -1,
+        Canceled = -2,
+    }
+
+    public enum AppControlLaunchMode
+    {
+        Single = 0,
+        Group,
+    }
+
+    public delegate void AppControlReplyCallback(AppControl launchRequest, AppControl replyRequest, AppControlReplyResult result);
+
+    public static class AppControlOperations
+    {
+        public const string Default = "http://tizen.org/appcontrol/operation/default";
+        public const string Main = "http://tizen.org/appcontrol/operation/main";
+        public const string Send = "http://tizen.org/appcontrol/operation/send";
+        public const string MultiShare = "http://tizen.org/appcontrol/operation/multi_share";
+        public const string Share = "http://tizen.org/appcontrol/operation/share";
+        public const string View = "http://tizen.org/appcontrol/operation/view";
+        public const string Pick = "http://tizen.org/appcontrol/operation/pick";
+        public const string SettingBluetoothEnable = "http://tizen.org/appcontrol/operation/setting/bt_enable";
+    }
+
+    public class AppControl
+    {
+        private static (AppControl Request, AppControlReplyCallback Callback) waiting;
+
+        static AppControl()
+        {
+            HostLoop.OnReset(() => waiting = default);
+        }
+
+        public AppControl() { }
+
+        public AppControl(bool enableAppStartedResultEvent) { }
+
+        public string ApplicationId { get; set; }
+        public string Operation { get; set; } = AppControlOperations.Default;
+        public string Mime { get; set; }
+        public string Uri { get; set; }
+        public string Category { get; set; }
+        public AppControlLaunchMode LaunchMode { get; set; }
+        public ExtraDataCollection ExtraData { get; } = new ExtraDataCollection();
+
+        internal bool WantsReply { get; set; }
+
+        /// <summary>Sends a launch request: the stand-in prints it.</summary>
+        public static void SendLaunchRequest(AppControl launchRequest) => SendLaunchRequest(launchRequest, null);
+
+        public static void SendLaunchRequest(AppControl launchRequest, AppControlReplyCallback replyCallback)
+        {
+            if (launchRequest == null)
+            {
+                throw new ArgumentNullException(nameof(launchRequest));
+            }
+            if (replyCallback != null)
+            {
+                waiting = (launchRequest, replyCallback);
+            }
+            HostLoop.Print("launch " + launchRequest.Describe() + (replyCallback != null ? " --reply" : ""));
+        }
+
+        /// <summary>The host's `reply` command: answers the last request that asked for one.</summary>
+        internal static void AnswerLastRequest(AppControl reply)
+        {
+            var (request, callback) = waiting;
+            if (callback == null)
+            {
+                throw new HostCommandException("no launch request is waiting for a reply");
+            }
+            waiting = default;
+            callback(request, reply, AppControlReplyResult.Succeeded);
+        }
+
+        internal string Describe()
+        {
+            var words = new List<string> { ApplicationId ?? "(any)" };
+            if (Operation != null && Operation != AppControlOperations.Default)
+            {
+                words.Add("operation=" + Operation);
+            }
+            if (Uri != null)
+            {
+                words.Add("uri=" + Uri);
+            }
+            if (Mime != null)
+            {
+                words.Add("mime=" + Mime);
+            }
+            words.AddRange(ExtraData.Items.Select(kv => kv.Key + "=" + (kv.Value is IEnumerable<string> list && !(kv.Value is string) ? string.Join(",", list) : kv.Value)));
+            return string.Join(" ", words);
+        }
+
+        public class ExtraDataCollection
+        {
+            internal readonly List<KeyValuePair<string, object>> Items = new List<KeyValuePair<string, object>>();
+
+            public int Count => Items.Count;
+
+            public void Add(string key, string value) => Put(key, value);
+
+            public void Add(string key, IEnumerable<string> value) => Put(key, value?.ToList());
+
+            private void Put(string key, object value)
+            {
+                Items.RemoveAll(kv => kv.Key == key);
+                Items.Add(new KeyValuePair<string, object>(key, value));
+            }
+
+            public bool TryGet(string key, out string value)
+            {
+                value = Items.Where(kv => kv.Key == key).Select(kv => kv.Value).FirstOrDefault() as string;
+                return value != null;
+            }
+
+            public bool TryGet(string key, out IEnumerable<string> value)
+            {
+                object found = Items.Where(kv => kv.Key == key).Select(kv => kv.Value).FirstOrDefault();
+                value = found is string s ? new List<string> { s } : found as IEnumerable<string>;
+                return value != null;
+            }
+
+            public T Get<T>(string key) where T : class
+            {
+                object found = Items.Where(kv => kv.Key == key).Select(kv => kv.Value).FirstOrDefault();
+                if (found == null)
+                {
+                    throw new KeyNotFoundException(key);
+                }
+                if (typeof(T) == typeof(IEnumerable<string>) && found is string s)
+                {
+                    return (T)(object)new List<string> { s };
+                }
+                return (T)found;
+            }
+
+            public object Get(string key) => Items.Where(kv => kv.Key == key).Select(kv => kv.Value).FirstOrDefault();
+
+            public bool Remove(string key) => Items.RemoveAll(kv => kv.Key == key) > 0;
+
+            public bool IsCollection(string key) => Get(key) is List<string>;
+        }
+    }
+
+    public class ReceivedAppControl : AppControl
+    {
+        internal ReceivedAppControl(AppControl request)
+        {
+            ApplicationId = request.ApplicationId;
+            Operation = request.Operation;
+            Uri = request.Uri;
+            Mime = request.Mime;
+            IsReplyRequest = request.WantsReply;
+            foreach (var item in request.ExtraData.Items)
+            {
+                ExtraData.Items.Add(item);
+            }
+        }
+
+        public bool IsReplyRequest { get; }
+
+        public string CallerApplicationId { get; internal set; }
+
+        /// <summary>Answers the launch request: the stand-in prints the reply.</summary>
+        public void ReplyToLaunchRequest(AppControl replyRequest, AppControlReplyResult result)
+        {
+            if (!IsReplyRequest)
+            {
+                throw new InvalidOperationException("The launch request did not ask for a reply");
+            }
+            HostLoop.Print("reply " + result + " " + replyRequest.Describe());
+        }
+    }
+}

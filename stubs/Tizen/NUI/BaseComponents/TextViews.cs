@@ -1,0 +1,177 @@
+// Stand-in for the toolkit's text and image views: they keep their text, font and image settings;
+// the screen shows the text (a translatable text in the device's language, through
+// NUIApplication.MultilingualResourceManager) and the image's file.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using Tizen.NUI.Binding;
+
+namespace Tizen.NUI.BaseComponents
+{
+    public class TextLabel : View
+    {
+        public static readonly BindableProperty TextProperty = BindableProperty.Create(nameof(Text), typeof(string), typeof(TextLabel), "");
+        public static readonly BindableProperty TranslatableTextProperty = BindableProperty.Create(nameof(TranslatableText), typeof(string), typeof(TextLabel), null);
+
+        public TextLabel() { }
+
+        public TextLabel(string text)
+        {
+            Text = text;
+        }
+
+        public string Text
+        {
+            get => TranslatableText != null ? Translate(TranslatableText) : (string)GetValue(TextProperty);
+            set => SetValue(TextProperty, value);
+        }
+
+        public string TranslatableText
+        {
+            get => (string)GetValue(TranslatableTextProperty);
+            set => SetValue(TranslatableTextProperty, value);
+        }
+
+        public Color TextColor { get; set; }
+        public float PixelSize { get; set; }
+        public float PointSize { get; set; }
+        public string FontFamily { get; set; }
+        public PropertyMap FontStyle { get; set; }
+        public HorizontalAlignment HorizontalAlignment { get; set; }
+        public VerticalAlignment VerticalAlignment { get; set; }
+        public bool MultiLine { get; set; }
+        public bool Ellipsis { get; set; }
+        public LineWrapMode LineWrapMode { get; set; }
+        public bool EnableMarkup { get; set; }
+        public bool EnableAutoScroll { get; set; }
+        public float LineSpacing { get; set; }
+        public Color TextShadowColor { get; set; }
+        public float FontSizeScale { get; set; } = 1;
+
+        internal override string HostText() => Text;
+
+        /// <summary>A translation id in the device's language, or the id itself where none.</summary>
+        internal static string Translate(string id)
+        {
+            var manager = NUIApplication.MultilingualResourceManager;
+            if (manager == null || string.IsNullOrEmpty(id))
+            {
+                return id;
+            }
+            string text = null;
+            try
+            {
+                text = manager.GetString(id, Tizen.System.SystemSettings.LocaleCulture());
+            }
+            catch (global::System.Resources.MissingManifestResourceException)
+            {
+            }
+            return text ?? id;
+        }
+    }
+
+    public class TextField : View
+    {
+        public static readonly BindableProperty TextProperty = BindableProperty.Create(nameof(Text), typeof(string), typeof(TextField), "",
+            propertyChanged: (b, o, n) => ((TextField)b).TextChanged?.Invoke(b, new TextChangedEventArgs { TextField = (TextField)b }));
+
+        public string Text
+        {
+            get => (string)GetValue(TextProperty);
+            set => SetValue(TextProperty, value);
+        }
+
+        public string PlaceholderText { get; set; }
+        public string TranslatablePlaceholderText { get; set; }
+        public PropertyMap Placeholder { get; set; }
+        public int MaxLength { get; set; } = int.MaxValue;
+        public Color TextColor { get; set; }
+        public Color PlaceholderTextColor { get; set; }
+        public float PixelSize { get; set; }
+        public float PointSize { get; set; }
+        public string FontFamily { get; set; }
+        public PropertyMap FontStyle { get; set; }
+        public HorizontalAlignment HorizontalAlignment { get; set; }
+        public VerticalAlignment VerticalAlignment { get; set; }
+        public bool EnableSelection { get; set; }
+        public bool EnableCursorBlink { get; set; }
+        public Color PrimaryCursorColor { get; set; }
+        public bool Ellipsis { get; set; }
+
+        public event EventHandler<TextChangedEventArgs> TextChanged;
+        public event EventHandler<MaxLengthReachedEventArgs> MaxLengthReached;
+
+        public class TextChangedEventArgs : EventArgs
+        {
+            public TextField TextField { get; set; }
+        }
+
+        public class MaxLengthReachedEventArgs : EventArgs
+        {
+            public TextField TextField { get; set; }
+        }
+
+        /// <summary>The host's `type` command: longer text than MaxLength is cut and reported.</summary>
+        internal void HostType(string text)
+        {
+            if (text.Length > MaxLength)
+            {
+                Text = text.Substring(0, MaxLength);
+                MaxLengthReached?.Invoke(this, new MaxLengthReachedEventArgs { TextField = this });
+                return;
+            }
+            Text = text;
+        }
+
+        internal override string HostText() => string.IsNullOrEmpty(Text) ? (PlaceholderText ?? TextLabel.Translate(TranslatablePlaceholderText)) : Text;
+    }
+
+    public class ImageView : View
+    {
+        public static readonly BindableProperty ResourceUrlProperty = BindableProperty.Create(nameof(ResourceUrl), typeof(string), typeof(ImageView), "");
+
+        public ImageView() { }
+
+        public ImageView(string url)
+        {
+            ResourceUrl = url;
+        }
+
+        public string ResourceUrl
+        {
+            get => (string)GetValue(ResourceUrlProperty);
+            set => SetValue(ResourceUrlProperty, value);
+        }
+
+        public PropertyMap Image { get; set; }
+        public FittingModeType FittingMode { get; set; }
+        public bool PreMultipliedAlpha { get; set; }
+        public Rectangle PixelArea { get; set; }
+        public bool KeepAspectRatio { get; set; }
+        public Size2D DesiredSize { get; set; }
+        public int DesiredWidth { get; set; }
+        public int DesiredHeight { get; set; }
+        public Color Color { get; set; }
+
+        public event EventHandler<ResourceReadyEventArgs> ResourceReady;
+
+        public class ResourceReadyEventArgs : EventArgs
+        {
+        }
+
+        public void SetImage(string url) => ResourceUrl = url;
+
+        /// <summary>Loads the image again; the stand-in only reports it ready.</summary>
+        public void Reload() => ResourceReady?.Invoke(this, new ResourceReadyEventArgs());
+
+        internal override string HostImage() => HostResources.Resolve(ResourceUrl);
+    }
+
+    public enum LineWrapMode
+    {
+        Word,
+        Character,
+        Hyphenation,
+        Mixed,
+    }
+}

@@ -1,0 +1,552 @@
+// Stand-in for the UI toolkit's view tree: parent and children, shown/hidden, on-window, binding
+// context handed to children, touch and key events raised by the host's input commands. There is
+// no renderer and no layout maths: properties keep what the code sets, and a size set through a
+// size, a specification or a resize policy is what is read back.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Tizen.NUI.Binding;
+using Tizen.NUI.BaseComponents;
+
+namespace Tizen.NUI
+{
+    /// <summary>A handle on a toolkit object.</summary>
+    public class BaseHandle : Element, IDisposable
+    {
+        protected internal bool Disposed { get; private set; }
+
+        public void Dispose()
+        {
+            if (!Disposed)
+            {
+                Dispose(DisposeTypes.Explicit);
+            }
+            GC.SuppressFinalize(this);
+        }
+
+        protected virtual void Dispose(DisposeTypes type)
+        {
+            Disposed = true;
+        }
+
+        public bool HasBody() => !Disposed;
+    }
+
+    public class Element : BindableObject
+    {
+    }
+
+    public class Animatable : BaseHandle
+    {
+    }
+
+    /// <summary>Something that holds views: a view or a layer.</summary>
+    public abstract class Container : Animatable
+    {
+        internal readonly List<View> ChildList = new List<View>();
+
+        public List<View> Children => ChildList;
+
+        public uint ChildCount => (uint)ChildList.Count;
+
+        public uint GetChildCount() => ChildCount;
+
+        public View GetChildAt(uint index) => index < ChildList.Count ? ChildList[(int)index] : null;
+
+        public virtual void Add(View child)
+        {
+            if (child == null || child.ParentContainer == this)
+            {
+                return;
+            }
+            child.ParentContainer?.Remove(child);
+            ChildList.Add(child);
+            child.ParentContainer = this;
+            child.InheritedContextChanged(InheritedContextForChildren);
+            if (OnWindowNow)
+            {
+                child.EnterWindow();
+            }
+            OnChildAdded(child);
+        }
+
+        public virtual void Remove(View child)
+        {
+            if (child == null || child.ParentContainer != this)
+            {
+                return;
+            }
+            ChildList.Remove(child);
+            child.ParentContainer = null;
+            if (child.IsOnWindow)
+            {
+                child.LeaveWindow();
+            }
+            OnChildRemoved(child);
+        }
+
+        internal virtual void OnChildAdded(View child) { }
+
+        internal virtual void OnChildRemoved(View child) { }
+
+        internal abstract bool OnWindowNow { get; }
+
+        internal abstract object InheritedContextForChildren { get; }
+
+        public Container GetParent() => this is View v ? v.ParentContainer : null;
+    }
+
+    /// <summary>A window's layer: the root that top-level views are added to.</summary>
+    public class Layer : Container
+    {
+        internal Window Window { get; set; }
+
+        internal override bool OnWindowNow => Window != null && !Window.IsDisposedWindow;
+
+        internal override object InheritedContextForChildren => null;
+
+        public void RaiseToTop() { }
+
+        public void LowerToBottom() { }
+    }
+
+    public class ThemeChangedEventArgs : EventArgs
+    {
+        public string ThemeId { get; internal set; }
+        public string PlatformThemeId { get; internal set; }
+        public bool IsPlatformThemeChanged { get; internal set; }
+    }
+}
+
+namespace Tizen.NUI.BaseComponents
+{
+    using Tizen.NUI.Components;
+
+    public class View : Container, IResourcesProvider
+    {
+        internal Container ParentContainer;
+        private bool onWindow;
+        private bool visible = true;
+        private Size2D size = new Size2D(0, 0);
+
+        public View()
+        {
+            ThemeManager.Register(this);
+        }
+
+        // ---- bindable properties ----
+
+        public static readonly BindableProperty BackgroundColorProperty = BindableProperty.Create(nameof(BackgroundColor), typeof(Color), typeof(View), null);
+        public static readonly BindableProperty BackgroundProperty = BindableProperty.Create(nameof(Background), typeof(PropertyMap), typeof(View), null);
+        public static readonly BindableProperty BackgroundImageProperty = BindableProperty.Create(nameof(BackgroundImage), typeof(string), typeof(View), null);
+        public static readonly BindableProperty IsEnabledProperty = BindableProperty.Create(nameof(IsEnabled), typeof(bool), typeof(View), true,
+            propertyChanged: (b, o, n) => ((View)b).OnEnabled((bool)n));
+        public static readonly BindableProperty OpacityProperty = BindableProperty.Create(nameof(Opacity), typeof(float), typeof(View), 1.0f);
+        public static readonly BindableProperty NameProperty = BindableProperty.Create(nameof(Name), typeof(string), typeof(View), "");
+        public static readonly BindableProperty SizeProperty = BindableProperty.Create(nameof(Size), typeof(Size), typeof(View), null);
+        public static readonly BindableProperty PositionProperty = BindableProperty.Create(nameof(Position), typeof(Position), typeof(View), null);
+
+        public Color BackgroundColor
+        {
+            get => (Color)GetValue(BackgroundColorProperty);
+            set => SetValue(BackgroundColorProperty, value);
+        }
+
+        public PropertyMap Background
+        {
+            get => (PropertyMap)GetValue(BackgroundProperty);
+            set => SetValue(BackgroundProperty, value);
+        }
+
+        public string BackgroundImage
+        {
+            get => (string)GetValue(BackgroundImageProperty);
+            set => SetValue(BackgroundImageProperty, value);
+        }
+
+        public bool IsEnabled
+        {
+            get => (bool)GetValue(IsEnabledProperty);
+            set => SetValue(IsEnabledProperty, value);
+        }
+
+        public float Opacity
+        {
+            get => (float)GetValue(OpacityProperty);
+            set => SetValue(OpacityProperty, value);
+        }
+
+        public string Name
+        {
+            get => (string)GetValue(NameProperty);
+            set => SetValue(NameProperty, value);
+        }
+
+        internal virtual void OnEnabled(bool enabled) { }
+
+        // ---- size and place: kept as set ----
+
+        public Size2D Size2D
+        {
+            get => new Size2D(size.Width, size.Height);
+            set
+            {
+                size = value == null ? new Size2D(0, 0) : new Size2D(value.Width, value.Height);
+                widthSpecification = size.Width;
+                heightSpecification = size.Height;
+                OnSizeSet();
+            }
+        }
+
+        public Size Size
+        {
+            get => new Size(size.Width, size.Height);
+            set => Size2D = value;
+        }
+
+        public float SizeWidth
+        {
+            get => size.Width;
+            set
+            {
+                size.Width = (int)value;
+                widthSpecification = (int)value;
+                OnSizeSet();
+            }
+        }
+
+        public float SizeHeight
+        {
+            get => size.Height;
+            set
+            {
+                size.Height = (int)value;
+                heightSpecification = (int)value;
+                OnSizeSet();
+            }
+        }
+
+        private int widthSpecification;
+        private int heightSpecification;
+
+        /// <summary>A size in pixels, or LayoutParamPolicies.MatchParent / WrapContent.</summary>
+        public int WidthSpecification
+        {
+            get => widthSpecification;
+            set
+            {
+                widthSpecification = value;
+                if (value >= 0)
+                {
+                    size.Width = value;
+                    OnSizeSet();
+                }
+            }
+        }
+
+        public int HeightSpecification
+        {
+            get => heightSpecification;
+            set
+            {
+                heightSpecification = value;
+                if (value >= 0)
+                {
+                    size.Height = value;
+                    OnSizeSet();
+                }
+            }
+        }
+
+        internal virtual void OnSizeSet() { }
+
+        public Size NaturalSize => Size;
+        public Size2D NaturalSize2D => Size2D;
+        public Size2D MinimumSize { get; set; }
+        public Size2D MaximumSize { get; set; }
+        public ResizePolicyType WidthResizePolicy { get; set; }
+        public ResizePolicyType HeightResizePolicy { get; set; }
+        public Vector3 SizeModeFactor { get; set; }
+
+        private Position position = new Position(0, 0);
+
+        public Position Position
+        {
+            get => new Position(position.X, position.Y, position.Z);
+            set => position = value == null ? new Position(0, 0) : new Position(value.X, value.Y, value.Z);
+        }
+
+        public Position2D Position2D
+        {
+            get => new Position2D((int)position.X, (int)position.Y);
+            set => position = value == null ? new Position(0, 0) : new Position(value.X, value.Y);
+        }
+
+        public float PositionX
+        {
+            get => position.X;
+            set => position.X = value;
+        }
+
+        public float PositionY
+        {
+            get => position.Y;
+            set => position.Y = value;
+        }
+
+        public Position ScreenPosition
+        {
+            get
+            {
+                float x = 0, y = 0;
+                for (View v = this; v != null; v = v.ParentContainer as View)
+                {
+                    x += v.position.X;
+                    y += v.position.Y;
+                }
+                return new Position(x, y);
+            }
+        }
+
+        public Position CurrentPosition => Position;
+        public Size CurrentSize => Size;
+        public bool PositionUsesPivotPoint { get; set; } = true;
+        public Position ParentOrigin { get; set; }
+        public Position PivotPoint { get; set; }
+        public float Scale { get; set; } = 1;
+        public Rotation Orientation { get; set; }
+
+        // ---- looks: kept as set ----
+
+        public Vector4 CornerRadius { get; set; }
+        public VisualTransformPolicyType CornerRadiusPolicy { get; set; }
+        public float BorderlineWidth { get; set; }
+        public Color BorderlineColor { get; set; }
+        public float BorderlineOffset { get; set; }
+        public Shadow BoxShadow { get; set; }
+        public Extents Padding { get; set; }
+        public Extents Margin { get; set; }
+        public LayoutItem Layout { get; set; }
+        public bool ThemeChangeSensitive { get; set; }
+        public bool Focusable { get; set; }
+        public bool FocusableInTouch { get; set; }
+        public bool Sensitive { get; set; } = true;
+        public bool DispatchParentTouchEvents { get; set; } = true;
+        public bool DispatchTouchEvents { get; set; } = true;
+        public bool AllowOnlyOwnTouch { get; set; }
+        public bool InheritLayoutDirection { get; set; }
+        public ClippingModeType ClippingMode { get; set; }
+        public bool ExcludeLayouting { get; set; }
+        public string StyleName { get; set; }
+        public string AccessibilityName { get; set; }
+        public bool AccessibilityHighlightable { get; set; }
+        public int SiblingOrder { get; set; }
+        public object UserData { get; set; }
+
+        public void RaiseToTop()
+        {
+            if (ParentContainer != null)
+            {
+                ParentContainer.ChildList.Remove(this);
+                ParentContainer.ChildList.Add(this);
+            }
+        }
+
+        public void LowerToBottom()
+        {
+            if (ParentContainer != null)
+            {
+                ParentContainer.ChildList.Remove(this);
+                ParentContainer.ChildList.Insert(0, this);
+            }
+        }
+
+        public void RaiseAbove(View target) => RaiseToTop();
+
+        public void Unparent() => ParentContainer?.Remove(this);
+
+        // ---- shown and on-window ----
+
+        public bool Visibility => visible;
+
+        public void Show() => SetVisible(true);
+
+        public void Hide() => SetVisible(false);
+
+        private void SetVisible(bool value)
+        {
+            if (visible != value)
+            {
+                visible = value;
+                VisibilityChanged?.Invoke(this, new VisibilityChangedEventArgs { Visibility = value, Type = VisibilityChangeType.SELF });
+            }
+        }
+
+        public bool IsOnWindow => onWindow;
+
+        internal override bool OnWindowNow => onWindow;
+
+        internal void EnterWindow()
+        {
+            onWindow = true;
+            foreach (var child in ChildList.ToList())
+            {
+                child.EnterWindow();
+            }
+            AddedToWindow?.Invoke(this, EventArgs.Empty);
+        }
+
+        internal void LeaveWindow()
+        {
+            onWindow = false;
+            foreach (var child in ChildList.ToList())
+            {
+                child.LeaveWindow();
+            }
+            RemovedFromWindow?.Invoke(this, EventArgs.Empty);
+        }
+
+        public event EventHandler AddedToWindow;
+        public event EventHandler RemovedFromWindow;
+        public event EventHandler<VisibilityChangedEventArgs> VisibilityChanged;
+        public event EventHandler Relayout;
+
+        public class VisibilityChangedEventArgs : EventArgs
+        {
+            public View View { get; internal set; }
+            public bool Visibility { get; internal set; }
+            public VisibilityChangeType Type { get; internal set; }
+        }
+
+        /// <summary>The children the screen shows under this view.</summary>
+        internal virtual IEnumerable<View> ShownChildren() => ChildList;
+
+        internal override object InheritedContextForChildren => BindingContext;
+
+        internal override object InheritedContext() => ParentContainer is View parent ? parent.BindingContext : null;
+
+        internal override IEnumerable<BindableObject> ContextChildren() => ChildList;
+
+        // ---- input ----
+
+        public event EventHandlerWithReturnType<object, TouchEventArgs, bool> TouchEvent;
+        public event EventHandlerWithReturnType<object, KeyEventArgs, bool> KeyEvent;
+        public event EventHandler BackKeyPressed;
+
+        public class TouchEventArgs : EventArgs
+        {
+            public Touch Touch { get; set; }
+        }
+
+        public class KeyEventArgs : EventArgs
+        {
+            public Key Key { get; set; }
+        }
+
+        internal bool HasTouchHandlers => TouchEvent != null;
+
+        internal bool HasBackHandlers => BackKeyPressed != null;
+
+        internal bool RaiseTouch(PointStateType state)
+        {
+            bool consumed = false;
+            if (TouchEvent != null)
+            {
+                var e = new TouchEventArgs { Touch = new Touch(state, ScreenPosition) };
+                foreach (EventHandlerWithReturnType<object, TouchEventArgs, bool> handler in TouchEvent.GetInvocationList())
+                {
+                    consumed |= handler(this, e);
+                }
+            }
+            return consumed;
+        }
+
+        internal bool RaiseKey(Key key) => KeyEvent?.Invoke(this, new KeyEventArgs { Key = key }) ?? false;
+
+        internal void RaiseBackKey() => BackKeyPressed?.Invoke(this, EventArgs.Empty);
+
+        /// <summary>The toolkit's own touch behaviour (a button's press and click, an item's
+        /// selection); true when the view takes the touch.</summary>
+        internal virtual bool OnHostTouch(PointStateType state) => false;
+
+        // ---- theme ----
+
+        protected virtual void OnThemeChanged(object sender, ThemeChangedEventArgs e) { }
+
+        internal void ThemeChangedByHost(ThemeChangedEventArgs e)
+        {
+            if (ThemeChangeSensitive && !Disposed)
+            {
+                OnThemeChanged(this, e);
+            }
+        }
+
+        // ---- the screen ----
+
+        /// <summary>The text the screen shows for this view, if any.</summary>
+        internal virtual string HostText() => null;
+
+        /// <summary>One line of the screen: type, name, text, image and state.</summary>
+        internal virtual string Describe()
+        {
+            var parts = new List<string> { GetType().Name };
+            if (!string.IsNullOrEmpty(Name))
+            {
+                parts[0] += "(" + Name + ")";
+            }
+            string text = HostText();
+            if (text != null)
+            {
+                parts.Add("\"" + text.Replace("\n", "\\n") + "\"");
+            }
+            string image = HostImage();
+            if (!string.IsNullOrEmpty(image))
+            {
+                parts.Add("image=" + image + (HostResources.Exists(image) ? "" : " (missing)"));
+            }
+            parts.AddRange(HostState());
+            return string.Join(" ", parts);
+        }
+
+        internal virtual string HostImage() => HostResources.Resolve(BackgroundImage);
+
+        internal virtual IEnumerable<string> HostState()
+        {
+            if (!IsEnabled)
+            {
+                yield return "[disabled]";
+            }
+            if (Opacity < 1)
+            {
+                yield return "[opacity " + Opacity.ToString("0.##", global::System.Globalization.CultureInfo.InvariantCulture) + "]";
+            }
+        }
+
+        protected override void Dispose(DisposeTypes type)
+        {
+            if (Disposed)
+            {
+                return;
+            }
+            ParentContainer?.Remove(this);
+            ThemeManager.Unregister(this);
+            base.Dispose(type);
+        }
+    }
+
+    public interface IResourcesProvider
+    {
+    }
+
+    public enum VisibilityChangeType
+    {
+        SELF,
+        PARENT,
+    }
+
+    public enum VisualTransformPolicyType
+    {
+        Relative,
+        Absolute,
+    }
+}

@@ -1,0 +1,466 @@
+// Stand-in for the UI toolkit's data binding: bindable properties with defaults, default-value
+// creators and change callbacks; bindings by property path against the BindingContext (which
+// children inherit), following INotifyPropertyChanged, and writing back for TwoWay bindings.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Input;
+
+namespace Tizen.NUI.Binding
+{
+    public enum BindingMode
+    {
+        Default,
+        TwoWay,
+        OneWay,
+        OneWayToSource,
+        OneTime,
+    }
+
+    public sealed class BindableProperty
+    {
+        public delegate void BindingPropertyChangedDelegate(BindableObject bindable, object oldValue, object newValue);
+        public delegate void BindingPropertyChangingDelegate(BindableObject bindable, object oldValue, object newValue);
+        public delegate bool ValidateValueDelegate(BindableObject bindable, object value);
+        public delegate object CoerceValueDelegate(BindableObject bindable, object value);
+        public delegate object CreateDefaultValueDelegate(BindableObject bindable);
+
+        public string PropertyName { get; private set; }
+        public Type ReturnType { get; private set; }
+        public Type DeclaringType { get; private set; }
+        public object DefaultValue { get; private set; }
+        public BindingMode DefaultBindingMode { get; private set; }
+
+        internal BindingPropertyChangedDelegate PropertyChanged;
+        internal BindingPropertyChangingDelegate PropertyChanging;
+        internal ValidateValueDelegate ValidateValue;
+        internal CoerceValueDelegate CoerceValue;
+        internal CreateDefaultValueDelegate DefaultValueCreator;
+
+        public static BindableProperty Create(string propertyName, Type returnType, Type declaringType, object defaultValue = null,
+            BindingMode defaultBindingMode = BindingMode.OneWay, ValidateValueDelegate validateValue = null,
+            BindingPropertyChangedDelegate propertyChanged = null, BindingPropertyChangingDelegate propertyChanging = null,
+            CoerceValueDelegate coerceValue = null, CreateDefaultValueDelegate defaultValueCreator = null)
+        {
+            if (defaultValue == null && returnType.IsValueType && defaultValueCreator == null)
+            {
+                defaultValue = Activator.CreateInstance(returnType);
+            }
+            return new BindableProperty
+            {
+                PropertyName = propertyName,
+                ReturnType = returnType,
+                DeclaringType = declaringType,
+                DefaultValue = defaultValue,
+                DefaultBindingMode = defaultBindingMode,
+                ValidateValue = validateValue,
+                PropertyChanged = propertyChanged,
+                PropertyChanging = propertyChanging,
+                CoerceValue = coerceValue,
+                DefaultValueCreator = defaultValueCreator,
+            };
+        }
+
+        public static BindableProperty CreateAttached(string propertyName, Type returnType, Type declaringType, object defaultValue = null,
+            BindingMode defaultBindingMode = BindingMode.OneWay, ValidateValueDelegate validateValue = null,
+            BindingPropertyChangedDelegate propertyChanged = null, BindingPropertyChangingDelegate propertyChanging = null,
+            CoerceValueDelegate coerceValue = null, CreateDefaultValueDelegate defaultValueCreator = null)
+        {
+            return Create(propertyName, returnType, declaringType, defaultValue, defaultBindingMode, validateValue, propertyChanged, propertyChanging, coerceValue, defaultValueCreator);
+        }
+    }
+
+    public abstract class BindingBase
+    {
+        public BindingMode Mode { get; set; }
+    }
+
+    public class Binding : BindingBase
+    {
+        public string Path { get; set; }
+        public object Source { get; set; }
+        public IValueConverter Converter { get; set; }
+        public object ConverterParameter { get; set; }
+
+        public Binding() { }
+
+        public Binding(string path, BindingMode mode = BindingMode.Default, IValueConverter converter = null, object converterParameter = null, string stringFormat = null, object source = null)
+        {
+            Path = path;
+            Mode = mode;
+            Converter = converter;
+            ConverterParameter = converterParameter;
+            Source = source;
+        }
+    }
+
+    public interface IValueConverter
+    {
+        object Convert(object value, Type targetType, object parameter, global::System.Globalization.CultureInfo culture);
+        object ConvertBack(object value, Type targetType, object parameter, global::System.Globalization.CultureInfo culture);
+    }
+
+    public abstract class BindableObject : INotifyPropertyChanged
+    {
+        private readonly Dictionary<BindableProperty, object> values = new Dictionary<BindableProperty, object>();
+        private readonly Dictionary<BindableProperty, Applied> bindings = new Dictionary<BindableProperty, Applied>();
+        private object bindingContext;
+        private bool contextSetHere;
+        private int writingFromSource;
+
+        private class Applied
+        {
+            public Binding Binding;
+            public INotifyPropertyChanged Source;
+            public PropertyChangedEventHandler Handler;
+        }
+
+        public static readonly BindableProperty BindingContextProperty = BindableProperty.Create(nameof(BindingContext), typeof(object), typeof(BindableObject));
+
+        public event PropertyChangedEventHandler PropertyChanged;
+        public event EventHandler BindingContextChanged;
+
+        public object BindingContext
+        {
+            get => bindingContext;
+            set
+            {
+                contextSetHere = value != null;
+                ChangeContext(value);
+                if (!contextSetHere)
+                {
+                    InheritedContextChanged(InheritedContext());
+                }
+            }
+        }
+
+        /// <summary>What a child takes when its own context is not set: the parent's.</summary>
+        internal virtual object InheritedContext() => null;
+
+        /// <summary>The bindable children that inherit this object's context.</summary>
+        internal virtual IEnumerable<BindableObject> ContextChildren() => Enumerable.Empty<BindableObject>();
+
+        internal void InheritedContextChanged(object context)
+        {
+            if (!contextSetHere)
+            {
+                ChangeContext(context);
+            }
+        }
+
+        private void ChangeContext(object value)
+        {
+            if (ReferenceEquals(bindingContext, value))
+            {
+                return;
+            }
+            bindingContext = value;
+            foreach (var property in bindings.Keys.ToList())
+            {
+                Apply(property);
+            }
+            OnBindingContextChanged();
+            BindingContextChanged?.Invoke(this, EventArgs.Empty);
+            foreach (var child in ContextChildren().ToList())
+            {
+                child.InheritedContextChanged(value);
+            }
+        }
+
+        protected virtual void OnBindingContextChanged() { }
+
+        public object GetValue(BindableProperty property)
+        {
+            if (values.TryGetValue(property, out object value))
+            {
+                return value;
+            }
+            return property.DefaultValueCreator != null ? property.DefaultValueCreator(this) : property.DefaultValue;
+        }
+
+        public void SetValue(BindableProperty property, object value)
+        {
+            SetValueCore(property, value);
+            if (writingFromSource == 0 && bindings.TryGetValue(property, out var applied))
+            {
+                var mode = applied.Binding.Mode == BindingMode.Default ? property.DefaultBindingMode : applied.Binding.Mode;
+                if (mode == BindingMode.TwoWay || mode == BindingMode.OneWayToSource)
+                {
+                    WriteBack(applied, value);
+                }
+            }
+        }
+
+        public void ClearValue(BindableProperty property)
+        {
+            object old = GetValue(property);
+            values.Remove(property);
+            object now = GetValue(property);
+            if (!Equals(old, now))
+            {
+                Changed(property, old, now);
+            }
+        }
+
+        public bool IsSet(BindableProperty property) => values.ContainsKey(property);
+
+        private void SetValueCore(BindableProperty property, object value)
+        {
+            if (property.CoerceValue != null)
+            {
+                value = property.CoerceValue(this, value);
+            }
+            if (property.ValidateValue != null && !property.ValidateValue(this, value))
+            {
+                throw new ArgumentException("Value is not valid for " + property.PropertyName);
+            }
+            object old = GetValue(property);
+            if (Equals(old, value) && values.ContainsKey(property))
+            {
+                return;
+            }
+            property.PropertyChanging?.Invoke(this, old, value);
+            values[property] = value;
+            if (!Equals(old, value))
+            {
+                Changed(property, old, value);
+            }
+        }
+
+        private void Changed(BindableProperty property, object old, object value)
+        {
+            property.PropertyChanged?.Invoke(this, old, value);
+            OnPropertyChanged(property.PropertyName);
+        }
+
+        protected virtual void OnPropertyChanged(string propertyName = null)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        public void SetBinding(BindableProperty targetProperty, BindingBase binding)
+        {
+            RemoveBinding(targetProperty);
+            var applied = new Applied { Binding = (Binding)binding };
+            bindings[targetProperty] = applied;
+            Apply(targetProperty);
+        }
+
+        public void RemoveBinding(BindableProperty property)
+        {
+            if (bindings.TryGetValue(property, out var applied))
+            {
+                if (applied.Source != null)
+                {
+                    applied.Source.PropertyChanged -= applied.Handler;
+                }
+                bindings.Remove(property);
+            }
+        }
+
+        private void Apply(BindableProperty property)
+        {
+            var applied = bindings[property];
+            if (applied.Source != null)
+            {
+                applied.Source.PropertyChanged -= applied.Handler;
+                applied.Source = null;
+            }
+            object source = applied.Binding.Source ?? bindingContext;
+            string path = applied.Binding.Path ?? "";
+            string first = path.Split('.')[0];
+            if (source is INotifyPropertyChanged notifying)
+            {
+                applied.Source = notifying;
+                applied.Handler = (s, e) =>
+                {
+                    if (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == first)
+                    {
+                        Transfer(property, applied);
+                    }
+                };
+                notifying.PropertyChanged += applied.Handler;
+            }
+            Transfer(property, applied);
+        }
+
+        private void Transfer(BindableProperty property, Applied applied)
+        {
+            var mode = applied.Binding.Mode == BindingMode.Default ? property.DefaultBindingMode : applied.Binding.Mode;
+            if (mode == BindingMode.OneWayToSource)
+            {
+                return;
+            }
+            object source = applied.Binding.Source ?? bindingContext;
+            writingFromSource++;
+            try
+            {
+                if (TryRead(source, applied.Binding.Path, out object value))
+                {
+                    if (applied.Binding.Converter != null)
+                    {
+                        value = applied.Binding.Converter.Convert(value, property.ReturnType, applied.Binding.ConverterParameter, global::System.Globalization.CultureInfo.CurrentCulture);
+                    }
+                    SetValueCore(property, Convert(value, property.ReturnType));
+                }
+                else
+                {
+                    ClearValue(property);
+                }
+            }
+            finally
+            {
+                writingFromSource--;
+            }
+        }
+
+        private static bool TryRead(object source, string path, out object value)
+        {
+            value = source;
+            if (source == null)
+            {
+                return false;
+            }
+            if (string.IsNullOrEmpty(path) || path == ".")
+            {
+                return true;
+            }
+            foreach (string part in path.Split('.'))
+            {
+                if (value == null)
+                {
+                    return false;
+                }
+                var info = value.GetType().GetProperty(part, BindingFlags.Public | BindingFlags.Instance);
+                if (info == null || !info.CanRead)
+                {
+                    return false;
+                }
+                value = info.GetValue(value);
+            }
+            return true;
+        }
+
+        private static void WriteBack(Applied applied, object value)
+        {
+            object target = applied.Binding.Source ?? (applied.Source as object);
+            if (target == null)
+            {
+                return;
+            }
+            string[] parts = applied.Binding.Path.Split('.');
+            for (int i = 0; i < parts.Length - 1 && target != null; i++)
+            {
+                target = target.GetType().GetProperty(parts[i])?.GetValue(target);
+            }
+            var info = target?.GetType().GetProperty(parts[parts.Length - 1], BindingFlags.Public | BindingFlags.Instance);
+            if (info != null && info.CanWrite)
+            {
+                info.SetValue(target, Convert(value, info.PropertyType));
+            }
+        }
+
+        private static object Convert(object value, Type type)
+        {
+            if (value == null || type == typeof(object) || type.IsInstanceOfType(value))
+            {
+                return value;
+            }
+            if (type == typeof(string))
+            {
+                return value.ToString();
+            }
+            try
+            {
+                return global::System.Convert.ChangeType(value, Nullable.GetUnderlyingType(type) ?? type, global::System.Globalization.CultureInfo.InvariantCulture);
+            }
+            catch (Exception)
+            {
+                return value;
+            }
+        }
+    }
+
+    public static class BindableObjectExtensions
+    {
+        public static void SetBinding(this BindableObject self, BindableProperty targetProperty, string path)
+        {
+            self.SetBinding(targetProperty, new Binding(path));
+        }
+
+        public static void SetBinding(this BindableObject self, BindableProperty targetProperty, string path, BindingMode mode)
+        {
+            self.SetBinding(targetProperty, new Binding(path, mode));
+        }
+    }
+
+    public class Command : ICommand
+    {
+        private readonly Action<object> execute;
+        private readonly Func<object, bool> canExecute;
+
+        public event EventHandler CanExecuteChanged;
+
+        public Command(Action<object> execute, Func<object, bool> canExecute = null)
+        {
+            this.execute = execute ?? throw new ArgumentNullException(nameof(execute));
+            this.canExecute = canExecute;
+        }
+
+        public Command(Action execute, Func<bool> canExecute = null)
+            : this(o => execute(), canExecute == null ? (Func<object, bool>)null : o => canExecute())
+        {
+            if (execute == null)
+            {
+                throw new ArgumentNullException(nameof(execute));
+            }
+        }
+
+        public bool CanExecute(object parameter) => canExecute == null || canExecute(parameter);
+
+        public void Execute(object parameter) => execute(parameter);
+
+        public void ChangeCanExecute() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+    }
+
+    public sealed class Command<T> : Command
+    {
+        public Command(Action<T> execute, Func<T, bool> canExecute = null)
+            : base(o => execute((T)o), canExecute == null ? (Func<object, bool>)null : o => canExecute((T)o))
+        {
+        }
+    }
+
+    public class DataTemplate
+    {
+        private readonly Func<object> create;
+
+        public DataTemplate() { }
+
+        public DataTemplate(Func<object> loadTemplate)
+        {
+            create = loadTemplate;
+        }
+
+        public DataTemplate(Type type)
+        {
+            create = () => Activator.CreateInstance(type);
+        }
+
+        public virtual object CreateContent() => create?.Invoke();
+
+        /// <summary>The template for one item (a selector picks one by item).</summary>
+        internal virtual DataTemplate For(object item, BindableObject container) => this;
+    }
+
+    public abstract class DataTemplateSelector : DataTemplate
+    {
+        protected abstract DataTemplate OnSelectTemplate(object item, BindableObject container);
+
+        public DataTemplate SelectTemplate(object item, BindableObject container) => OnSelectTemplate(item, container);
+
+        internal override DataTemplate For(object item, BindableObject container) => OnSelectTemplate(item, container);
+    }
+}

@@ -1,0 +1,577 @@
+// Stand-in for the toolkit's scrolling views and lists: a collection view builds one item view per
+// source item from its template (plus header and group header views), gives each item its source
+// item as binding context, follows the source's collection changes, and on a tapped item updates
+// the selection, raises SelectionChanged and runs SelectionChangedCommand. Nothing scrolls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Linq;
+using System.Windows.Input;
+using Tizen.NUI.BaseComponents;
+using Tizen.NUI.Binding;
+
+namespace Tizen.NUI.Components
+{
+    public class ScrollableBase : Control
+    {
+        private readonly View contentContainer = new View();
+
+        public enum Direction
+        {
+            Horizontal,
+            Vertical,
+        }
+
+        public ScrollableBase()
+        {
+            base.Add(contentContainer);
+        }
+
+        /// <summary>The view that holds the scrolled children; the screen shows them under this view.</summary>
+        public View ContentContainer => contentContainer;
+
+        public override void Add(View child) => contentContainer.Add(child);
+
+        public override void Remove(View child)
+        {
+            if (child?.ParentContainer == this)
+            {
+                base.Remove(child);
+            }
+            else
+            {
+                contentContainer.Remove(child);
+            }
+        }
+
+        internal override IEnumerable<View> ShownChildren() =>
+            ChildList.SelectMany(c => c == contentContainer ? (c.Visibility ? c.ShownChildren() : Enumerable.Empty<View>()) : new[] { c });
+
+        public Direction ScrollingDirection { get; set; } = Direction.Vertical;
+        public bool HideScrollbar { get; set; }
+        public bool ScrollEnabled { get; set; } = true;
+        public View Scrollbar { get; set; }
+        public float ScrollPosition => 0;
+        public float ScrollCurrentPosition => 0;
+
+        public void ScrollTo(float position, bool animate) { }
+
+        public void ScrollToIndex(int index) { }
+
+        public event EventHandler<ScrollEventArgs> ScrollDragStarted;
+        public event EventHandler<ScrollEventArgs> ScrollDragEnded;
+        public event EventHandler<ScrollEventArgs> ScrollAnimationStarted;
+        public event EventHandler<ScrollEventArgs> ScrollAnimationEnded;
+        public event EventHandler<ScrollEventArgs> Scrolling;
+    }
+
+    public class ScrollEventArgs : EventArgs
+    {
+        public Position Position { get; set; }
+    }
+
+    public abstract class ItemsLayouter
+    {
+    }
+
+    public class LinearLayouter : ItemsLayouter
+    {
+    }
+
+    public class GridLayouter : ItemsLayouter
+    {
+    }
+
+    public enum ItemSelectionMode
+    {
+        None,
+        Single,
+        SingleAlways,
+        Multiple,
+    }
+
+    public class RecyclerView : ScrollableBase
+    {
+        public static readonly BindableProperty ItemsSourceProperty = BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable), typeof(RecyclerView), null,
+            propertyChanged: (b, o, n) => ((RecyclerView)b).OnItemsSourceChanged((IEnumerable)o, (IEnumerable)n));
+        public static readonly BindableProperty ItemTemplateProperty = BindableProperty.Create(nameof(ItemTemplate), typeof(DataTemplate), typeof(RecyclerView), null,
+            propertyChanged: (b, o, n) => ((RecyclerView)b).Rebuild());
+
+        public virtual IEnumerable ItemsSource
+        {
+            get => (IEnumerable)GetValue(ItemsSourceProperty);
+            set => SetValue(ItemsSourceProperty, value);
+        }
+
+        public virtual DataTemplate ItemTemplate
+        {
+            get => (DataTemplate)GetValue(ItemTemplateProperty);
+            set => SetValue(ItemTemplateProperty, value);
+        }
+
+        private void OnItemsSourceChanged(IEnumerable old, IEnumerable now)
+        {
+            if (old is INotifyCollectionChanged oldNotifier)
+            {
+                oldNotifier.CollectionChanged -= OnCollectionChanged;
+            }
+            if (now is INotifyCollectionChanged notifier)
+            {
+                notifier.CollectionChanged += OnCollectionChanged;
+            }
+            OnSourceReplaced();
+            Rebuild();
+        }
+
+        private void OnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e) => Rebuild();
+
+        internal virtual void OnSourceReplaced() { }
+
+        internal virtual void Rebuild() { }
+    }
+
+    public class CollectionView : RecyclerView
+    {
+        public static readonly BindableProperty SelectedItemProperty = BindableProperty.Create(nameof(SelectedItem), typeof(object), typeof(CollectionView), null, BindingMode.TwoWay,
+            propertyChanged: (b, o, n) => ((CollectionView)b).OnSelectedItemChanged(o, n));
+        public static readonly BindableProperty SelectedItemsProperty = BindableProperty.Create(nameof(SelectedItems), typeof(IList<object>), typeof(CollectionView), null, BindingMode.OneWay);
+        public static readonly BindableProperty SelectionModeProperty = BindableProperty.Create(nameof(SelectionMode), typeof(ItemSelectionMode), typeof(CollectionView), ItemSelectionMode.None);
+        public static readonly BindableProperty SelectionChangedCommandProperty = BindableProperty.Create(nameof(SelectionChangedCommand), typeof(ICommand), typeof(CollectionView), null);
+        public static readonly BindableProperty SelectionChangedCommandParameterProperty = BindableProperty.Create(nameof(SelectionChangedCommandParameter), typeof(object), typeof(CollectionView), null);
+
+        private readonly List<View> itemViews = new List<View>();
+        private readonly List<object> selected = new List<object>();
+        private RecyclerViewItem header;
+        private RecyclerViewItem footer;
+        private DataTemplate groupHeaderTemplate;
+        private DataTemplate groupFooterTemplate;
+        private bool isGrouped;
+        private bool selecting;
+
+        public CollectionView() { }
+
+        public CollectionView(IEnumerable itemsSource) : this()
+        {
+            ItemsSource = itemsSource;
+        }
+
+        public ItemsLayouter ItemsLayouter { get; set; }
+
+        public object SelectedItem
+        {
+            get => GetValue(SelectedItemProperty);
+            set => SetValue(SelectedItemProperty, value);
+        }
+
+        public IList<object> SelectedItems
+        {
+            get => selected.ToList();
+            set
+            {
+                var previous = selected.ToList();
+                selected.Clear();
+                selected.AddRange(value ?? new List<object>());
+                RaiseSelection(previous);
+            }
+        }
+
+        public ItemSelectionMode SelectionMode
+        {
+            get => (ItemSelectionMode)GetValue(SelectionModeProperty);
+            set => SetValue(SelectionModeProperty, value);
+        }
+
+        public ICommand SelectionChangedCommand
+        {
+            get => (ICommand)GetValue(SelectionChangedCommandProperty);
+            set => SetValue(SelectionChangedCommandProperty, value);
+        }
+
+        public object SelectionChangedCommandParameter
+        {
+            get => GetValue(SelectionChangedCommandParameterProperty);
+            set => SetValue(SelectionChangedCommandParameterProperty, value);
+        }
+
+        public event EventHandler<SelectionChangedEventArgs> SelectionChanged;
+
+        public RecyclerViewItem Header
+        {
+            get => header;
+            set
+            {
+                if (header != null)
+                {
+                    ContentContainer.Remove(header);
+                }
+                header = value;
+                Rebuild();
+            }
+        }
+
+        public RecyclerViewItem Footer
+        {
+            get => footer;
+            set
+            {
+                if (footer != null)
+                {
+                    ContentContainer.Remove(footer);
+                }
+                footer = value;
+                Rebuild();
+            }
+        }
+
+        public bool IsGrouped
+        {
+            get => isGrouped;
+            set
+            {
+                isGrouped = value;
+                Rebuild();
+            }
+        }
+
+        public DataTemplate GroupHeaderTemplate
+        {
+            get => groupHeaderTemplate;
+            set
+            {
+                groupHeaderTemplate = value;
+                Rebuild();
+            }
+        }
+
+        public DataTemplate GroupFooterTemplate
+        {
+            get => groupFooterTemplate;
+            set
+            {
+                groupFooterTemplate = value;
+                Rebuild();
+            }
+        }
+
+        /// <summary>The item views now built, in order.</summary>
+        internal IEnumerable<View> ItemViews => itemViews;
+
+        internal override void OnSourceReplaced()
+        {
+            var items = Flatten().ToList();
+            selected.RemoveAll(s => !items.Contains(s));
+        }
+
+        /// <summary>Builds the header, then one view per item (groups with their header views).</summary>
+        internal override void Rebuild()
+        {
+            foreach (var view in itemViews)
+            {
+                ContentContainer.Remove(view);
+                view.Dispose();
+            }
+            itemViews.Clear();
+            if (header != null)
+            {
+                ContentContainer.Add(header);
+                header.RaiseToTop();
+                header.ParentItemsView = this;
+            }
+            var source = ItemsSource;
+            if (source != null)
+            {
+                foreach (object entry in source.Cast<object>().ToList())
+                {
+                    if (isGrouped && entry is IEnumerable group && !(entry is string))
+                    {
+                        AddFrom(groupHeaderTemplate, entry, true);
+                        foreach (object item in group.Cast<object>().ToList())
+                        {
+                            AddFrom(ItemTemplate, item, false);
+                        }
+                        AddFrom(groupFooterTemplate, entry, true);
+                    }
+                    else
+                    {
+                        AddFrom(ItemTemplate, entry, false);
+                    }
+                }
+            }
+            if (footer != null)
+            {
+                ContentContainer.Add(footer);
+                footer.RaiseToTop();
+            }
+        }
+
+        private void AddFrom(DataTemplate template, object item, bool isGroupView)
+        {
+            var view = template?.For(item, this)?.CreateContent() as View;
+            if (view == null)
+            {
+                return;
+            }
+            view.BindingContext = item;
+            if (view is RecyclerViewItem recyclerItem)
+            {
+                recyclerItem.ParentItemsView = this;
+                recyclerItem.IsGroupView = isGroupView;
+                recyclerItem.IsSelected = !isGroupView && selected.Contains(item);
+            }
+            itemViews.Add(view);
+            ContentContainer.Add(view);
+        }
+
+        private IEnumerable<object> Flatten()
+        {
+            if (ItemsSource == null)
+            {
+                yield break;
+            }
+            foreach (object entry in ItemsSource)
+            {
+                if (isGrouped && entry is IEnumerable group && !(entry is string))
+                {
+                    foreach (object item in group)
+                    {
+                        yield return item;
+                    }
+                }
+                else
+                {
+                    yield return entry;
+                }
+            }
+        }
+
+        /// <summary>A tap on an item view.</summary>
+        internal void SelectByTap(RecyclerViewItem item)
+        {
+            if (item.IsGroupView || item == header || item == footer)
+            {
+                return;
+            }
+            object data = item.BindingContext;
+            switch (SelectionMode)
+            {
+                case ItemSelectionMode.Single:
+                case ItemSelectionMode.SingleAlways:
+                    if (!Equals(SelectedItem, data))
+                    {
+                        SelectedItem = data;
+                    }
+                    break;
+                case ItemSelectionMode.Multiple:
+                    {
+                        var previous = selected.ToList();
+                        if (!selected.Remove(data))
+                        {
+                            selected.Add(data);
+                        }
+                        RaiseSelection(previous);
+                        break;
+                    }
+            }
+        }
+
+        private void OnSelectedItemChanged(object old, object now)
+        {
+            if (selecting)
+            {
+                return;
+            }
+            var previous = selected.ToList();
+            selected.Clear();
+            if (now != null)
+            {
+                selected.Add(now);
+            }
+            RaiseSelection(previous);
+        }
+
+        private void RaiseSelection(List<object> previous)
+        {
+            foreach (var view in itemViews.OfType<RecyclerViewItem>().Where(v => !v.IsGroupView))
+            {
+                view.IsSelected = selected.Contains(view.BindingContext);
+            }
+            selecting = true;
+            try
+            {
+                if (SelectionMode != ItemSelectionMode.Multiple)
+                {
+                    SelectedItem = selected.FirstOrDefault();
+                }
+            }
+            finally
+            {
+                selecting = false;
+            }
+            var e = new SelectionChangedEventArgs(previous, selected.ToList());
+            SelectionChanged?.Invoke(this, e);
+            var command = SelectionChangedCommand;
+            object parameter = SelectionChangedCommandParameter ?? e;
+            if (command != null && command.CanExecute(parameter))
+            {
+                command.Execute(parameter);
+            }
+        }
+    }
+
+    public class SelectionChangedEventArgs : EventArgs
+    {
+        public SelectionChangedEventArgs(IEnumerable<object> previousSelection, IEnumerable<object> currentSelection)
+        {
+            PreviousSelection = previousSelection.ToList();
+            CurrentSelection = currentSelection.ToList();
+        }
+
+        public IReadOnlyList<object> PreviousSelection { get; }
+        public IReadOnlyList<object> CurrentSelection { get; }
+    }
+
+    public class RecyclerViewItem : Control
+    {
+        public static readonly BindableProperty IsSelectedProperty = BindableProperty.Create(nameof(IsSelected), typeof(bool), typeof(RecyclerViewItem), false);
+
+        public RecyclerViewItem() { }
+
+        public RecyclerViewItem(ViewStyle style) : base(style as ControlStyle) { }
+
+        public bool IsSelected
+        {
+            get => (bool)GetValue(IsSelectedProperty);
+            set => SetValue(IsSelectedProperty, value);
+        }
+
+        public bool IsSelectable { get; set; } = true;
+        public bool IsPressed { get; private set; }
+
+        public View ParentItemsView { get; internal set; }
+
+        internal bool IsGroupView { get; set; }
+
+        /// <summary>A tap on an item selects it in its collection view.</summary>
+        internal override bool OnHostTouch(PointStateType state)
+        {
+            if (!(ParentItemsView is CollectionView list) || !IsEnabled)
+            {
+                return false;
+            }
+            if (state == PointStateType.Down)
+            {
+                IsPressed = true;
+            }
+            else if (state == PointStateType.Up && IsPressed)
+            {
+                IsPressed = false;
+                list.SelectByTap(this);
+            }
+            else
+            {
+                IsPressed = false;
+            }
+            return true;
+        }
+
+        internal override IEnumerable<string> HostState()
+        {
+            foreach (var s in base.HostState())
+            {
+                yield return s;
+            }
+            if (IsSelected)
+            {
+                yield return "[selected]";
+            }
+        }
+    }
+
+    public class DefaultTitleItem : RecyclerViewItem
+    {
+        public DefaultTitleItem()
+        {
+            Label = new TextLabel();
+            Add(Label);
+        }
+
+        public TextLabel Label { get; }
+
+        public string Text
+        {
+            get => Label.Text;
+            set => Label.Text = value;
+        }
+
+        public View Icon { get; set; }
+        public View Seperator { get; set; }
+    }
+
+    public class DefaultLinearItem : RecyclerViewItem
+    {
+        private View icon;
+        private View extra;
+
+        public DefaultLinearItem()
+        {
+            Label = new TextLabel();
+            SubLabel = new TextLabel();
+            Add(Label);
+            Add(SubLabel);
+        }
+
+        public DefaultLinearItem(ViewStyle style) : this()
+        {
+            ApplyStyle(style);
+        }
+
+        public TextLabel Label { get; }
+        public TextLabel SubLabel { get; }
+
+        public string Text
+        {
+            get => Label.Text;
+            set => Label.Text = value;
+        }
+
+        public string SubText
+        {
+            get => SubLabel.Text;
+            set => SubLabel.Text = value;
+        }
+
+        /// <summary>The view before the labels.</summary>
+        public View Icon
+        {
+            get => icon;
+            set => icon = Swap(icon, value, true);
+        }
+
+        /// <summary>The view after the labels.</summary>
+        public View Extra
+        {
+            get => extra;
+            set => extra = Swap(extra, value, false);
+        }
+
+        public View Seperator { get; set; }
+
+        private View Swap(View old, View now, bool first)
+        {
+            if (old != null)
+            {
+                Remove(old);
+            }
+            if (now != null)
+            {
+                Add(now);
+                if (first)
+                {
+                    now.LowerToBottom();
+                }
+            }
+            return now;
+        }
+    }
+}
