@@ -191,6 +191,7 @@ namespace Tizen.Applications
             {
                 waiting = (launchRequest, replyCallback);
             }
+            ApplicationManager.MarkLaunched(launchRequest.ApplicationId);
             HostLoop.Print("launch " + launchRequest.Describe() + (replyCallback != null ? " --reply" : ""));
         }
 

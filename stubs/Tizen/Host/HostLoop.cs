@@ -300,11 +300,14 @@ namespace Tizen
                 case "rotate":
                     Window.RotateDisplay(rest);
                     break;
+                case "resize":
+                    Window.ResizeByUser(rest);
+                    break;
                 case "theme":
                     ThemeManager.ChangePlatformTheme(rest);
                     break;
                 case "help":
-                    Print("screen | tap <#N|text> | longpress <#N|text> | toggle <#N|text> | key <KeyName> | slide <#N|text> <value> | type <#N|text> <text> | appcontrol key=value ... | reply key=value ... | wait <ms> | rotate portrait|landscape | theme light|dark | quit");
+                    Print("screen | tap <#N|text> | longpress <#N|text> | toggle <#N|text> | key <KeyName> | slide <#N|text> <value> | type <#N|text> <text> | appcontrol key=value ... | reply key=value ... | wait <ms> | rotate portrait|landscape | resize <width> <height> | theme light|dark | quit");
                     foreach (var c in extraCommands.OrderBy(c => c.Key))
                     {
                         Print(c.Value.Usage);

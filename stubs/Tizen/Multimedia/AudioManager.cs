@@ -34,6 +34,11 @@ namespace Tizen.Multimedia
         static AudioVolume()
         {
             HostLoop.OnReset(() => AudioManager.VolumeController.Changed = null);
+        }
+
+        [global::System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void RegisterCommands()
+        {
             HostLoop.AddCommand("volume", "volume <type> <level>   (another program sets a volume level, e.g. volume media 5)", text =>
             {
                 string[] words = text.Split(' ', StringSplitOptions.RemoveEmptyEntries);

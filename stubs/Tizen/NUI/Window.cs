@@ -360,7 +360,47 @@ namespace Tizen.NUI
         public bool EnableBorder(IBorderInterface borderInterface, BorderCloseDelegate borderCloseDelegate = null)
         {
             Border = borderInterface;
+            if (borderInterface is DefaultBorder border)
+            {
+                border.BorderWindow = this;
+                var borderView = new View { Name = "Border" };
+                var topView = new View();
+                var bottomView = new View();
+                border.CreateBorderView(borderView);
+                if (border.CreateTopBorderView(topView))
+                {
+                    borderView.Add(topView);
+                }
+                if (border.CreateBottomBorderView(bottomView))
+                {
+                    borderView.Add(bottomView);
+                }
+                border.OnCreated(borderView);
+                layer.Add(borderView);
+                Resized += (s, e) => border.OnResized(e.WindowSize.Width, e.WindowSize.Height);
+            }
             return true;
+        }
+
+        /// <summary>The host's `resize` command: the user drags the window's resize corner.</summary>
+        internal static void ResizeByUser(string text)
+        {
+            string[] words = text.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length != 2 || !int.TryParse(words[0], out int width) || !int.TryParse(words[1], out int height))
+            {
+                throw new HostCommandException("resize <width> <height>");
+            }
+            var window = Stack().FirstOrDefault(w => w.IsShown) ?? Instance;
+            window.maximized = false;
+            window.WindowSize = new Size2D(width, height);
+            (window.Border as DefaultBorder)?.OnResizeCompleted(width, height);
+        }
+
+        public enum BorderResizePolicyType
+        {
+            Free = 0,
+            KeepRatio,
+            Fixed,
         }
 
         public delegate void BorderCloseDelegate();

@@ -23,6 +23,19 @@ namespace Tizen.System
             });
         }
 
+        [global::System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void RegisterCommands()
+        {
+            HostLoop.AddCommand("language", "language <locale>   (the device language changes, e.g. language ko_KR)", text =>
+            {
+                if (string.IsNullOrWhiteSpace(text))
+                {
+                    throw new HostCommandException("language <locale>");
+                }
+                LocaleLanguage = text.Trim();
+            });
+        }
+
         public static event EventHandler<WallpaperHomeScreenChangedEventArgs> WallpaperHomeScreenChanged;
         public static event EventHandler<LocaleLanguageChangedEventArgs> LocaleLanguageChanged;
 

@@ -469,6 +469,26 @@ namespace Tizen.NUI.BaseComponents
         /// selection); true when the view takes the touch.</summary>
         internal virtual bool OnHostTouch(PointStateType state) => false;
 
+        // ---- accessibility: kept; a screen reader would raise these ----
+
+        public event EventHandler AccessibilityActivated;
+        public event EventHandler<AccessibilityNameRequestedEventArgs> AccessibilityNameRequested;
+
+        public class AccessibilityNameRequestedEventArgs : EventArgs
+        {
+            public string Name { get; set; }
+        }
+
+        public void SetAccessibilityReadingInfoTypes(AccessibilityReadingInfoTypes types) { }
+
+        /// <summary>What a screen reader would announce for the view.</summary>
+        internal string AccessibilityNameNow()
+        {
+            var e = new AccessibilityNameRequestedEventArgs { Name = AccessibilityName };
+            AccessibilityNameRequested?.Invoke(this, e);
+            return e.Name;
+        }
+
         // ---- theme ----
 
         protected virtual void OnThemeChanged(object sender, ThemeChangedEventArgs e) { }
@@ -484,7 +504,7 @@ namespace Tizen.NUI.BaseComponents
         // ---- the screen ----
 
         /// <summary>The text the screen shows for this view, if any.</summary>
-        internal virtual string HostText() => null;
+        internal virtual string HostText() => AccessibilityNameRequested != null ? AccessibilityNameNow() : null;
 
         /// <summary>One line of the screen: type, name, text, image and state.</summary>
         internal virtual string Describe()
@@ -536,6 +556,15 @@ namespace Tizen.NUI.BaseComponents
 
     public interface IResourcesProvider
     {
+    }
+
+    [Flags]
+    public enum AccessibilityReadingInfoTypes
+    {
+        Name = 0x1,
+        Role = 0x2,
+        Description = 0x4,
+        State = 0x8,
     }
 
     public enum VisibilityChangeType
