@@ -35,7 +35,7 @@ namespace Notifications
             // A transparent window and background let the rounded border corners show through.
             window.SetTransparency(true);
             List<Window.WindowOrientation> availableOrientations = new List<Window.WindowOrientation>{Window.WindowOrientation.Landscape,
-            Window.WindowOrientation.LandscapeInverse, Window.WindowOrientation.NoOrientation, Window.WindowOrientation.Portrait,
+            Window.WindowOrientation.LandscapeInverse, Window.WindowOrientation.NoOrientationPreference, Window.WindowOrientation.Portrait,
             Window.WindowOrientation.PortraitInverse};
             window.SetAvailableOrientations(availableOrientations);
             UpdateWindowSize();

@@ -360,6 +360,7 @@ namespace Tizen.NUI
         public static float SpToPx(this float sp) => sp;
         public static int DpToPx(this int dp) => dp;
         public static float DpToPx(this float dp) => dp;
+        public static Size2D SpToPx(this Size2D sp) => sp?.SpToPx();
         public static int PxToSp(this int px) => px;
         public static float PxToSp(this float px) => px;
     }
