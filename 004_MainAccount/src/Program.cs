@@ -23,6 +23,7 @@ namespace MainAccount
         protected override void OnCreate()
         {
             base.OnCreate();
+            Window.KeyEvent += OnKeyEvent;
         }
 
         public void OnKeyEvent(object sender, Tizen.NUI.Window.KeyEventArgs e)

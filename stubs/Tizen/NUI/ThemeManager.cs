@@ -1,6 +1,7 @@
 // Stand-in for the toolkit's theme service: the platform theme (light or dark) is kept in the
 // device folder (settings.txt, key "theme"); the host's `theme` command or another program changing
-// it raises ThemeChanged and tells the theme-sensitive views.
+// it raises ThemeChanged and tells the theme-sensitive views. Of the theme's styles it holds the
+// app bar's, whose back button shows a back icon.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -88,7 +89,13 @@ namespace Tizen.NUI
         }
 
         /// <summary>Styles by name, from the themes applied.</summary>
-        internal static readonly Dictionary<string, object> Styles = new Dictionary<string, object>();
+        internal static readonly Dictionary<string, object> Styles = new Dictionary<string, object>
+        {
+            ["Tizen.NUI.Components.AppBar"] = new Components.AppBarStyle
+            {
+                BackButton = new Components.ButtonStyle { Icon = new ImageViewStyle { ResourceUrl = AppContext.BaseDirectory + "res/Tizen/images/back.png" } },
+            },
+        };
 
         public static ViewStyle GetStyle(string styleName) => styleName != null && Styles.TryGetValue(styleName, out object style) ? style as ViewStyle : null;
 
