@@ -20,17 +20,22 @@ namespace Tizen
         {
             get
             {
-                if (path == null)
+                // Locked and set only once the seed is copied: a program may read it from a pool thread.
+                lock (seen)
                 {
-                    path = Environment.GetEnvironmentVariable("DEVICE_HOME");
-                    if (string.IsNullOrEmpty(path))
+                    if (path == null)
                     {
-                        path = global::System.IO.Path.Combine(global::System.IO.Path.GetTempPath(), "device-" + Guid.NewGuid().ToString("N"));
-                        CopyFolder(global::System.IO.Path.Combine(AppContext.BaseDirectory, "device-seed"), path);
+                        string dir = Environment.GetEnvironmentVariable("DEVICE_HOME");
+                        if (string.IsNullOrEmpty(dir))
+                        {
+                            dir = global::System.IO.Path.Combine(global::System.IO.Path.GetTempPath(), "device-" + Guid.NewGuid().ToString("N"));
+                            CopyFolder(global::System.IO.Path.Combine(AppContext.BaseDirectory, "device-seed"), dir);
+                        }
+                        Directory.CreateDirectory(dir);
+                        path = dir;
                     }
-                    Directory.CreateDirectory(path);
+                    return path;
                 }
-                return path;
             }
             set => path = value;
         }
