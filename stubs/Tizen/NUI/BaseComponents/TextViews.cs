@@ -137,6 +137,12 @@ namespace Tizen.NUI.BaseComponents
             ResourceUrl = url;
         }
 
+        public ImageView(ImageViewStyle style)
+        {
+            ResourceUrl = style?.ResourceUrl?.Normal ?? "";
+            Color = style?.Color?.Normal;
+        }
+
         public string ResourceUrl
         {
             get => (string)GetValue(ResourceUrlProperty);

@@ -148,6 +148,7 @@ namespace Tizen.NUI.Components
         private DataTemplate groupFooterTemplate;
         private bool isGrouped;
         private bool selecting;
+        private readonly List<INotifyCollectionChanged> watchedGroups = new List<INotifyCollectionChanged>();
 
         public CollectionView() { }
 
@@ -272,6 +273,8 @@ namespace Tizen.NUI.Components
                 view.Dispose();
             }
             itemViews.Clear();
+            watchedGroups.ForEach(g => g.CollectionChanged -= OnGroupChanged);
+            watchedGroups.Clear();
             if (header != null)
             {
                 ContentContainer.Add(header);
@@ -286,6 +289,11 @@ namespace Tizen.NUI.Components
                     if (isGrouped && entry is IEnumerable group && !(entry is string))
                     {
                         AddFrom(groupHeaderTemplate, entry, true);
+                        if (entry is INotifyCollectionChanged notifier)
+                        {
+                            notifier.CollectionChanged += OnGroupChanged;
+                            watchedGroups.Add(notifier);
+                        }
                         foreach (object item in group.Cast<object>().ToList())
                         {
                             AddFrom(ItemTemplate, item, false);
@@ -304,6 +312,9 @@ namespace Tizen.NUI.Components
                 footer.RaiseToTop();
             }
         }
+
+        /// <summary>A group's own items changed: its views are built again.</summary>
+        private void OnGroupChanged(object sender, NotifyCollectionChangedEventArgs e) => Rebuild();
 
         private void AddFrom(DataTemplate template, object item, bool isGroupView)
         {
@@ -452,7 +463,9 @@ namespace Tizen.NUI.Components
 
         internal bool IsGroupView { get; set; }
 
-        /// <summary>A tap on an item selects it in its collection view.</summary>
+        public event EventHandler<ClickedEventArgs> Clicked;
+
+        /// <summary>A tap on an item raises Clicked and selects a selectable item in its collection view.</summary>
         internal override bool OnHostTouch(PointStateType state)
         {
             if (!(ParentItemsView is CollectionView list) || !IsEnabled)
@@ -466,7 +479,11 @@ namespace Tizen.NUI.Components
             else if (state == PointStateType.Up && IsPressed)
             {
                 IsPressed = false;
-                list.SelectByTap(this);
+                Clicked?.Invoke(this, new ClickedEventArgs());
+                if (IsSelectable)
+                {
+                    list.SelectByTap(this);
+                }
             }
             else
             {
@@ -490,6 +507,8 @@ namespace Tizen.NUI.Components
 
     public class DefaultTitleItem : RecyclerViewItem
     {
+        private View icon;
+
         public DefaultTitleItem()
         {
             Label = new TextLabel();
@@ -504,7 +523,18 @@ namespace Tizen.NUI.Components
             set => Label.Text = value;
         }
 
-        public View Icon { get; set; }
+        /// <summary>The view after the label.</summary>
+        public View Icon
+        {
+            get => icon;
+            set
+            {
+                Remove(icon);
+                icon = value;
+                Add(icon);
+            }
+        }
+
         public View Seperator { get; set; }
     }
 

@@ -191,6 +191,7 @@ namespace Tizen.NUI.BaseComponents
     {
         public Selector<string> ResourceUrl { get; set; }
         public Selector<string> ResourceURL { get => ResourceUrl; set => ResourceUrl = value; }
+        public Selector<Color> Color { get; set; }
     }
 
     public class TextLabelStyle : ViewStyle
