@@ -1,10 +1,12 @@
 // Stand-in for the device's own storage: the services of the stand-in keep their state in plain
 // text files (one item a line, tab-separated) in one folder. DEVICE_HOME names it; unset, each run
-// gets a fresh copy of stubs/device/ in a temporary folder.
+// gets a fresh copy of stubs/device/ in a temporary folder. The folder in use is also exported to
+// the native environment as NATIVE_DEVICE_HOME for the C stand-ins (stubs/native/).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 
 namespace Tizen
 {
@@ -12,6 +14,7 @@ namespace Tizen
     {
         private static string path;
         private static string madeHere;
+        private static string exported;
         private static readonly Dictionary<string, string> seen = new Dictionary<string, string>();
         private static readonly List<(string File, Action Changed)> watchers = new List<(string, Action)>();
 
@@ -30,10 +33,18 @@ namespace Tizen
                     }
                     Directory.CreateDirectory(path);
                 }
+                if (path != exported)
+                {
+                    exported = path;
+                    SetNativeEnvironment("NATIVE_DEVICE_HOME", path, 1);
+                }
                 return path;
             }
             set => path = value;
         }
+
+        [DllImport("libc", EntryPoint = "setenv")]
+        private static extern int SetNativeEnvironment(string name, string value, int overwrite);
 
         public static string File(string name) => global::System.IO.Path.Combine(Path, name);
 

@@ -358,6 +358,7 @@ namespace Tizen.NUI
     {
         public static int SpToPx(this int sp) => sp;
         public static float SpToPx(this float sp) => sp;
+        public static Extents SpToPx(this Extents sp) => sp.SpToPx();
         public static int DpToPx(this int dp) => dp;
         public static float DpToPx(this float dp) => dp;
         public static int PxToSp(this int px) => px;

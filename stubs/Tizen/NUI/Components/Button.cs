@@ -3,6 +3,7 @@
 // are parts of the button, shown on the button's own screen line.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Tizen.NUI.BaseComponents;
 using Tizen.NUI.Binding;
 
@@ -294,6 +295,28 @@ namespace Tizen.NUI.Components
                 yield return "[disabled]";
             }
             yield return IsSelected ? "[on]" : "[off]";
+        }
+    }
+
+    public class RadioButton : SelectButton
+    {
+    }
+
+    /// <summary>Radio buttons of which one at a time is selected.</summary>
+    public class RadioButtonGroup
+    {
+        private readonly List<RadioButton> items = new List<RadioButton>();
+
+        public void Add(RadioButton radio)
+        {
+            items.Add(radio);
+            radio.SelectedChanged += (s, e) =>
+            {
+                if (e.IsSelected)
+                {
+                    items.Where(other => other != radio).ToList().ForEach(other => other.IsSelected = false);
+                }
+            };
         }
     }
 }
