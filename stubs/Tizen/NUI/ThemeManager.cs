@@ -1,7 +1,8 @@
 // Stand-in for the toolkit's theme service: the platform theme (light or dark) is kept in the
 // device folder (settings.txt, key "theme"); the host's `theme` command or another program changing
 // it raises ThemeChanged and tells the theme-sensitive views. Of the theme's styles it holds the
-// app bar's, whose back button shows a back icon.
+// app bar's, whose back button shows a back icon, and those of the themes applied (ApplyTheme),
+// which restyle the controls that name them (StyleName).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -25,6 +26,11 @@ namespace Tizen.NUI
                 sensitive.Clear();
                 watching = false;
                 lastId = null;
+                foreach (string key in applied)
+                {
+                    Styles.Remove(key);
+                }
+                applied.Clear();
             });
         }
 
@@ -96,6 +102,25 @@ namespace Tizen.NUI
                 BackButton = new Components.ButtonStyle { Icon = new ImageViewStyle { ResourceUrl = AppContext.BaseDirectory + "res/Tizen/images/back.png" } },
             },
         };
+
+        private static readonly List<string> applied = new List<string>();
+
+        /// <summary>Makes the theme's styles current and restyles the controls that name them.</summary>
+        public static void ApplyTheme(Theme theme)
+        {
+            foreach (var style in theme.Styles)
+            {
+                Styles[style.Key] = style.Value;
+                applied.Add(style.Key);
+            }
+            foreach (var weak in sensitive.ToList())
+            {
+                if (weak.TryGetTarget(out View view) && view is Components.Control control && theme.GetStyle(control.StyleName) != null)
+                {
+                    control.ApplyStyle(theme.GetStyle(control.StyleName));
+                }
+            }
+        }
 
         public static ViewStyle GetStyle(string styleName) => styleName != null && Styles.TryGetValue(styleName, out object style) ? style as ViewStyle : null;
 

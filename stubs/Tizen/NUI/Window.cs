@@ -42,10 +42,6 @@ namespace Tizen.NUI
             });
         }
 
-        public Window(string name, bool isTranslucent) : this(name, new Rectangle(0, 0, display.Width, display.Height), isTranslucent)
-        {
-        }
-
         public Window(Rectangle windowPosition = null, bool isTranslucent = false) : this("", windowPosition, isTranslucent)
         {
         }

@@ -337,7 +337,18 @@ namespace Tizen.NUI.BaseComponents
         public bool InheritLayoutDirection { get; set; }
         public ClippingModeType ClippingMode { get; set; }
         public bool ExcludeLayouting { get; set; }
-        public string StyleName { get; set; }
+        private string styleName;
+
+        /// <summary>A control takes the current theme's style of this name.</summary>
+        public string StyleName
+        {
+            get => styleName;
+            set
+            {
+                styleName = value;
+                (this as Control)?.ApplyStyle(ThemeManager.GetStyle(value));
+            }
+        }
         public string AccessibilityName { get; set; }
         public bool AccessibilityHighlightable { get; set; }
         public int SiblingOrder { get; set; }

@@ -248,6 +248,8 @@ namespace Tizen.NUI.Binding
             Apply(targetProperty);
         }
 
+        public void SetBinding(BindableProperty targetProperty, string path) => SetBinding(targetProperty, new Binding(path));
+
         public void RemoveBinding(BindableProperty property)
         {
             if (bindings.TryGetValue(property, out var applied))
