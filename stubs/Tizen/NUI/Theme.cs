@@ -146,17 +146,3 @@ namespace Tizen.NUI
         }
     }
 }
-
-namespace Tizen.NUI.Xaml
-{
-    /// <summary>A theme or layout file that could not be read, with where it went wrong.</summary>
-    public class XamlParseException : Exception
-    {
-        public XamlParseException(string message, IXmlLineInfo xmlInfo) : base(message)
-        {
-            XmlInfo = xmlInfo;
-        }
-
-        public IXmlLineInfo XmlInfo { get; }
-    }
-}
