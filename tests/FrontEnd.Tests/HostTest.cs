@@ -28,10 +28,29 @@ namespace FrontEnd.Tests
             return HostLoop.TakeOutput();
         }
 
+        /// <summary>Ends the program and starts it again on the same device folder.</summary>
+        protected string Restart(CoreApplication app, params string[] args)
+        {
+            string home = kept = DeviceFolder.Path;
+            DeviceFolder.Path = home;
+            HostLoop.Stop();
+            DeviceFolder.Path = home;
+            return Start(app, args);
+        }
+
+        private string kept;
+
         protected static string Do(string command) => HostLoop.Execute(command);
 
         protected static string Screen() => HostLoop.Execute("screen");
 
-        public void Dispose() => HostLoop.Stop();
+        public void Dispose()
+        {
+            HostLoop.Stop();
+            if (kept != null)
+            {
+                Directory.Delete(kept, true);
+            }
+        }
     }
 }

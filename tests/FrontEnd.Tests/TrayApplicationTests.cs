@@ -72,15 +72,8 @@ namespace FrontEnd.Tests
             Assert.Equal(0, Crosses());
             Assert.DoesNotContain("Delete App", Screen());
             Assert.Contains(DeviceFolder.ReadLines("packages.txt"), line => line.StartsWith("org.tizen.calculator\t"));
-            // The next start on the same device folder (named anew, so the stop keeps it).
-            string home = DeviceFolder.Path + "/";
-            DeviceFolder.Path = home;
-            HostLoop.Stop();
-            DeviceFolder.Path = home;
-            StartTray();
+            Restart(new TrayApplication.Program());
             Assert.Equal(new[] { "Camera", "Gallery", "Music", "Clock", "Apps" }, TrayLabels());
-            HostLoop.Stop();
-            Directory.Delete(home, true);
         }
 
         [Fact]

@@ -18,7 +18,8 @@ namespace Tizen
         private static readonly Dictionary<string, string> seen = new Dictionary<string, string>();
         private static readonly List<(string File, Action Changed)> watchers = new List<(string, Action)>();
 
-        /// <summary>The folder in use; set it before a start to share one folder between runs.</summary>
+        /// <summary>The folder in use; set it before a start to share one folder between runs (a
+        /// folder set here is the setter's, and stays when the run ends).</summary>
         public static string Path
         {
             get
@@ -45,7 +46,11 @@ namespace Tizen
                     return path;
                 }
             }
-            set => path = value;
+            set
+            {
+                path = value;
+                madeHere = null;
+            }
         }
 
         [DllImport("libc", EntryPoint = "setenv")]
