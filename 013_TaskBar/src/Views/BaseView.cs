@@ -119,7 +119,7 @@ namespace TaskBar.Views
         /// Context is cleared before Remove and Dispose, so old bindings do not write into views
         /// that are being torn down.
         /// </summary>
-        private void UpdateApps()
+        protected virtual void UpdateApps()
         {
             if (apps == null)
             {

@@ -220,6 +220,9 @@ namespace Tizen.NUI.Components
             }
         }
 
+        /// <summary>The parts take the button's binding context, as its children do.</summary>
+        internal override IEnumerable<BindableObject> ContextChildren() => new List<BindableObject>(base.ContextChildren()) { TextLabel, Icon };
+
         internal override string HostText()
         {
             string text = TextLabel.Text;

@@ -66,6 +66,11 @@ namespace Tizen.NUI.Components
             {
                 CornerRadius = style.CornerRadius;
             }
+            if (style.SizeHeight.HasValue)
+            {
+                SizeHeight = style.SizeHeight.Value;
+            }
+            MinimumSize = style.MinimumSize ?? MinimumSize;
         }
     }
 
@@ -185,6 +190,8 @@ namespace Tizen.NUI.BaseComponents
         public float? BorderlineWidth { get; set; }
         public Selector<Color> BorderlineColor { get; set; }
         public bool? ThemeChangeSensitive { get; set; }
+        public float? SizeHeight { get; set; }
+        public Size2D MinimumSize { get; set; }
     }
 
     public class ImageViewStyle : ViewStyle
