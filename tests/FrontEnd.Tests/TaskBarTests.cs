@@ -8,7 +8,8 @@ using Xunit;
 namespace FrontEnd.Tests
 {
     /// <summary>
-    /// The seed pins Calculator, Camera and Gallery; Clock runs, so it is the quick-access app.
+    /// The seed pins Calculator, Camera and Gallery; Clock runs, so it is the quick-access app;
+    /// Clock and Gallery have a notification.
     /// </summary>
     public class TaskBarTests : HostTest
     {
@@ -155,7 +156,23 @@ namespace FrontEnd.Tests
             Assert.Equal("Open,Unpin,Close,Uninstall", Menu("Calculator"));
             Assert.Equal("Open,Unpin,Uninstall", Menu("Camera"));
             Assert.Equal("Open,Unpin", Menu("Settings"));
-            Assert.Equal("Open,Pin,Close,Uninstall", Menu("Clock"));
+            Assert.Equal("Open,Pin,Close,Clear,Uninstall", Menu("Clock"));
+            Do("notify org.tizen.camera-app Photo saved");
+            Assert.Equal("Open,Unpin,Clear,Uninstall", Menu("Camera"));
+        }
+
+        [Fact]
+        public void ClearDeletesTheNotificationsOfTheApp()
+        {
+            Start(new TaskBar.Program());
+
+            Do("longpress Clock");
+            Do("tap Clear");
+
+            Assert.DoesNotContain("org.tizen.clock", File.ReadAllText(DeviceFolder.File("notifications.txt")));
+            Assert.Contains("org.tizen.gallery", File.ReadAllText(DeviceFolder.File("notifications.txt")));
+            Do("longpress Clock");
+            Assert.DoesNotContain("MenuItem \"Clear\"", Screen());
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using Tizen.Applications;
+using Tizen.Applications.NotificationEventListener;
 using Tizen.NUI.Binding;
 using TaskBar.Common;
 using TaskBar.Core;
@@ -10,11 +11,11 @@ namespace TaskBar.ViewModels
 {
     /// <summary>
     /// One app on the bar as its item view binds it: icon, running state, the entries of its more
-    /// menu and what choosing each one does. A row makes new items whenever anything changes.
+    /// menu and what choosing each one does; Clear deletes the notifications the app posted. A row makes new items whenever anything changes.
     /// </summary>
     class AppItemViewModel
     {
-        public AppItemViewModel(ApplicationInfo app, bool isRunning, bool isQuickAccessApp)
+        public AppItemViewModel(ApplicationInfo app, bool isRunning, bool isQuickAccessApp, bool hasNotifications)
         {
             AppId = app.ApplicationId;
             PackageId = app.PackageId;
@@ -28,6 +29,10 @@ namespace TaskBar.ViewModels
             if (isRunning)
             {
                 MoreMenuItems.Add(Resources.Text.CloseApp);
+            }
+            if (hasNotifications)
+            {
+                MoreMenuItems.Add(Resources.Text.ClearNotification);
             }
             if (PackageManager.GetPackage(PackageId).IsRemovable)
             {
@@ -69,12 +74,13 @@ namespace TaskBar.ViewModels
         public static List<object> CreateRow(IEnumerable<string> appIds, IEnumerable<ApplicationInfo> installedApps, ICollection<string> runningAppIds, bool isQuickAccessApp)
         {
             List<object> row = new List<object>();
+            List<string> notifyingAppIds = NotificationListenerManager.GetList().Select(notification => notification.AppID).ToList();
             foreach (string appId in appIds)
             {
                 ApplicationInfo app = installedApps.FirstOrDefault(info => info.ApplicationId == appId);
                 if (app != null && !app.IsNoDisplay)
                 {
-                    row.Add(new AppItemViewModel(app, runningAppIds.Contains(appId), isQuickAccessApp));
+                    row.Add(new AppItemViewModel(app, runningAppIds.Contains(appId), isQuickAccessApp, notifyingAppIds.Contains(appId)));
                 }
             }
             return row;
@@ -95,6 +101,12 @@ namespace TaskBar.ViewModels
                     break;
                 case Resources.Text.CloseApp:
                     new ApplicationRunningContext(AppId).Terminate();
+                    break;
+                case Resources.Text.ClearNotification:
+                    foreach (NotificationEventArgs notification in NotificationListenerManager.GetList().Where(notification => notification.AppID == AppId))
+                    {
+                        NotificationListenerManager.Delete(notification.AppID, notification.UniqueNumber);
+                    }
                     break;
                 case Resources.Text.UninstallApp:
                     PackageManager.Uninstall(PackageId);

@@ -3,13 +3,14 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Tizen.Applications;
+using Tizen.Applications.NotificationEventListener;
 using TaskBar.Core;
 
 namespace TaskBar.ViewModels
 {
     /// <summary>
     /// The pinned apps row: one item per pinned app, in pinned order, following the running apps,
-    /// pins and unpins, uninstalls and the apps the picker sends back.
+    /// notifications, pins and unpins, uninstalls and the apps the picker sends back.
     /// </summary>
     class ApplicationsViewModel : INotifyPropertyChanged, IDisposable
     {
@@ -19,8 +20,10 @@ namespace TaskBar.ViewModels
         {
             PinnedApps.Changed += UpdateButtonsInfo;
             TaskBarAppsLauncher.AppsSelected += OnAppsSelected;
-            ApplicationManager.ApplicationLaunched += OnRunningAppsChanged;
-            ApplicationManager.ApplicationTerminated += OnRunningAppsChanged;
+            ApplicationManager.ApplicationLaunched += OnAppsChanged;
+            ApplicationManager.ApplicationTerminated += OnAppsChanged;
+            NotificationListenerManager.Added += OnAppsChanged;
+            NotificationListenerManager.Deleted += OnAppsChanged;
             PackageManager.UninstallProgressChanged += OnUninstallProgressChanged;
             UpdateButtonsInfo();
         }
@@ -44,8 +47,10 @@ namespace TaskBar.ViewModels
         {
             PinnedApps.Changed -= UpdateButtonsInfo;
             TaskBarAppsLauncher.AppsSelected -= OnAppsSelected;
-            ApplicationManager.ApplicationLaunched -= OnRunningAppsChanged;
-            ApplicationManager.ApplicationTerminated -= OnRunningAppsChanged;
+            ApplicationManager.ApplicationLaunched -= OnAppsChanged;
+            ApplicationManager.ApplicationTerminated -= OnAppsChanged;
+            NotificationListenerManager.Added -= OnAppsChanged;
+            NotificationListenerManager.Deleted -= OnAppsChanged;
             PackageManager.UninstallProgressChanged -= OnUninstallProgressChanged;
         }
 
@@ -54,7 +59,7 @@ namespace TaskBar.ViewModels
             PinnedApps.Pin(selectedApps);
         }
 
-        private void OnRunningAppsChanged(object sender, EventArgs e)
+        private void OnAppsChanged(object sender, EventArgs e)
         {
             UpdateButtonsInfo();
         }

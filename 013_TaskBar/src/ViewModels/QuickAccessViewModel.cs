@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Tizen.Applications;
+using Tizen.Applications.NotificationEventListener;
 using TaskBar.Core;
 
 namespace TaskBar.ViewModels
@@ -18,8 +19,10 @@ namespace TaskBar.ViewModels
         public QuickAccessViewModel()
         {
             PinnedApps.Changed += UpdateButtonsInfo;
-            ApplicationManager.ApplicationLaunched += OnRunningAppsChanged;
-            ApplicationManager.ApplicationTerminated += OnRunningAppsChanged;
+            ApplicationManager.ApplicationLaunched += OnAppsChanged;
+            ApplicationManager.ApplicationTerminated += OnAppsChanged;
+            NotificationListenerManager.Added += OnAppsChanged;
+            NotificationListenerManager.Deleted += OnAppsChanged;
             UpdateButtonsInfo();
         }
 
@@ -33,11 +36,13 @@ namespace TaskBar.ViewModels
         public void Dispose()
         {
             PinnedApps.Changed -= UpdateButtonsInfo;
-            ApplicationManager.ApplicationLaunched -= OnRunningAppsChanged;
-            ApplicationManager.ApplicationTerminated -= OnRunningAppsChanged;
+            ApplicationManager.ApplicationLaunched -= OnAppsChanged;
+            ApplicationManager.ApplicationTerminated -= OnAppsChanged;
+            NotificationListenerManager.Added -= OnAppsChanged;
+            NotificationListenerManager.Deleted -= OnAppsChanged;
         }
 
-        private void OnRunningAppsChanged(object sender, EventArgs e)
+        private void OnAppsChanged(object sender, EventArgs e)
         {
             UpdateButtonsInfo();
         }
