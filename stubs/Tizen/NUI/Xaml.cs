@@ -1,6 +1,7 @@
-// Stand-in for the toolkit's XAML namespace: no XAML is loaded here; it holds the error type that
-// loading would raise.
+// Stand-in for the toolkit's XAML namespace: only theme files are read (Theme.cs); it holds the
+// error type that loading raises, with the line and position where a file went wrong.
 using System;
+using System.Xml;
 
 namespace Tizen.NUI.Xaml
 {
@@ -9,5 +10,12 @@ namespace Tizen.NUI.Xaml
         public XamlParseException(string message) : base(message)
         {
         }
+
+        public XamlParseException(string message, IXmlLineInfo xmlInfo) : base(message)
+        {
+            XmlInfo = xmlInfo;
+        }
+
+        public IXmlLineInfo XmlInfo { get; }
     }
 }
