@@ -4,11 +4,15 @@ namespace Tizen
     public static class Log
     {
         public static void Verbose(string tag, string message) => Write("V", tag, message);
-        public static void Debug(string tag, string message) => Write("D", tag, message);
-        public static void Info(string tag, string message) => Write("I", tag, message);
+        public static void Debug(string tag, string message, string file = "", string func = "", int line = 0) => Write("D", tag, Place(file, func, line) + message);
+        public static void Info(string tag, string message, string file = "", string func = "", int line = 0) => Write("I", tag, Place(file, func, line) + message);
         public static void Warn(string tag, string message) => Write("W", tag, message);
-        public static void Error(string tag, string message) => Write("E", tag, message);
+        public static void Error(string tag, string message, string file = "", string func = "", int line = 0) => Write("E", tag, Place(file, func, line) + message);
         public static void Fatal(string tag, string message) => Write("F", tag, message);
+
+        /// <summary>"File.cs: Func(12) > " when the caller names its place, as dlog shows it.</summary>
+        private static string Place(string file, string func, int line) =>
+            string.IsNullOrEmpty(file) ? "" : $"{(global::System.IO.Path.GetFileName(file))}: {func}({line}) > ";
 
         private static void Write(string level, string tag, string message)
         {

@@ -148,9 +148,21 @@ namespace Tizen.NUI.Components
         private DataTemplate groupFooterTemplate;
         private bool isGrouped;
         private bool selecting;
+        private bool built;
         private readonly List<INotifyCollectionChanged> watchedGroups = new List<INotifyCollectionChanged>();
 
-        public CollectionView() { }
+        /// <summary>Items are built once the view is on a window (as the toolkit lays them out),
+        /// so the code may finish setting it up first.</summary>
+        public CollectionView()
+        {
+            AddedToWindow += (s, e) =>
+            {
+                if (!built)
+                {
+                    Rebuild();
+                }
+            };
+        }
 
         public CollectionView(IEnumerable itemsSource) : this()
         {
@@ -267,6 +279,11 @@ namespace Tizen.NUI.Components
         /// <summary>Builds the header, then one view per item (groups with their header views).</summary>
         internal override void Rebuild()
         {
+            built = IsOnWindow;
+            if (!built)
+            {
+                return;
+            }
             foreach (var view in itemViews)
             {
                 ContentContainer.Remove(view);
