@@ -1,4 +1,5 @@
-// Stand-in for the platform log (dlog): every message goes to standard error as "L/TAG: text".
+// Stand-in for the platform log (dlog): every message goes to standard error as "L/TAG: text" (with
+// "File.cs: Func(12) > " before the text when the caller names its place).
 namespace Tizen
 {
     public static class Log

@@ -1,7 +1,8 @@
-// Stand-in for the toolkit's scrolling views and lists: a collection view builds one item view per
-// source item from its template (plus header and group header views), gives each item its source
-// item as binding context, follows the source's collection changes, and on a tapped item updates
-// the selection, raises SelectionChanged and runs SelectionChangedCommand. Nothing scrolls.
+// Stand-in for the toolkit's scrolling views and lists: a collection view on a window builds one item
+// view per source item from its template (plus header and group header views), gives each item its
+// source item as binding context, follows the source's (and its groups') collection changes, and
+// on a tapped item raises Clicked and, for a selectable one, updates the selection, raises
+// SelectionChanged and runs SelectionChangedCommand. Nothing scrolls.
 using System;
 using System.Collections;
 using System.Collections.Generic;
