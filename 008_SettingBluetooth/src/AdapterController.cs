@@ -6,6 +6,7 @@ using Tizen.NUI.Components;
 using Tizen.NUI.Binding;
 using Tizen.NUI.Gadget;
 using Tizen.Network.Bluetooth;
+using SettingBluetooth.Model;
 using static SettingBluetooth.SettingBluetooth;
 
 namespace SettingBluetooth

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Tizen;
 using Tizen.Network.Bluetooth;
+using SettingBluetooth.Model;
 
 namespace SettingBluetooth
 {

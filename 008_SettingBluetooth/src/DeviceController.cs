@@ -5,6 +5,7 @@ using Tizen.NUI.BaseComponents;
 using Tizen.NUI.Components;
 using Tizen.NUI.Binding;
 using Tizen.Network.Bluetooth;
+using SettingBluetooth.Model;
 using System.Runtime.CompilerServices;
 using SettingCore;
 using static SettingBluetooth.SettingBluetooth;

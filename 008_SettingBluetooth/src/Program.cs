@@ -13,6 +13,7 @@ namespace SettingBluetooth
         protected override void OnCreate()
         {
             base.OnCreate();
+            Window.KeyEvent += OnKeyEvent;
         }
 
         public void OnKeyEvent(object sender, Window.KeyEventArgs e)
@@ -29,8 +30,8 @@ namespace SettingBluetooth
         static void Main(string[] args)
         {
             var widgetSet = new System.Collections.Generic.Dictionary<Type, string>();
-            // Maps BtMainView to this widget id; the widget framework creates the instances.
-            widgetSet.Add(typeof(BtMainView), "bluetooth@org.tizen.cssetting-bluetooth");
+            // Maps the widget showing BtMainView to this widget id; the widget framework creates the instances.
+            widgetSet.Add(typeof(BtWidget), "bluetooth@org.tizen.cssetting-bluetooth");
             Program e = new Program(widgetSet);
             e.Run(args);
         }

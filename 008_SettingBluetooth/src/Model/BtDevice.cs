@@ -5,6 +5,7 @@ namespace SettingBluetooth.Model
     public enum BtDeviceState
     {
         Idle,
+        Unpaired,
         Pairing,
         Unpairing,
         Paired,
@@ -12,6 +13,27 @@ namespace SettingBluetooth.Model
         Connected,
         Disconnecting,
         ServiceSearching
+    }
+
+    /// <summary>
+    /// The kind of device, from its class of device.
+    /// </summary>
+    public enum BtDeviceIcon
+    {
+        Unknown,
+        Computer,
+        Phone,
+        Headset,
+        Headphone,
+        Display,
+        Network,
+        Printer,
+        Camera,
+        Keyboard,
+        Mouse,
+        Gaming,
+        Health,
+        Watch,
     }
 
     public class BtDevice

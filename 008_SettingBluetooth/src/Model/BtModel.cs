@@ -27,8 +27,8 @@ namespace SettingBluetooth.Model
 
     internal class BtDeviceChangedEventArgs : EventArgs
     {
-        internal BtDevice btDevice;
-        internal BtDeviceChangedEventArgs(BtDevice device)
+        internal global::SettingBluetooth.BtDevice btDevice;
+        internal BtDeviceChangedEventArgs(global::SettingBluetooth.BtDevice device)
         {
             btDevice = device;
         }
@@ -67,6 +67,16 @@ namespace SettingBluetooth.Model
         internal static void StopDiscovery()
         {
             BtModelImpl.Instance.StopDiscovery();
+        }
+
+        internal static void NotifyDeviceChanged(global::SettingBluetooth.BtDevice device)
+        {
+            BtModelImpl.Instance.NotifyDeviceChanged(device);
+        }
+
+        internal static void NotifyOperationStateChanged(BtOperationState state)
+        {
+            BtModelImpl.Instance.NotifyOperationStateChanged(state);
         }
 
         /// <summary>
@@ -140,6 +150,19 @@ namespace SettingBluetooth.Model
             operationStateChanged?.Invoke(null, new BtOperationStateChangedEventArgs(BtOperationState.Searched));
         }
 
+        /// <summary>
+        /// Raised for a device that changed its own state (pairing, connection).
+        /// </summary>
+        internal void NotifyDeviceChanged(global::SettingBluetooth.BtDevice device)
+        {
+            deviceChanged?.Invoke(null, new BtDeviceChangedEventArgs(device));
+        }
+
+        internal void NotifyOperationStateChanged(BtOperationState state)
+        {
+            operationStateChanged?.Invoke(null, new BtOperationStateChangedEventArgs(state));
+        }
+
         private void AdapterStateChanged(object obj, StateChangedEventArgs ev)
         {
             // Any state other than Enabled is reported as Deactivated.
@@ -160,15 +183,7 @@ namespace SettingBluetooth.Model
             {
                 // Each Found report makes a new BtDevice. No deduplication by address happens
                 // here, so receivers must cope with repeats.
-                BtDevice device = new BtDevice(ev.DeviceFound.Address);
-                if (ev.DeviceFound.IsPaired)
-                {
-                    device.DeviceState = BtDeviceState.Paired;
-                }
-                else
-                {
-                    device.DeviceState = BtDeviceState.Idle;
-                }
+                var device = new global::SettingBluetooth.BtDevice(ev.DeviceFound, ev.DeviceFound.IsPaired ? BtDeviceState.Paired : BtDeviceState.Idle);
                 BtDeviceChangedEventArgs btDeviceChangedEventArgs = new BtDeviceChangedEventArgs(device);
                 deviceChanged?.Invoke(null, btDeviceChangedEventArgs);
             }

@@ -1,4 +1,4 @@
-namespace SettingBluetooth.res.locale {
+namespace SettingBluetooth.TextResources {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
@@ -26,7 +26,7 @@ namespace SettingBluetooth.res.locale {
         public static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("SettingBluetooth.res.locale.Resources", typeof(Resources).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("SettingBluetooth.TextResources.Resources", typeof(Resources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
@@ -62,6 +62,24 @@ namespace SettingBluetooth.res.locale {
         public static string IDS_BT_BODY_BLUETOOTH {
             get {
                 return ResourceManager.GetString("IDS_BT_BODY_BLUETOOTH", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Disconnect device.
+        /// </summary>
+        public static string IDS_BT_HEADER_DISCONNECT_DEVICE_ABB {
+            get {
+                return ResourceManager.GetString("IDS_BT_HEADER_DISCONNECT_DEVICE_ABB", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This will end your connection with {0}..
+        /// </summary>
+        public static string IDS_WMGR_POP_THIS_WILL_END_YOUR_CONNECTION_WITH_PS {
+            get {
+                return ResourceManager.GetString("IDS_WMGR_POP_THIS_WILL_END_YOUR_CONNECTION_WITH_PS", resourceCulture);
             }
         }
         

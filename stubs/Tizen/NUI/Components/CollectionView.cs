@@ -452,10 +452,13 @@ namespace Tizen.NUI.Components
 
         internal bool IsGroupView { get; set; }
 
-        /// <summary>A tap on an item selects it in its collection view.</summary>
+        public event EventHandler<ClickedEventArgs> Clicked;
+
+        /// <summary>A tap on an item selects it in its collection view and raises Clicked.</summary>
         internal override bool OnHostTouch(PointStateType state)
         {
-            if (!(ParentItemsView is CollectionView list) || !IsEnabled)
+            var list = ParentItemsView as CollectionView;
+            if (list == null && Clicked == null || !IsEnabled)
             {
                 return false;
             }
@@ -466,7 +469,8 @@ namespace Tizen.NUI.Components
             else if (state == PointStateType.Up && IsPressed)
             {
                 IsPressed = false;
-                list.SelectByTap(this);
+                list?.SelectByTap(this);
+                Clicked?.Invoke(this, new ClickedEventArgs());
             }
             else
             {
