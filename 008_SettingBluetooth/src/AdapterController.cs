@@ -4,7 +4,6 @@ using Tizen.NUI;
 using Tizen.NUI.BaseComponents;
 using Tizen.NUI.Components;
 using Tizen.NUI.Binding;
-using Tizen.NUI.Gadget;
 using Tizen.Network.Bluetooth;
 using SettingBluetooth.Model;
 using static SettingBluetooth.SettingBluetooth;

@@ -26,6 +26,13 @@ namespace FrontEnd.Tests
             Start(new SettingBluetooth.Program(new Dictionary<Type, string> { [typeof(SettingBluetooth.BtWidget)] = "bluetooth@org.tizen.cssetting-bluetooth" }));
         }
 
+        /// <summary>Opens the settings page in the settings host.</summary>
+        private static void StartPage()
+        {
+            Device("settings.txt", "bluetooth_enabled\ttrue");
+            Start(new SettingsHost.Program("SettingBluetooth"));
+        }
+
         /// <summary>The screen lines under "Paired devices", or under "Available devices".</summary>
         private static string List(string screen, bool paired)
         {
@@ -95,6 +102,19 @@ namespace FrontEnd.Tests
         }
 
         [Fact]
+        public void B3_ThePageInTheSettingsHostScansAtOnce()
+        {
+            StartPage();
+
+            string screen = Screen();
+            Assert.Matches("AppBar\\n\\s*#\\d+ TextLabel \"Bluetooth\"", screen);
+            Assert.Contains("Switch [on]", screen);
+            Assert.Contains("Button \"Stop\"", screen);
+            Assert.Contains("\"Speaker\"", List(screen, paired: true));
+            Assert.Contains("\"Headphones\"", List(screen, paired: false));
+        }
+
+        [Fact]
         public void B4_TapUnpairedPairsThenConnectsAudio()
         {
             StartWidget();
@@ -125,6 +145,22 @@ namespace FrontEnd.Tests
             Assert.DoesNotContain("RoundedDialogPage", Screen());
             Assert.DoesNotContain("[selected]", Item("Speaker"));
             Assert.Equal("", Row("Speaker")[5]);
+        }
+
+        [Fact]
+        public void B5_ThePageInTheSettingsHostDisconnectsThroughItsDialog()
+        {
+            StartPage();
+            Do("tap Speaker");
+            Do("wait 1000");
+
+            Do("tap Speaker");
+            Assert.Contains("Button \"Disconnect\"", Screen());
+            Do("tap Disconnect");
+            Do("wait 1000");
+
+            Assert.DoesNotContain("RoundedDialogPage", Screen());
+            Assert.DoesNotContain("[selected]", Item("Speaker"));
         }
 
         [Fact]

@@ -183,7 +183,16 @@ namespace SettingBluetooth.Model
             {
                 // Each Found report makes a new BtDevice. No deduplication by address happens
                 // here, so receivers must cope with repeats.
-                var device = new global::SettingBluetooth.BtDevice(ev.DeviceFound, ev.DeviceFound.IsPaired ? BtDeviceState.Paired : BtDeviceState.Idle);
+                BtDeviceState state;
+                if (ev.DeviceFound.IsPaired)
+                {
+                    state = BtDeviceState.Paired;
+                }
+                else
+                {
+                    state = BtDeviceState.Idle;
+                }
+                var device = new global::SettingBluetooth.BtDevice(ev.DeviceFound, state);
                 BtDeviceChangedEventArgs btDeviceChangedEventArgs = new BtDeviceChangedEventArgs(device);
                 deviceChanged?.Invoke(null, btDeviceChangedEventArgs);
             }
