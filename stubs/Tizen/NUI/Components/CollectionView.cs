@@ -483,10 +483,11 @@ namespace Tizen.NUI.Components
 
         public event EventHandler<ClickedEventArgs> Clicked;
 
-        /// <summary>A tap on an item raises Clicked and selects a selectable item in its collection view.</summary>
+        /// <summary>A tap on an item selects it (when selectable) in its collection view and raises Clicked.</summary>
         internal override bool OnHostTouch(PointStateType state)
         {
-            if (!(ParentItemsView is CollectionView list) || !IsEnabled)
+            var list = ParentItemsView as CollectionView;
+            if (list == null && Clicked == null || !IsEnabled)
             {
                 return false;
             }
@@ -497,11 +498,11 @@ namespace Tizen.NUI.Components
             else if (state == PointStateType.Up && IsPressed)
             {
                 IsPressed = false;
-                Clicked?.Invoke(this, new ClickedEventArgs());
                 if (IsSelectable)
                 {
-                    list.SelectByTap(this);
+                    list?.SelectByTap(this);
                 }
+                Clicked?.Invoke(this, new ClickedEventArgs());
             }
             else
             {
