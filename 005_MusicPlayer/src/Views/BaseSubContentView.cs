@@ -50,6 +50,7 @@ namespace MusicPlayer.Views
                     VerticalAlignment = VerticalAlignment.Top,
                 }
             };
+            Add(listContainer);
 
             topView = new View()
             {

@@ -116,6 +116,8 @@ namespace Tizen.NUI
             X = x; Y = y;
         }
 
+        public Position2D SpToPx() => new Position2D(X, Y);
+
         public static implicit operator Position(Position2D p) => p == null ? null : new Position(p.X, p.Y);
 
         public bool Equals(Position2D other) => other is object && X == other.X && Y == other.Y;
@@ -362,6 +364,8 @@ namespace Tizen.NUI
         public static float DpToPx(this float dp) => dp;
         public static int PxToSp(this int px) => px;
         public static float PxToSp(this float px) => px;
+        public static Extents SpToPx(Extents extents) => extents.SpToPx();
+        public static Size2D SpToPx(Size2D size) => size.SpToPx();
     }
 
     /// <summary>Base of objects the app releases explicitly.</summary>

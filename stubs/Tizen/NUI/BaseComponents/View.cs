@@ -30,6 +30,11 @@ namespace Tizen.NUI
         }
 
         public bool HasBody() => !Disposed;
+
+        /// <summary>A handle tests true while it has a body: set and not disposed.</summary>
+        public static bool operator true(BaseHandle handle) => (object)handle != null && !handle.Disposed;
+
+        public static bool operator false(BaseHandle handle) => (object)handle == null || handle.Disposed;
     }
 
     public class Element : BindableObject

@@ -107,6 +107,8 @@ namespace Tizen.NUI.Components
         public IconOrientation IconRelativeOrientation { get; set; }
         public float ItemSpacing { get; set; }
         public bool IsPressed => pressed;
+        public HorizontalAlignment ItemHorizontalAlignment { get; set; }
+        public VerticalAlignment ItemVerticalAlignment { get; set; }
 
         public enum IconOrientation
         {
@@ -272,6 +274,12 @@ namespace Tizen.NUI.Components
         public CheckBox() { }
 
         public CheckBox(ButtonStyle style) : base(style) { }
+
+        public CheckBox(string style) : this()
+        {
+            StyleName = style;
+            ApplyStyle(ThemeManager.GetStyle(style));
+        }
     }
 
     public class Switch : Button

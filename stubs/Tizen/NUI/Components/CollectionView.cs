@@ -521,6 +521,12 @@ namespace Tizen.NUI.Components
             Add(SubLabel);
         }
 
+        public DefaultLinearItem(string style) : this()
+        {
+            StyleName = style;
+            ApplyStyle(ThemeManager.GetStyle(style));
+        }
+
         public DefaultLinearItem(ViewStyle style) : this()
         {
             ApplyStyle(style);
@@ -555,7 +561,8 @@ namespace Tizen.NUI.Components
             set => extra = Swap(extra, value, false);
         }
 
-        public View Seperator { get; set; }
+        /// <summary>The line under the item; drawn by the item, not one of its children.</summary>
+        public View Seperator { get; set; } = new View();
 
         private View Swap(View old, View now, bool first)
         {

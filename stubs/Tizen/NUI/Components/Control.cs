@@ -34,6 +34,9 @@ namespace Tizen.NUI.Components
 
         public bool Feedback { get; set; }
 
+        /// <summary>Sets the control up; a subclass calls it before adding its parts.</summary>
+        protected virtual void OnInitialize() { }
+
         public virtual void ApplyStyle(ViewStyle style)
         {
             if (style == null)
