@@ -37,6 +37,36 @@ namespace FrontEnd.Tests
             return title + (player.Contains("pause.png") ? " playing" : " stopped");
         }
 
+        /// <summary>The #N of the select view's row titled so.</summary>
+        private static string Row(string title)
+        {
+            string screen = Screen();
+            return Regex.Match(screen.Substring(screen.IndexOf("SelectorView")), "(#\\d+) TextLabel \"" + title + "\"").Groups[1].Value;
+        }
+
+        /// <summary>Opens the select view of the more-menu's operation and ticks the rows.</summary>
+        private static void Select(string operation, params string[] rows)
+        {
+            Do("tap MoreButton");
+            Do("tap \"" + operation + "\"");
+            foreach (string row in rows)
+            {
+                Do("tap " + Row(row));
+            }
+        }
+
+        private static string Playlists() => File.ReadAllText(DeviceFolder.File("playlists.txt"));
+
+        private static bool Exists(string media) => File.Exists(DeviceFolder.File("media/" + media));
+
+        /// <summary>Ticks the tracks, asks to add them to a playlist and opens the create dialog.</summary>
+        private static void OpenCreateDialog(params string[] tracks)
+        {
+            Select("Add to playlist", tracks);
+            Do("tap Done");
+            Do("tap " + Regex.Match(Screen(), "\"Add to playlist\"\\s+#\\d+ View\\s+(#\\d+) Button").Groups[1].Value);
+        }
+
         [Fact]
         public void P1_LibraryListsTracksAlbumsArtistsAndPlaylists()
         {
@@ -229,6 +259,157 @@ namespace FrontEnd.Tests
             Do("key XF86Back");
             Assert.DoesNotContain("TrackDetailView", Screen());
             Assert.Equal("Noon playing", Playing());
+        }
+
+        [Fact]
+        public void P6_DeleteRemovesTheTickedTracks()
+        {
+            StartPlayer();
+
+            Select("Delete", "Morning", "Noon");
+            Do("tap Done");
+
+            Assert.False(Exists("Summer/Morning.mp3") || Exists("Summer/Noon.mp3"));
+            Assert.True(Exists("Night/Evening.mp3"));
+            string screen = Screen();
+            Assert.DoesNotContain("SelectorView", screen);
+            Assert.Matches("\"1\"\\s+#\\d+ TextLabel \"Track\"", screen);
+            Assert.DoesNotContain("Morning", screen);
+        }
+
+        [Fact]
+        public void P6_ShareSendsTheFilesOfAnArtistsTracks()
+        {
+            StartPlayer();
+            Do("tap Artists");
+
+            Select("Share", "Anna Lee");
+            string output = Do("tap Done");
+
+            Assert.Contains("launch (any) operation=http://tizen.org/appcontrol/operation/multi_share mime=audio/* http://tizen.org/appcontrol/data/path="
+                + DeviceFolder.File("media/Summer/Morning.mp3") + "," + DeviceFolder.File("media/Summer/Noon.mp3") + "\n", output);
+            Assert.DoesNotContain("SelectorView", Screen());
+        }
+
+        [Fact]
+        public void P6_AddToPlaylistAddsAnAlbumsTracksToThePickedPlaylist()
+        {
+            StartPlayer("1\tFavourites\tNight/Evening.mp3");
+            Do("tap Albums");
+
+            Select("Add to playlist", "Summer");
+            Do("tap Done");
+            Do("tap Favourites");
+            Do("wait 100");
+
+            Assert.Equal("1\tFavourites\tNight/Evening.mp3\tSummer/Morning.mp3\tSummer/Noon.mp3\n", Playlists());
+            Assert.DoesNotContain("SelectorView", Screen());
+            Assert.DoesNotContain("AlertDialog", Screen());
+        }
+
+        [Fact]
+        public void P6_APlaylistPageAddsAndRemovesTracks()
+        {
+            StartPlayer("1\tFavourites\tNight/Evening.mp3");
+            Do("tap Playlists");
+            Do("tap Favourites");
+
+            Select("Add tracks", "Noon");
+            Do("tap Done");
+            Assert.Matches("PlaylistDetailView[\\s\\S]*\"2\"\\s+#\\d+ TextLabel \"Tracks\"[\\s\\S]*\"Evening\"[\\s\\S]*\"Noon\"", Screen());
+
+            Select("Remove", "Evening");
+            Do("tap Done");
+            Assert.Equal("1\tFavourites\tSummer/Noon.mp3\n", Playlists());
+            Assert.DoesNotContain("Evening", Screen());
+        }
+
+        [Fact]
+        public void P6_DeleteRemovesTheTickedPlaylists()
+        {
+            StartPlayer("1\tFavourites\tNight/Evening.mp3", "2\tOld");
+            Do("tap Playlists");
+
+            Select("Delete", "Old");
+            Do("tap Done");
+
+            Assert.Equal("1\tFavourites\tNight/Evening.mp3\n", Playlists());
+            Assert.Matches("\"1\"\\s+#\\d+ TextLabel \"Playlist\"", Screen());
+        }
+
+        [Fact]
+        public void P6_CancelAndBackLeaveEverythingAsItWas()
+        {
+            StartPlayer();
+
+            Select("Delete", "Morning");
+            Do("tap Cancel");
+            Select("Delete", "Noon");
+            Do("key XF86Back");
+
+            Assert.True(Exists("Summer/Morning.mp3") && Exists("Summer/Noon.mp3"));
+            Assert.DoesNotContain("SelectorView", Screen());
+            Select("Share");
+            Assert.DoesNotContain("[selected]", Screen().Substring(Screen().IndexOf("SelectorView")));
+        }
+
+        [Fact]
+        public void SelectAllTicksEveryRowAndDoneNeedsATick()
+        {
+            StartPlayer();
+            Select("Delete");
+            Assert.Contains("Button \"Done\" [disabled]", Screen());
+
+            Do("toggle CheckBox");
+            string screen = Screen();
+            Assert.Matches("\"3\"\\s+#\\d+ TextLabel \"selected\"\\s+#\\d+ Button \"Done\"\\n", screen);
+            Assert.Equal(3, Regex.Matches(screen, "SelectListLayout \\[selected\\]").Count);
+            Do("toggle CheckBox");
+            Assert.Matches("\"0\"\\s+#\\d+ TextLabel \"selected\"\\s+#\\d+ Button \"Done\" \\[disabled\\]", Screen());
+
+            Do("tap " + Row("Morning"));
+            Do("tap " + Row("Evening"));
+            Do("tap " + Row("Noon"));
+            Assert.Matches("\"3\"[\\s\\S]*CheckBox \\[selected\\]\\s+#\\d+ TextLabel \"Select all\"", Screen());
+            Do("tap " + Row("Noon"));
+            Assert.Matches("\"2\"[\\s\\S]*CheckBox \\[not selected\\]\\s+#\\d+ TextLabel \"Select all\"", Screen());
+        }
+
+        [Fact]
+        public void P7_CreateAPlaylistForTheTickedTracks()
+        {
+            StartPlayer();
+
+            OpenCreateDialog("Evening", "Noon");
+            Assert.Contains("TextField \"Playlist 1\"", Screen());
+            Do("type TextField Road trip");
+            Do("tap Create");
+            Do("wait 100");
+
+            Assert.Equal("1\tRoad trip\tNight/Evening.mp3\tSummer/Noon.mp3\n", Playlists());
+            Assert.DoesNotContain("AlertDialog", Screen());
+            Do("tap Playlists");
+            Assert.Matches("\"Road trip\"\\s+(#\\d+ View\\s+)?#\\d+ TextLabel \"2\"", Screen());
+        }
+
+        [Fact]
+        public void P7_UsedEmptyAndOverlongNamesAreRefused()
+        {
+            StartPlayer("1\tPlaylist 1", "2\tFavourites");
+            OpenCreateDialog("Evening");
+            Assert.Contains("TextField \"Playlist 2\"", Screen());
+
+            Do("type TextField Favourites");
+            Assert.Contains("toast: Playlist name already in use.", Do("tap Create"));
+            Assert.Contains("\"Playlist name already in use\"", Screen());
+            Do("type TextField \"   \"");
+            Assert.Contains("toast: Can't create playlist with empty or whitespace only characters", Do("tap Create"));
+            Do("type TextField");
+            Assert.Contains("Button \"Create\" [disabled]", Screen());
+            Assert.Contains("toast: Maximum number of characters reached", Do("type TextField " + new string('x', 70)));
+            Assert.Contains("TextField \"" + new string('x', 63) + "\"", Screen());
+
+            Assert.Equal("1\tPlaylist 1\n2\tFavourites\n", Playlists());
         }
 
         [Fact]

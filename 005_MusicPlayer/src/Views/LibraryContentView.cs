@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using MusicPlayer.Common;
 using MusicPlayer.Models;
 using Tizen.NUI;
@@ -51,6 +53,27 @@ namespace MusicPlayer.Views
             (subcontentView as TrackListSubContentView)?.Reload();
         }
 
+        /// <summary>
+        /// The operations the more-menu offers on the listed items.
+        /// </summary>
+        protected virtual OperationViewType[] Operations => new[] { OperationViewType.Delete, OperationViewType.Share, OperationViewType.AddToPlaylist };
+
+        /// <summary>
+        /// Each operation opens a select view over the listed items; an empty list offers none.
+        /// </summary>
+        protected override void UpdateContentMoreButtonItems(Menu moreMenu)
+        {
+            if (listViewModel.Count == 0)
+            {
+                return;
+            }
+            moreMenu.Items = Operations.Select(type => CreateMenuItem(type, () =>
+            {
+                DismissMoreMenu();
+                OnOperationViewAdd(new OperationViewAddEventArgs(type, listViewModel));
+            })).ToList();
+        }
+
         protected abstract IEnumerable<T> LoadItems();
 
         /// <summary>
@@ -91,6 +114,26 @@ namespace MusicPlayer.Views
                 VerticalAlignment = VerticalAlignment.Center,
                 Margin = new Extents(0, 8, 0, 0).SpToPx(),
             };
+        }
+
+        /// <summary>
+        /// A more-menu item named after the operation.
+        /// </summary>
+        internal static MenuItem CreateMenuItem(OperationViewType type, Action clicked)
+        {
+            var item = new MenuItem()
+            {
+                TranslatableText = type switch
+                {
+                    OperationViewType.Share => "IDS_SHARE",
+                    OperationViewType.Delete => "IDS_DELETE",
+                    OperationViewType.AddToPlaylist => "IDS_ADD_TO_PLAYLIST",
+                    OperationViewType.AddToCurrentPlaylist => "IDS_ADD_TRACKS",
+                    _ => "IDS_REMOVE",
+                },
+            };
+            item.Clicked += (s, e) => clicked();
+            return item;
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using MusicPlayer.Common;
 using MusicPlayer.Models;
 
 namespace MusicPlayer.Views
@@ -13,6 +14,8 @@ namespace MusicPlayer.Views
         {
             ResetViewModel();
         }
+
+        protected override OperationViewType[] Operations => new[] { OperationViewType.Delete };
 
         protected override IEnumerable<PlaylistModel> LoadItems() => PlaylistManager.Instance.GetPlaylists();
 

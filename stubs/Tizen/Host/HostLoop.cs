@@ -285,6 +285,10 @@ namespace Tizen
                 case "type":
                     {
                         var (target, text) = SplitTarget(rest);
+                        if (text.Length > 1 && text[0] == '"' && text[text.Length - 1] == '"')
+                        {
+                            text = text.Substring(1, text.Length - 2);
+                        }
                         Input.Type(Find(target), text);
                         break;
                     }

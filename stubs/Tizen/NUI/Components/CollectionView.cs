@@ -164,9 +164,10 @@ namespace Tizen.NUI.Components
             set => SetValue(SelectedItemProperty, value);
         }
 
+        /// <summary>The selection; adding, removing or clearing raises SelectionChanged.</summary>
         public IList<object> SelectedItems
         {
-            get => selected.ToList();
+            get => new SelectionList(this, selected);
             set
             {
                 var previous = selected.ToList();
@@ -390,7 +391,7 @@ namespace Tizen.NUI.Components
             RaiseSelection(previous);
         }
 
-        private void RaiseSelection(List<object> previous)
+        internal void RaiseSelection(List<object> previous)
         {
             foreach (var view in itemViews.OfType<RecyclerViewItem>().Where(v => !v.IsGroupView))
             {
@@ -416,6 +417,32 @@ namespace Tizen.NUI.Components
             {
                 command.Execute(parameter);
             }
+        }
+    }
+
+    /// <summary>A collection view's selection as a list the code changes.</summary>
+    internal class SelectionList : global::System.Collections.ObjectModel.Collection<object>
+    {
+        private readonly CollectionView owner;
+
+        public SelectionList(CollectionView owner, List<object> selected) : base(selected)
+        {
+            this.owner = owner;
+        }
+
+        protected override void InsertItem(int index, object item) => Change(() => base.InsertItem(index, item));
+
+        protected override void RemoveItem(int index) => Change(() => base.RemoveItem(index));
+
+        protected override void SetItem(int index, object item) => Change(() => base.SetItem(index, item));
+
+        protected override void ClearItems() => Change(() => base.ClearItems());
+
+        private void Change(Action change)
+        {
+            var previous = Items.ToList();
+            change();
+            owner.RaiseSelection(previous);
         }
     }
 
