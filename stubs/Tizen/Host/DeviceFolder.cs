@@ -1,10 +1,12 @@
 // Stand-in for the device's own storage: the services of the stand-in keep their state in plain
 // text files (one item a line, tab-separated) in one folder. DEVICE_HOME names it; unset, each run
-// gets a fresh copy of stubs/device/ in a temporary folder.
+// gets a fresh copy of stubs/device/ in a temporary folder. The folder in use is also exported to
+// the native environment as NATIVE_DEVICE_HOME for the C stand-ins (stubs/native/).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 
 namespace Tizen
 {
@@ -12,28 +14,47 @@ namespace Tizen
     {
         private static string path;
         private static string madeHere;
+        private static string exported;
         private static readonly Dictionary<string, string> seen = new Dictionary<string, string>();
         private static readonly List<(string File, Action Changed)> watchers = new List<(string, Action)>();
 
-        /// <summary>The folder in use; set it before a start to share one folder between runs.</summary>
+        /// <summary>The folder in use; set it before a start to share one folder between runs (a
+        /// folder set here is the setter's, and stays when the run ends).</summary>
         public static string Path
         {
             get
             {
-                if (path == null)
+                // Locked and set only once the seed is copied: a program may read it from a pool thread.
+                lock (seen)
                 {
-                    path = Environment.GetEnvironmentVariable("DEVICE_HOME");
-                    if (string.IsNullOrEmpty(path))
+                    if (path == null)
                     {
-                        path = global::System.IO.Path.Combine(global::System.IO.Path.GetTempPath(), "device-" + Guid.NewGuid().ToString("N"));
-                        CopyFolder(global::System.IO.Path.Combine(AppContext.BaseDirectory, "device-seed"), path);
+                        string dir = Environment.GetEnvironmentVariable("DEVICE_HOME");
+                        if (string.IsNullOrEmpty(dir))
+                        {
+                            dir = madeHere = global::System.IO.Path.Combine(global::System.IO.Path.GetTempPath(), "device-" + Guid.NewGuid().ToString("N"));
+                            CopyFolder(global::System.IO.Path.Combine(AppContext.BaseDirectory, "device-seed"), dir);
+                        }
+                        Directory.CreateDirectory(dir);
+                        path = dir;
                     }
-                    Directory.CreateDirectory(path);
+                    if (path != exported)
+                    {
+                        exported = path;
+                        SetNativeEnvironment("NATIVE_DEVICE_HOME", path, 1);
+                    }
+                    return path;
                 }
-                return path;
             }
-            set => path = value;
+            set
+            {
+                path = value;
+                madeHere = null;
+            }
         }
+
+        [DllImport("libc", EntryPoint = "setenv")]
+        private static extern int SetNativeEnvironment(string name, string value, int overwrite);
 
         public static string File(string name) => global::System.IO.Path.Combine(Path, name);
 

@@ -360,12 +360,12 @@ namespace Tizen.NUI
     {
         public static int SpToPx(this int sp) => sp;
         public static float SpToPx(this float sp) => sp;
+        public static Extents SpToPx(this Extents sp) => sp.SpToPx();
         public static int DpToPx(this int dp) => dp;
         public static float DpToPx(this float dp) => dp;
+        public static Size2D SpToPx(this Size2D sp) => sp?.SpToPx();
         public static int PxToSp(this int px) => px;
         public static float PxToSp(this float px) => px;
-        public static Extents SpToPx(Extents extents) => extents.SpToPx();
-        public static Size2D SpToPx(Size2D size) => size.SpToPx();
     }
 
     /// <summary>Base of objects the app releases explicitly.</summary>

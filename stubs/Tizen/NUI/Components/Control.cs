@@ -69,6 +69,11 @@ namespace Tizen.NUI.Components
             {
                 CornerRadius = style.CornerRadius;
             }
+            if (style.SizeHeight.HasValue)
+            {
+                SizeHeight = style.SizeHeight.Value;
+            }
+            MinimumSize = style.MinimumSize ?? MinimumSize;
         }
     }
 
@@ -188,12 +193,15 @@ namespace Tizen.NUI.BaseComponents
         public float? BorderlineWidth { get; set; }
         public Selector<Color> BorderlineColor { get; set; }
         public bool? ThemeChangeSensitive { get; set; }
+        public float? SizeHeight { get; set; }
+        public Size2D MinimumSize { get; set; }
     }
 
     public class ImageViewStyle : ViewStyle
     {
         public Selector<string> ResourceUrl { get; set; }
         public Selector<string> ResourceURL { get => ResourceUrl; set => ResourceUrl = value; }
+        public Selector<Color> Color { get; set; }
     }
 
     public class TextLabelStyle : ViewStyle
