@@ -190,6 +190,13 @@ namespace Tizen.NUI
 
         public void Activate() => Raise();
 
+        /// <summary>The window this one belongs to (kept; the stack order stays the app's).</summary>
+        internal Window Parent { get; private set; }
+
+        public void SetParent(Window parent) => Parent = parent;
+
+        public void Unparent() => Parent = null;
+
         public void Maximize(bool max)
         {
             maximized = max;
@@ -429,7 +436,7 @@ namespace Tizen.NUI
     }
 
     /// <summary>A window border's hooks; the stand-in keeps the one a window is given.</summary>
-    public interface IBorderInterface
+    public interface IBorderInterface : IDisposable
     {
     }
 

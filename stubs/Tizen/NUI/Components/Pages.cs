@@ -160,9 +160,10 @@ namespace Tizen.NUI.Components
             set => titleContent = Swap(titleContent, value, 1);
         }
 
+        /// <summary>The view after the title; a plain view until the app sets one.</summary>
         public View ActionContent
         {
-            get => actionContent;
+            get => actionContent ?? (ActionContent = new View());
             set => actionContent = Swap(actionContent, value, 2);
         }
 
