@@ -84,5 +84,8 @@ namespace SettingCore
         internal static Action<string> Forward { get; set; }
 
         internal static Action Back { get; set; }
+
+        /// <summary>Closes the top page, as the back key does.</summary>
+        public static void NavigateBack() => Back?.Invoke();
     }
 }

@@ -71,4 +71,13 @@ namespace SettingCore.Views
 
         public RadioButton RadioButton { get; }
     }
+
+    /// <summary>The settings app's back button: a button showing the back icon.</summary>
+    public class BackButton : Button
+    {
+        public BackButton()
+        {
+            IconURL = global::System.AppContext.BaseDirectory + "res/Tizen/images/back.png";
+        }
+    }
 }

@@ -43,6 +43,16 @@ namespace Tizen.NUI
                 throw new XamlParseException(e.Message, new LineInfo(e.LineNumber, e.LinePosition));
             }
             Id = document.Root.Attribute("Id")?.Value;
+            // "*Resource*" names the resource folder (res/<part>/) that the theme file lies in.
+            var folder = new global::System.IO.FileInfo(xamlFile).Directory;
+            while (folder?.Parent != null && folder.Parent.Name != "res")
+            {
+                folder = folder.Parent;
+            }
+            foreach (var attribute in document.Descendants().Attributes().Where(a => folder?.Parent != null && a.Value.StartsWith("*Resource*")))
+            {
+                attribute.Value = folder.FullName + "/" + attribute.Value.Substring("*Resource*".Length).TrimStart('/');
+            }
             foreach (var element in document.Root.Elements())
             {
                 string key = element.Attributes().FirstOrDefault(a => a.Name.LocalName == "Key")?.Value

@@ -115,9 +115,9 @@ namespace Tizen.NUI
             }
             foreach (var weak in sensitive.ToList())
             {
-                if (weak.TryGetTarget(out View view) && view is Components.Control control && theme.GetStyle(control.StyleName) != null)
+                if (weak.TryGetTarget(out View view) && theme.GetStyle(view.StyleName) != null)
                 {
-                    control.ApplyStyle(theme.GetStyle(control.StyleName));
+                    view.ApplyNamedStyle(theme.GetStyle(view.StyleName));
                 }
             }
         }

@@ -165,6 +165,18 @@ namespace Tizen.NUI.BaseComponents
         public void Reload() => ResourceReady?.Invoke(this, new ResourceReadyEventArgs());
 
         internal override string HostImage() => HostResources.Resolve(ResourceUrl);
+
+        internal override void ApplyNamedStyle(ViewStyle style)
+        {
+            if (style is ImageViewStyle imageStyle)
+            {
+                ResourceUrl = imageStyle.ResourceUrl?.Normal ?? ResourceUrl;
+                if (style.Size != null)
+                {
+                    Size = style.Size;
+                }
+            }
+        }
     }
 
     public enum LineWrapMode

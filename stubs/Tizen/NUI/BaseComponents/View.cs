@@ -346,9 +346,12 @@ namespace Tizen.NUI.BaseComponents
             set
             {
                 styleName = value;
-                (this as Control)?.ApplyStyle(ThemeManager.GetStyle(value));
+                ApplyNamedStyle(ThemeManager.GetStyle(value));
             }
         }
+
+        /// <summary>Takes a theme's style: a control all of it, an image view its image and size.</summary>
+        internal virtual void ApplyNamedStyle(ViewStyle style) => (this as Control)?.ApplyStyle(style);
         public string AccessibilityName { get; set; }
         public bool AccessibilityHighlightable { get; set; }
         public int SiblingOrder { get; set; }
