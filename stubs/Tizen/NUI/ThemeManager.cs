@@ -2,7 +2,7 @@
 // device folder (settings.txt, key "theme"); the host's `theme` command or another program changing
 // it raises ThemeChanged and tells the theme-sensitive views. Of the theme's styles it holds the
 // app bar's, whose back button shows a back icon, and those of the themes applied (ApplyTheme),
-// which restyle the controls that name them (StyleName).
+// which restyle the controls and image views that name them (StyleName).
 using System;
 using System.Collections.Generic;
 using System.Linq;
