@@ -4,8 +4,9 @@
 // properties of the same names (colours "#RRGGBB", sizes and paddings "w, h", numbers, flags, a
 // state selector takes the value as its Normal one), and a property element such as
 // <ButtonStyle.Text> holds a nested style; "*Resource*" in a value is the res/<part>/ folder the
-// file lies in. ThemeManager.ApplyTheme makes the styles the ones GetStyle and StyleName find. A file that is not well formed, or names an unknown style or
-// property, throws XamlParseException with the line.
+// file lies in. ThemeManager.ApplyTheme makes the styles the ones GetStyle and StyleName find. A
+// file that is not well formed, or names an unknown style or property, throws XamlParseException
+// with the line.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
