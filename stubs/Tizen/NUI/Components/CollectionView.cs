@@ -1,7 +1,8 @@
-// Stand-in for the toolkit's scrolling views and lists: a collection view builds one item view per
-// source item from its template (plus header and group header views), gives each item its source
-// item as binding context, follows the source's collection changes, and on a tapped item updates
-// the selection, raises SelectionChanged and runs SelectionChangedCommand. Nothing scrolls.
+// Stand-in for the toolkit's scrolling views and lists: a collection view on a window builds one item
+// view per source item from its template (plus header and group header views), gives each item its
+// source item as binding context, follows the source's (and its groups') collection changes, and
+// on a tapped item raises Clicked and, for a selectable one, updates the selection, raises
+// SelectionChanged and runs SelectionChangedCommand. Nothing scrolls.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -148,8 +149,21 @@ namespace Tizen.NUI.Components
         private DataTemplate groupFooterTemplate;
         private bool isGrouped;
         private bool selecting;
+        private bool built;
+        private readonly List<INotifyCollectionChanged> watchedGroups = new List<INotifyCollectionChanged>();
 
-        public CollectionView() { }
+        /// <summary>Items are built once the view is on a window (as the toolkit lays them out),
+        /// so the code may finish setting it up first.</summary>
+        public CollectionView()
+        {
+            AddedToWindow += (s, e) =>
+            {
+                if (!built)
+                {
+                    Rebuild();
+                }
+            };
+        }
 
         public CollectionView(IEnumerable itemsSource) : this()
         {
@@ -266,12 +280,19 @@ namespace Tizen.NUI.Components
         /// <summary>Builds the header, then one view per item (groups with their header views).</summary>
         internal override void Rebuild()
         {
+            built = IsOnWindow;
+            if (!built)
+            {
+                return;
+            }
             foreach (var view in itemViews)
             {
                 ContentContainer.Remove(view);
                 view.Dispose();
             }
             itemViews.Clear();
+            watchedGroups.ForEach(g => g.CollectionChanged -= OnGroupChanged);
+            watchedGroups.Clear();
             if (header != null)
             {
                 ContentContainer.Add(header);
@@ -286,6 +307,11 @@ namespace Tizen.NUI.Components
                     if (isGrouped && entry is IEnumerable group && !(entry is string))
                     {
                         AddFrom(groupHeaderTemplate, entry, true);
+                        if (entry is INotifyCollectionChanged notifier)
+                        {
+                            notifier.CollectionChanged += OnGroupChanged;
+                            watchedGroups.Add(notifier);
+                        }
                         foreach (object item in group.Cast<object>().ToList())
                         {
                             AddFrom(ItemTemplate, item, false);
@@ -304,6 +330,9 @@ namespace Tizen.NUI.Components
                 footer.RaiseToTop();
             }
         }
+
+        /// <summary>A group's own items changed: its views are built again.</summary>
+        private void OnGroupChanged(object sender, NotifyCollectionChangedEventArgs e) => Rebuild();
 
         private void AddFrom(DataTemplate template, object item, bool isGroupView)
         {
@@ -454,7 +483,7 @@ namespace Tizen.NUI.Components
 
         public event EventHandler<ClickedEventArgs> Clicked;
 
-        /// <summary>A tap on an item selects it in its collection view and raises Clicked.</summary>
+        /// <summary>A tap on an item selects it (when selectable) in its collection view and raises Clicked.</summary>
         internal override bool OnHostTouch(PointStateType state)
         {
             var list = ParentItemsView as CollectionView;
@@ -469,7 +498,10 @@ namespace Tizen.NUI.Components
             else if (state == PointStateType.Up && IsPressed)
             {
                 IsPressed = false;
-                list?.SelectByTap(this);
+                if (IsSelectable)
+                {
+                    list?.SelectByTap(this);
+                }
                 Clicked?.Invoke(this, new ClickedEventArgs());
             }
             else
@@ -494,6 +526,8 @@ namespace Tizen.NUI.Components
 
     public class DefaultTitleItem : RecyclerViewItem
     {
+        private View icon;
+
         public DefaultTitleItem()
         {
             Label = new TextLabel();
@@ -508,7 +542,18 @@ namespace Tizen.NUI.Components
             set => Label.Text = value;
         }
 
-        public View Icon { get; set; }
+        /// <summary>The view after the label.</summary>
+        public View Icon
+        {
+            get => icon;
+            set
+            {
+                Remove(icon);
+                icon = value;
+                Add(icon);
+            }
+        }
+
         public View Seperator { get; set; }
     }
 
