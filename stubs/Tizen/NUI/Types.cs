@@ -366,8 +366,6 @@ namespace Tizen.NUI
         public static Size2D SpToPx(this Size2D sp) => sp?.SpToPx();
         public static int PxToSp(this int px) => px;
         public static float PxToSp(this float px) => px;
-        public static Extents SpToPx(Extents extents) => extents.SpToPx();
-        public static Size2D SpToPx(Size2D size) => size.SpToPx();
     }
 
     /// <summary>Base of objects the app releases explicitly.</summary>
