@@ -3,7 +3,8 @@
 // is a media item whose id is its path relative to media/ and whose type and MIME type come from
 // its extension. Audio tags (title, artist, album, duration) are read with TagLibSharp; an audio
 // item's thumbnail is the first image in its folder. Albums are the audio items' album tags.
-// Playlists are kept in playlists.txt (id, name, then the members' media ids).
+// Playlists are kept in playlists.txt (id, name, then the members' media ids). (Folders and update
+// events: MediaFolders.cs.)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,7 +23,7 @@ namespace Tizen.Content.MediaContent
     }
 
     /// <summary>A connection to the media database.</summary>
-    public class MediaDatabase
+    public partial class MediaDatabase
     {
         public void Connect()
         {

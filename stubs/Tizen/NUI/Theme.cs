@@ -3,9 +3,10 @@
 // TextLabelStyle, ... by its element name) named by its x:Key; its attributes set the style's
 // properties of the same names (colours "#RRGGBB", sizes and paddings "w, h", numbers, flags, a
 // state selector takes the value as its Normal one), and a property element such as
-// <ButtonStyle.Text> holds a nested style. ThemeManager.ApplyTheme makes the styles the ones
-// GetStyle and StyleName find. A file that is not well formed, or names an unknown style or
-// property, throws XamlParseException with the line.
+// <ButtonStyle.Text> holds a nested style; "*Resource*" in a value is the res/<part>/ folder the
+// file lies in. ThemeManager.ApplyTheme makes the styles the ones GetStyle and StyleName find. A
+// file that is not well formed, or names an unknown style or property, throws XamlParseException
+// with the line.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -43,6 +44,16 @@ namespace Tizen.NUI
                 throw new XamlParseException(e.Message, new LineInfo(e.LineNumber, e.LinePosition));
             }
             Id = document.Root.Attribute("Id")?.Value;
+            // "*Resource*" names the resource folder (res/<part>/) that the theme file lies in.
+            var folder = new global::System.IO.FileInfo(xamlFile).Directory;
+            while (folder?.Parent != null && folder.Parent.Name != "res")
+            {
+                folder = folder.Parent;
+            }
+            foreach (var attribute in document.Descendants().Attributes().Where(a => folder?.Parent != null && a.Value.StartsWith("*Resource*")))
+            {
+                attribute.Value = folder.FullName + "/" + attribute.Value.Substring("*Resource*".Length).TrimStart('/');
+            }
             foreach (var element in document.Root.Elements())
             {
                 string key = element.Attributes().FirstOrDefault(a => a.Name.LocalName == "Key")?.Value
