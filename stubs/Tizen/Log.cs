@@ -9,7 +9,6 @@ namespace Tizen
         public static void Info(string tag, string message, string file = "", string func = "", int line = 0) => Write("I", tag, Place(file, func, line) + message);
         public static void Warn(string tag, string message) => Write("W", tag, message);
         public static void Error(string tag, string message, string file = "", string func = "", int line = 0) => Write("E", tag, Place(file, func, line) + message);
-        public static void Fatal(string tag, string message) => Write("F", tag, message);
 
         /// <summary>"File.cs: Func(12) > " when the caller names its place, as dlog shows it.</summary>
         private static string Place(string file, string func, int line) =>

@@ -42,8 +42,6 @@ namespace Tizen.Applications
         /// <summary>The part's res/ folder in the output, ending in "/".</summary>
         public string Resource => Path.Combine(AppContext.BaseDirectory, "res", name) + "/";
 
-        public string SharedResource => Resource;
-
         /// <summary>The app's data folder in the device folder, ending in "/".</summary>
         public string Data
         {
@@ -55,7 +53,6 @@ namespace Tizen.Applications
             }
         }
 
-        public string Cache => Data;
     }
 
     public abstract class CoreApplication : Application
@@ -65,26 +62,13 @@ namespace Tizen.Applications
             HostLoop.OnReset(() => Current = null);
         }
 
-        public event EventHandler Created;
-        public event EventHandler<AppControlReceivedEventArgs> AppControlReceived;
-
         protected virtual void OnPreCreate() { }
 
-        protected virtual void OnCreate()
-        {
-            Created?.Invoke(this, EventArgs.Empty);
-        }
+        protected virtual void OnCreate() { }
 
-        protected virtual void OnAppControlReceived(AppControlReceivedEventArgs e)
-        {
-            AppControlReceived?.Invoke(this, e);
-        }
+        protected virtual void OnAppControlReceived(AppControlReceivedEventArgs e) { }
 
         protected virtual void OnTerminate() { }
-
-        protected virtual void OnLowMemory(LowMemoryEventArgs e) { }
-
-        protected virtual void OnLocaleChanged(LocaleChangedEventArgs e) { }
 
         /// <summary>Runs the action on the main loop.</summary>
         public static void Post(Action runner) => HostLoop.Post(runner);
@@ -114,7 +98,6 @@ namespace Tizen.Applications
 
     public class LocaleChangedEventArgs : EventArgs
     {
-        public string Locale { get; internal set; }
     }
 
     public class AppControlReceivedEventArgs : EventArgs
@@ -135,24 +118,13 @@ namespace Tizen.Applications
         Canceled = -2,
     }
 
-    public enum AppControlLaunchMode
-    {
-        Single = 0,
-        Group,
-    }
-
     public delegate void AppControlReplyCallback(AppControl launchRequest, AppControl replyRequest, AppControlReplyResult result);
 
     public static class AppControlOperations
     {
         public const string Default = "http://tizen.org/appcontrol/operation/default";
-        public const string Main = "http://tizen.org/appcontrol/operation/main";
-        public const string Send = "http://tizen.org/appcontrol/operation/send";
         public const string MultiShare = "http://tizen.org/appcontrol/operation/multi_share";
         public const string Share = "http://tizen.org/appcontrol/operation/share";
-        public const string View = "http://tizen.org/appcontrol/operation/view";
-        public const string Pick = "http://tizen.org/appcontrol/operation/pick";
-        public const string SettingBluetoothEnable = "http://tizen.org/appcontrol/operation/setting/bt_enable";
     }
 
     public class AppControl
@@ -172,8 +144,6 @@ namespace Tizen.Applications
         public string Operation { get; set; } = AppControlOperations.Default;
         public string Mime { get; set; }
         public string Uri { get; set; }
-        public string Category { get; set; }
-        public AppControlLaunchMode LaunchMode { get; set; }
         public ExtraDataCollection ExtraData { get; } = new ExtraDataCollection();
 
         internal bool WantsReply { get; set; }
@@ -272,8 +242,6 @@ namespace Tizen.Applications
             public object Get(string key) => Items.Where(kv => kv.Key == key).Select(kv => kv.Value).FirstOrDefault();
 
             public bool Remove(string key) => Items.RemoveAll(kv => kv.Key == key) > 0;
-
-            public bool IsCollection(string key) => Get(key) is List<string>;
         }
     }
 
@@ -293,8 +261,6 @@ namespace Tizen.Applications
         }
 
         public bool IsReplyRequest { get; }
-
-        public string CallerApplicationId { get; internal set; }
 
         /// <summary>Answers the launch request: the stand-in prints the reply.</summary>
         public void ReplyToLaunchRequest(AppControl replyRequest, AppControlReplyResult result)

@@ -29,8 +29,6 @@ namespace Tizen.Applications
         public string Label { get; }
         public string IconPath { get; }
         public bool IsNoDisplay { get; }
-        public string ApplicationType => "dotnet";
-        public string ExecutablePath => ApplicationId;
 
         internal bool Removable { get; }
 
@@ -53,15 +51,6 @@ namespace Tizen.Applications
         }
     }
 
-    public enum AppState
-    {
-        Foreground = 0,
-        Background,
-        Service,
-        Terminated,
-        Undefined,
-    }
-
     public class ApplicationRunningContext
     {
         public ApplicationRunningContext(string applicationId)
@@ -70,8 +59,6 @@ namespace Tizen.Applications
         }
 
         public string ApplicationId { get; }
-        public string PackageId => ApplicationManager.Installed().FirstOrDefault(a => a.ApplicationId == ApplicationId)?.PackageId;
-        public AppState State => ApplicationManager.IsRunning(ApplicationId) ? AppState.Background : AppState.Terminated;
 
         /// <summary>Ends the running app.</summary>
         public void Terminate() => ApplicationManager.MarkTerminated(ApplicationId);
@@ -114,11 +101,6 @@ namespace Tizen.Applications
         public static Task<IEnumerable<ApplicationInfo>> GetInstalledApplicationsAsync(ApplicationInfoFilter filter)
         {
             return Task.FromResult<IEnumerable<ApplicationInfo>>(Installed().Where(filter.Matches).ToList());
-        }
-
-        public static ApplicationInfo GetInstalledApplication(string applicationId)
-        {
-            return Installed().FirstOrDefault(a => a.ApplicationId == applicationId) ?? throw new ArgumentException("No such application: " + applicationId);
         }
 
         public static Task<IEnumerable<ApplicationRunningContext>> GetRunningApplicationsAsync()
@@ -166,11 +148,9 @@ namespace Tizen.Applications
 
     public class PackageManagerEventArgs : EventArgs
     {
-        public string PackageType => "tpk";
         public string PackageId { get; internal set; }
         public PackageEventType EventType { get; internal set; }
         public PackageEventState State { get; internal set; }
-        public int Progress { get; internal set; }
     }
 
     public class Package
@@ -230,11 +210,6 @@ namespace Tizen.Applications
             return new Package(packageId, apps);
         }
 
-        public static IEnumerable<Package> GetPackages()
-        {
-            return ApplicationManager.Installed().GroupBy(a => a.PackageId).Select(g => new Package(g.Key, g.ToList())).ToList();
-        }
-
         /// <summary>Uninstalls a package; false when the request cannot be made.</summary>
         public static bool Uninstall(string packageId)
         {
@@ -272,7 +247,7 @@ namespace Tizen.Applications
 
         private static void Report(string packageId, PackageEventType type, PackageEventState state)
         {
-            var e = new PackageManagerEventArgs { PackageId = packageId, EventType = type, State = state, Progress = state == PackageEventState.Completed ? 100 : 0 };
+            var e = new PackageManagerEventArgs { PackageId = packageId, EventType = type, State = state };
             HostLoop.Post(() => (type == PackageEventType.Install ? InstallProgressChanged : UninstallProgressChanged)?.Invoke(null, e));
         }
     }

@@ -41,8 +41,6 @@ namespace Tizen
 
         internal static bool ExitRequested { get; set; }
 
-        internal static bool IsMainThread => Thread.CurrentThread == mainThread;
-
         /// <summary>Platform output: goes to standard output and to the text a test reads back.</summary>
         public static void Print(string text)
         {
@@ -491,8 +489,6 @@ namespace Tizen
             public override void Post(SendOrPostCallback d, object state) => HostLoop.Post(() => d(state));
 
             public override void Send(SendOrPostCallback d, object state) => d(state);
-
-            public override SynchronizationContext CreateCopy() => this;
         }
     }
 

@@ -104,7 +104,7 @@ namespace Tizen
             {
                 return;
             }
-            window.RaiseKey(new Key { KeyPressedName = name, KeyPressed = name, LogicalKey = name, KeyCode = code, State = NUI.Key.StateType.Down });
+            window.RaiseKey(new Key { KeyPressedName = name, State = NUI.Key.StateType.Down });
             if (name == "XF86Back" || name == "Escape")
             {
                 var listener = HostLoop.ShownThings().Select(t => t.Thing).OfType<View>().Where(v => v.HasBackHandlers && TopWindowOf(v) == window).LastOrDefault();
@@ -112,7 +112,7 @@ namespace Tizen
             }
             if (!window.IsDisposedWindow)
             {
-                window.RaiseKey(new Key { KeyPressedName = name, KeyPressed = name, LogicalKey = name, KeyCode = code, State = NUI.Key.StateType.Up });
+                window.RaiseKey(new Key { KeyPressedName = name, State = NUI.Key.StateType.Up });
             }
         }
 

@@ -62,8 +62,6 @@ namespace Tizen.Multimedia
 
         public VolumeLevel Level { get; }
 
-        public AudioVolumeType CurrentPlaybackType => AudioVolumeType.Media;
-
         internal void RaiseChanged(AudioVolumeType type, int level)
         {
             HostLoop.Post(() => Changed?.Invoke(this, new VolumeChangedEventArgs(type, level)));

@@ -14,12 +14,9 @@ namespace Tizen.NUI
 
         public Window BorderWindow { get; internal set; }
         public uint BorderLineThickness { get; set; } = 5;
-        public uint TouchThickness { get; set; }
         public float BorderHeight { get; set; }
         public Size2D MinSize { get; set; }
-        public Size2D MaxSize { get; set; }
         public Window.BorderResizePolicyType ResizePolicy { get; set; }
-        public bool OverlayMode { get; set; }
 
         public virtual void CreateBorderView(View borderView) { }
 
@@ -34,14 +31,6 @@ namespace Tizen.NUI
         public virtual void OnRequestMove() { }
 
         public virtual void OnMoveCompleted(int x, int y) { }
-
-        public virtual void OnRequestResize() { }
-
-        public virtual void OnResizeCompleted(int width, int height) { }
-
-        public virtual void OnMaximize(bool isMaximized) { }
-
-        public virtual void OnMinimize(bool isMinimized) { }
 
         public virtual bool OnMinimizeIconTouched(object sender, View.TouchEventArgs e)
         {
@@ -70,22 +59,12 @@ namespace Tizen.NUI
             return true;
         }
 
-        /// <summary>Starts a resize from the corner; the drag itself is the host's `resize`.</summary>
-        public virtual bool OnLeftBottomCornerIconTouched(object sender, View.TouchEventArgs e)
-        {
-            if (e.Touch.GetState(0) == PointStateType.Down)
-            {
-                OnRequestResize();
-            }
-            return true;
-        }
-
-        public virtual bool OnRightBottomCornerIconTouched(object sender, View.TouchEventArgs e) => OnLeftBottomCornerIconTouched(sender, e);
+        /// <summary>Takes the corner's touch; the drag itself is the host's `resize`.</summary>
+        public virtual bool OnLeftBottomCornerIconTouched(object sender, View.TouchEventArgs e) => true;
 
         protected void MinimizeBorderWindow()
         {
             BorderWindow?.Minimize(true);
-            OnMinimize(true);
         }
 
         /// <summary>Maximizes the window, or restores it when it is maximized.</summary>
@@ -97,7 +76,6 @@ namespace Tizen.NUI
             }
             bool maximize = !BorderWindow.IsMaximized();
             BorderWindow.Maximize(maximize);
-            OnMaximize(maximize);
         }
 
         /// <summary>Closes the window; closing the main window ends the app.</summary>

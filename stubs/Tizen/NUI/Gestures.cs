@@ -24,8 +24,6 @@ namespace Tizen.NUI
 
     public class LongPressGesture : Gesture
     {
-        public Vector2 ScreenPoint { get; internal set; } = new Vector2(0, 0);
-        public Vector2 LocalPoint { get; internal set; } = new Vector2(0, 0);
     }
 
     public class GestureDetector : BaseHandle
@@ -41,8 +39,6 @@ namespace Tizen.NUI
         }
 
         public void Detach(View view) => Attached.Remove(view);
-
-        public void DetachAll() => Attached.Clear();
     }
 
     public class LongPressGestureDetector : GestureDetector

@@ -51,7 +51,6 @@ namespace Tizen.NUI
         }
 
         public Orientation LinearOrientation { get; set; }
-        public Alignment LinearAlignment { get; set; }
         public Size2D CellPadding { get; set; }
         public HorizontalAlignment HorizontalAlignment { get; set; }
         public VerticalAlignment VerticalAlignment { get; set; }
@@ -68,18 +67,14 @@ namespace Tizen.NUI
 
         public static void SetLeftTarget(View view, View reference) => ChildSettings.Set(view, "LeftTarget", reference);
         public static void SetRightTarget(View view, View reference) => ChildSettings.Set(view, "RightTarget", reference);
-        public static void SetTopTarget(View view, View reference) => ChildSettings.Set(view, "TopTarget", reference);
         public static void SetBottomTarget(View view, View reference) => ChildSettings.Set(view, "BottomTarget", reference);
         public static void SetLeftRelativeOffset(View view, float value) => ChildSettings.Set(view, "LeftRelativeOffset", value);
         public static void SetRightRelativeOffset(View view, float value) => ChildSettings.Set(view, "RightRelativeOffset", value);
-        public static void SetTopRelativeOffset(View view, float value) => ChildSettings.Set(view, "TopRelativeOffset", value);
         public static void SetBottomRelativeOffset(View view, float value) => ChildSettings.Set(view, "BottomRelativeOffset", value);
         public static void SetHorizontalAlignment(View view, Alignment alignment) => ChildSettings.Set(view, "HorizontalAlignment", alignment);
         public static void SetVerticalAlignment(View view, Alignment alignment) => ChildSettings.Set(view, "VerticalAlignment", alignment);
         public static void SetFillHorizontal(View view, bool fill) => ChildSettings.Set(view, "FillHorizontal", fill);
         public static void SetFillVertical(View view, bool fill) => ChildSettings.Set(view, "FillVertical", fill);
-        public static Alignment GetHorizontalAlignment(View view) => ChildSettings.Get<Alignment>(view, "HorizontalAlignment");
-        public static Alignment GetVerticalAlignment(View view) => ChildSettings.Get<Alignment>(view, "VerticalAlignment");
     }
 
     public class AbsoluteLayout : LayoutGroup
@@ -88,10 +83,7 @@ namespace Tizen.NUI
 
     public class GridLayout : LayoutGroup
     {
-        public int Columns { get; set; }
         public int Rows { get; set; }
-        public float ColumnSpacing { get; set; }
-        public float RowSpacing { get; set; }
     }
 
     public class FlexLayout : LayoutGroup
@@ -123,21 +115,13 @@ namespace Tizen.NUI
             Stretch,
         }
 
-        public enum WrapType
-        {
-            NoWrap,
-            Wrap,
-        }
-
         public FlexDirection Direction { get; set; }
         public FlexJustification Justification { get; set; }
         public AlignmentType Alignment { get; set; }
         public AlignmentType ItemsAlignment { get; set; }
-        public WrapType Wrap { get; set; }
 
         public static void SetFlexGrow(View view, float value) => ChildSettings.Set(view, "FlexGrow", value);
         public static void SetFlexShrink(View view, float value) => ChildSettings.Set(view, "FlexShrink", value);
-        public static void SetFlexAlignmentSelf(View view, AlignmentType value) => ChildSettings.Set(view, "FlexAlignmentSelf", value);
     }
 
     public class Rotation

@@ -1,6 +1,6 @@
 // Stand-in for the UI toolkit's value types (colours, sizes, positions, paddings, shadows). They
 // hold what they are given; there is no renderer, so nothing is drawn with them. Scale is 1, so
-// SpToPx/DpToPx return the value unchanged.
+// SpToPx returns the value unchanged.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -48,9 +48,6 @@ namespace Tizen.NUI
         public static readonly Color Transparent = new Color(0, 0, 0, 0);
         public static readonly Color White = new Color(1, 1, 1, 1);
         public static readonly Color Black = new Color(0, 0, 0, 1);
-        public static readonly Color Red = new Color(1, 0, 0, 1);
-        public static readonly Color Green = new Color(0, 1, 0, 1);
-        public static readonly Color Blue = new Color(0, 0, 1, 1);
 
         public bool Equals(Color other) => other is object && R == other.R && G == other.G && B == other.B && A == other.A;
         public override bool Equals(object obj) => Equals(obj as Color);
@@ -71,7 +68,6 @@ namespace Tizen.NUI
         }
 
         public Size2D SpToPx() => new Size2D(Width, Height);
-        public Size2D DpToPx() => new Size2D(Width, Height);
 
         public static implicit operator Size(Size2D size) => size == null ? null : new Size(size.Width, size.Height);
 
@@ -162,7 +158,6 @@ namespace Tizen.NUI
         }
 
         public Extents SpToPx() => new Extents(Start, End, Top, Bottom);
-        public Extents DpToPx() => new Extents(Start, End, Top, Bottom);
 
         public bool Equals(Extents other) => other is object && Start == other.Start && End == other.End && Top == other.Top && Bottom == other.Bottom;
         public override bool Equals(object obj) => Equals(obj as Extents);
@@ -181,20 +176,6 @@ namespace Tizen.NUI
         public Vector2(float x, float y)
         {
             X = x; Y = y;
-        }
-    }
-
-    public class Vector3
-    {
-        public float X { get; set; }
-        public float Y { get; set; }
-        public float Z { get; set; }
-
-        public Vector3() { }
-
-        public Vector3(float x, float y, float z)
-        {
-            X = x; Y = y; Z = z;
         }
     }
 
@@ -346,13 +327,6 @@ namespace Tizen.NUI
         Implicit,
     }
 
-    public enum ClippingModeType
-    {
-        Disabled,
-        ClipChildren,
-        ClipToBoundingBox,
-    }
-
     public delegate R EventHandlerWithReturnType<T, U, R>(T source, U e);
 
     /// <summary>Scale-independent pixels; the stand-in's scale is 1.</summary>
@@ -361,11 +335,7 @@ namespace Tizen.NUI
         public static int SpToPx(this int sp) => sp;
         public static float SpToPx(this float sp) => sp;
         public static Extents SpToPx(this Extents sp) => sp.SpToPx();
-        public static int DpToPx(this int dp) => dp;
-        public static float DpToPx(this float dp) => dp;
         public static Size2D SpToPx(this Size2D sp) => sp?.SpToPx();
-        public static int PxToSp(this int px) => px;
-        public static float PxToSp(this float px) => px;
     }
 
     /// <summary>Base of objects the app releases explicitly.</summary>

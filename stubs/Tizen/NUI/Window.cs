@@ -86,8 +86,6 @@ namespace Tizen.NUI
 
         internal static Size2D DisplaySize => new Size2D(display.Width, display.Height);
 
-        internal static WindowOrientation DisplayOrientation => displayOrientation;
-
         public string Title { get; set; }
 
         public Color BackgroundColor { get; set; }
@@ -101,12 +99,6 @@ namespace Tizen.NUI
         public void Add(View view) => layer.Add(view);
 
         public void Remove(View view) => layer.Remove(view);
-
-        public Layer GetRootLayer() => layer;
-
-        public uint GetLayerCount() => 1;
-
-        public Layer GetLayer(uint depth) => layer;
 
         public Size2D Size => WindowSize;
 
@@ -144,8 +136,6 @@ namespace Tizen.NUI
             orientations = list?.ToList() ?? new List<WindowOrientation>();
         }
 
-        public void SetPreferredOrientation(WindowOrientation orientation) { }
-
         public WindowOrientation GetCurrentOrientation() => displayOrientation;
 
         public void SetTransparency(bool transparent) { }
@@ -167,8 +157,6 @@ namespace Tizen.NUI
                 VisibilityChanged?.Invoke(this, new VisibilityChangedEventArgs { Visibility = false });
             }
         }
-
-        public bool IsVisible() => shown;
 
         public void Raise()
         {
@@ -225,8 +213,6 @@ namespace Tizen.NUI
             }
         }
 
-        public bool IsMinimized() => minimized;
-
         public void SetInputRegion(Rectangle region)
         {
             InputRegion = region;
@@ -254,7 +240,6 @@ namespace Tizen.NUI
         public event EventHandler<ResizedEventArgs> Resized;
         public event EventHandler<WindowOrientationChangedEventArgs> OrientationChanged;
         public event EventHandler<VisibilityChangedEventArgs> VisibilityChanged;
-        public event EventHandler<FocusChangedEventArgs> FocusChanged;
 
         public class KeyEventArgs : EventArgs
         {
@@ -278,7 +263,6 @@ namespace Tizen.NUI
 
         public class FocusChangedEventArgs : EventArgs
         {
-            public bool FocusGained { get; set; }
         }
 
         internal void RaiseKey(Key key) => KeyEvent?.Invoke(this, new KeyEventArgs { Key = key });
@@ -360,7 +344,7 @@ namespace Tizen.NUI
 
         internal IBorderInterface Border { get; private set; }
 
-        public bool EnableBorder(IBorderInterface borderInterface, BorderCloseDelegate borderCloseDelegate = null)
+        public bool EnableBorder(IBorderInterface borderInterface)
         {
             Border = borderInterface;
             if (borderInterface is DefaultBorder border)
@@ -396,7 +380,6 @@ namespace Tizen.NUI
             var window = Stack().FirstOrDefault(w => w.IsShown) ?? Instance;
             window.maximized = false;
             window.WindowSize = new Size2D(width, height);
-            (window.Border as DefaultBorder)?.OnResizeCompleted(width, height);
         }
 
         public enum BorderResizePolicyType
@@ -405,8 +388,6 @@ namespace Tizen.NUI
             KeepRatio,
             Fixed,
         }
-
-        public delegate void BorderCloseDelegate();
 
         public enum WindowOrientation
         {
@@ -447,17 +428,7 @@ namespace Tizen.NUI
             this.position = position;
         }
 
-        public uint GetPointCount() => 1;
-
         public PointStateType GetState(uint point) => state;
-
-        public Vector2 GetScreenPosition(uint point) => new Vector2(position.X, position.Y);
-
-        public Vector2 GetLocalPosition(uint point) => new Vector2(0, 0);
-
-        public uint GetTime() => (uint)HostLoop.Now;
-
-        public int GetDeviceId(uint point) => 0;
     }
 
     public class Key
@@ -470,16 +441,6 @@ namespace Tizen.NUI
         }
 
         public string KeyPressedName { get; set; }
-        public string KeyPressed { get; set; }
-        public string LogicalKey { get; set; }
-        public int KeyCode { get; set; }
         public StateType State { get; set; }
-        public uint Time { get; set; }
-
-        public bool IsShiftModifier() => false;
-
-        public bool IsCtrlModifier() => false;
-
-        public bool IsAltModifier() => false;
     }
 }

@@ -158,8 +158,6 @@ namespace Tizen.Network.Bluetooth
 
         public static bool IsBluetoothEnabled => DeviceFolder.Get("settings.txt", "bluetooth_enabled") == "true";
 
-        internal static bool IsDiscoveryInProgress => discovering;
-
         public static void Enable() => ChangeState(true);
 
         public static void Disable() => ChangeState(false);

@@ -41,12 +41,6 @@ namespace Tizen.NUI.BaseComponents
         public VerticalAlignment VerticalAlignment { get; set; }
         public bool MultiLine { get; set; }
         public bool Ellipsis { get; set; }
-        public LineWrapMode LineWrapMode { get; set; }
-        public bool EnableMarkup { get; set; }
-        public bool EnableAutoScroll { get; set; }
-        public float LineSpacing { get; set; }
-        public Color TextShadowColor { get; set; }
-        public float FontSizeScale { get; set; } = 1;
 
         internal override string HostText() => Text;
 
@@ -81,49 +75,30 @@ namespace Tizen.NUI.BaseComponents
             set => SetValue(TextProperty, value);
         }
 
-        public string PlaceholderText { get; set; }
-        public string TranslatablePlaceholderText { get; set; }
-        public PropertyMap Placeholder { get; set; }
         public int MaxLength { get; set; } = int.MaxValue;
         public Color TextColor { get; set; }
-        public Color PlaceholderTextColor { get; set; }
         public float PixelSize { get; set; }
         public float PointSize { get; set; }
         public string FontFamily { get; set; }
         public PropertyMap FontStyle { get; set; }
         public HorizontalAlignment HorizontalAlignment { get; set; }
         public VerticalAlignment VerticalAlignment { get; set; }
-        public bool EnableSelection { get; set; }
-        public bool EnableCursorBlink { get; set; }
-        public Color PrimaryCursorColor { get; set; }
         public bool Ellipsis { get; set; }
 
         public event EventHandler<TextChangedEventArgs> TextChanged;
-        public event EventHandler<MaxLengthReachedEventArgs> MaxLengthReached;
 
         public class TextChangedEventArgs : EventArgs
         {
             public TextField TextField { get; set; }
         }
 
-        public class MaxLengthReachedEventArgs : EventArgs
-        {
-            public TextField TextField { get; set; }
-        }
-
-        /// <summary>The host's `type` command: longer text than MaxLength is cut and reported.</summary>
+        /// <summary>The host's `type` command: text longer than MaxLength is cut.</summary>
         internal void HostType(string text)
         {
-            if (text.Length > MaxLength)
-            {
-                Text = text.Substring(0, MaxLength);
-                MaxLengthReached?.Invoke(this, new MaxLengthReachedEventArgs { TextField = this });
-                return;
-            }
-            Text = text;
+            Text = text.Length > MaxLength ? text.Substring(0, MaxLength) : text;
         }
 
-        internal override string HostText() => string.IsNullOrEmpty(Text) ? (PlaceholderText ?? TextLabel.Translate(TranslatablePlaceholderText)) : Text;
+        internal override string HostText() => Text;
     }
 
     public class ImageView : View
@@ -151,24 +126,11 @@ namespace Tizen.NUI.BaseComponents
 
         public PropertyMap Image { get; set; }
         public FittingModeType FittingMode { get; set; }
-        public bool PreMultipliedAlpha { get; set; }
-        public Rectangle PixelArea { get; set; }
-        public bool KeepAspectRatio { get; set; }
-        public Size2D DesiredSize { get; set; }
-        public int DesiredWidth { get; set; }
-        public int DesiredHeight { get; set; }
         public Color Color { get; set; }
 
-        public event EventHandler<ResourceReadyEventArgs> ResourceReady;
 
-        public class ResourceReadyEventArgs : EventArgs
-        {
-        }
-
-        public void SetImage(string url) => ResourceUrl = url;
-
-        /// <summary>Loads the image again; the stand-in only reports it ready.</summary>
-        public void Reload() => ResourceReady?.Invoke(this, new ResourceReadyEventArgs());
+        /// <summary>Loads the image again; the stand-in has nothing to load.</summary>
+        public void Reload() { }
 
         internal override string HostImage() => HostResources.Resolve(ResourceUrl);
 
@@ -185,11 +147,4 @@ namespace Tizen.NUI.BaseComponents
         }
     }
 
-    public enum LineWrapMode
-    {
-        Word,
-        Character,
-        Hyphenation,
-        Mixed,
-    }
 }

@@ -29,8 +29,6 @@ namespace Tizen.NUI
             Disposed = true;
         }
 
-        public bool HasBody() => !Disposed;
-
         /// <summary>A handle tests true while it has a body: set and not disposed.</summary>
         public static bool operator true(BaseHandle handle) => (object)handle != null && !handle.Disposed;
 
@@ -53,8 +51,6 @@ namespace Tizen.NUI
         public List<View> Children => ChildList;
 
         public uint ChildCount => (uint)ChildList.Count;
-
-        public uint GetChildCount() => ChildCount;
 
         public View GetChildAt(uint index) => index < ChildList.Count ? ChildList[(int)index] : null;
 
@@ -127,7 +123,7 @@ namespace Tizen.NUI.BaseComponents
 {
     using Tizen.NUI.Components;
 
-    public class View : Container, IResourcesProvider
+    public class View : Container
     {
         internal Container ParentContainer;
         private bool onWindow;
@@ -148,8 +144,6 @@ namespace Tizen.NUI.BaseComponents
             propertyChanged: (b, o, n) => ((View)b).OnEnabled((bool)n));
         public static readonly BindableProperty OpacityProperty = BindableProperty.Create(nameof(Opacity), typeof(float), typeof(View), 1.0f);
         public static readonly BindableProperty NameProperty = BindableProperty.Create(nameof(Name), typeof(string), typeof(View), "");
-        public static readonly BindableProperty SizeProperty = BindableProperty.Create(nameof(Size), typeof(Size), typeof(View), null);
-        public static readonly BindableProperty PositionProperty = BindableProperty.Create(nameof(Position), typeof(Position), typeof(View), null);
 
         public Color BackgroundColor
         {
@@ -264,14 +258,10 @@ namespace Tizen.NUI.BaseComponents
         }
 
         internal virtual void OnSizeSet() { }
-
-        public Size NaturalSize => Size;
-        public Size2D NaturalSize2D => Size2D;
         public Size2D MinimumSize { get; set; }
         public Size2D MaximumSize { get; set; }
         public ResizePolicyType WidthResizePolicy { get; set; }
         public ResizePolicyType HeightResizePolicy { get; set; }
-        public Vector3 SizeModeFactor { get; set; }
 
         private Position position = new Position(0, 0);
 
@@ -285,12 +275,6 @@ namespace Tizen.NUI.BaseComponents
         {
             get => new Position2D((int)position.X, (int)position.Y);
             set => position = value == null ? new Position(0, 0) : new Position(value.X, value.Y);
-        }
-
-        public float PositionX
-        {
-            get => position.X;
-            set => position.X = value;
         }
 
         public float PositionY
@@ -312,13 +296,6 @@ namespace Tizen.NUI.BaseComponents
                 return new Position(x, y);
             }
         }
-
-        public Position CurrentPosition => Position;
-        public Size CurrentSize => Size;
-        public bool PositionUsesPivotPoint { get; set; } = true;
-        public Position ParentOrigin { get; set; }
-        public Position PivotPoint { get; set; }
-        public float Scale { get; set; } = 1;
         public Rotation Orientation { get; set; }
 
         // ---- looks: kept as set ----
@@ -327,20 +304,13 @@ namespace Tizen.NUI.BaseComponents
         public VisualTransformPolicyType CornerRadiusPolicy { get; set; }
         public float BorderlineWidth { get; set; }
         public Color BorderlineColor { get; set; }
-        public float BorderlineOffset { get; set; }
         public Shadow BoxShadow { get; set; }
         public Extents Padding { get; set; }
         public Extents Margin { get; set; }
         public LayoutItem Layout { get; set; }
         public bool ThemeChangeSensitive { get; set; }
-        public bool Focusable { get; set; }
-        public bool FocusableInTouch { get; set; }
-        public bool Sensitive { get; set; } = true;
         public bool DispatchParentTouchEvents { get; set; } = true;
-        public bool DispatchTouchEvents { get; set; } = true;
         public bool AllowOnlyOwnTouch { get; set; }
-        public bool InheritLayoutDirection { get; set; }
-        public ClippingModeType ClippingMode { get; set; }
         public bool ExcludeLayouting { get; set; }
         private string styleName;
 
@@ -357,10 +327,7 @@ namespace Tizen.NUI.BaseComponents
 
         /// <summary>Takes a theme's style: a control all of it, an image view its image and size.</summary>
         internal virtual void ApplyNamedStyle(ViewStyle style) => (this as Control)?.ApplyStyle(style);
-        public string AccessibilityName { get; set; }
         public bool AccessibilityHighlightable { get; set; }
-        public int SiblingOrder { get; set; }
-        public object UserData { get; set; }
 
         public void RaiseToTop()
         {
@@ -380,8 +347,6 @@ namespace Tizen.NUI.BaseComponents
             }
         }
 
-        public void RaiseAbove(View target) => RaiseToTop();
-
         public void Unparent() => ParentContainer?.Remove(this);
 
         // ---- shown and on-window ----
@@ -397,7 +362,7 @@ namespace Tizen.NUI.BaseComponents
             if (visible != value)
             {
                 visible = value;
-                VisibilityChanged?.Invoke(this, new VisibilityChangedEventArgs { Visibility = value, Type = VisibilityChangeType.SELF });
+                VisibilityChanged?.Invoke(this, new VisibilityChangedEventArgs { Visibility = value });
             }
         }
 
@@ -432,9 +397,7 @@ namespace Tizen.NUI.BaseComponents
 
         public class VisibilityChangedEventArgs : EventArgs
         {
-            public View View { get; internal set; }
             public bool Visibility { get; internal set; }
-            public VisibilityChangeType Type { get; internal set; }
         }
 
         /// <summary>The children the screen shows under this view.</summary>
@@ -461,8 +424,6 @@ namespace Tizen.NUI.BaseComponents
         {
             public Key Key { get; set; }
         }
-
-        internal bool HasTouchHandlers => TouchEvent != null;
 
         internal bool HasBackHandlers => BackKeyPressed != null;
 
@@ -503,7 +464,7 @@ namespace Tizen.NUI.BaseComponents
         /// <summary>What a screen reader would announce for the view.</summary>
         internal string AccessibilityNameNow()
         {
-            var e = new AccessibilityNameRequestedEventArgs { Name = AccessibilityName };
+            var e = new AccessibilityNameRequestedEventArgs();
             AccessibilityNameRequested?.Invoke(this, e);
             return e.Name;
         }
@@ -573,10 +534,6 @@ namespace Tizen.NUI.BaseComponents
         }
     }
 
-    public interface IResourcesProvider
-    {
-    }
-
     [Flags]
     public enum AccessibilityReadingInfoTypes
     {
@@ -584,12 +541,6 @@ namespace Tizen.NUI.BaseComponents
         Role = 0x2,
         Description = 0x4,
         State = 0x8,
-    }
-
-    public enum VisibilityChangeType
-    {
-        SELF,
-        PARENT,
     }
 
     public enum VisualTransformPolicyType

@@ -29,7 +29,6 @@ namespace Tizen.NUI.Binding
 
         public string PropertyName { get; private set; }
         public Type ReturnType { get; private set; }
-        public Type DeclaringType { get; private set; }
         public object DefaultValue { get; private set; }
         public BindingMode DefaultBindingMode { get; private set; }
 
@@ -52,7 +51,6 @@ namespace Tizen.NUI.Binding
             {
                 PropertyName = propertyName,
                 ReturnType = returnType,
-                DeclaringType = declaringType,
                 DefaultValue = defaultValue,
                 DefaultBindingMode = defaultBindingMode,
                 ValidateValue = validateValue,
@@ -62,44 +60,18 @@ namespace Tizen.NUI.Binding
                 DefaultValueCreator = defaultValueCreator,
             };
         }
-
-        public static BindableProperty CreateAttached(string propertyName, Type returnType, Type declaringType, object defaultValue = null,
-            BindingMode defaultBindingMode = BindingMode.OneWay, ValidateValueDelegate validateValue = null,
-            BindingPropertyChangedDelegate propertyChanged = null, BindingPropertyChangingDelegate propertyChanging = null,
-            CoerceValueDelegate coerceValue = null, CreateDefaultValueDelegate defaultValueCreator = null)
-        {
-            return Create(propertyName, returnType, declaringType, defaultValue, defaultBindingMode, validateValue, propertyChanged, propertyChanging, coerceValue, defaultValueCreator);
-        }
     }
 
-    public abstract class BindingBase
-    {
-        public BindingMode Mode { get; set; }
-    }
-
-    public class Binding : BindingBase
+    /// <summary>A property path on the binding context; the mode is the property's unless set.</summary>
+    public class Binding
     {
         public string Path { get; set; }
-        public object Source { get; set; }
-        public IValueConverter Converter { get; set; }
-        public object ConverterParameter { get; set; }
+        public BindingMode Mode { get; set; }
 
-        public Binding() { }
-
-        public Binding(string path, BindingMode mode = BindingMode.Default, IValueConverter converter = null, object converterParameter = null, string stringFormat = null, object source = null)
+        public Binding(string path)
         {
             Path = path;
-            Mode = mode;
-            Converter = converter;
-            ConverterParameter = converterParameter;
-            Source = source;
         }
-    }
-
-    public interface IValueConverter
-    {
-        object Convert(object value, Type targetType, object parameter, global::System.Globalization.CultureInfo culture);
-        object ConvertBack(object value, Type targetType, object parameter, global::System.Globalization.CultureInfo culture);
     }
 
     public abstract class BindableObject : INotifyPropertyChanged
@@ -117,10 +89,7 @@ namespace Tizen.NUI.Binding
             public PropertyChangedEventHandler Handler;
         }
 
-        public static readonly BindableProperty BindingContextProperty = BindableProperty.Create(nameof(BindingContext), typeof(object), typeof(BindableObject));
-
         public event PropertyChangedEventHandler PropertyChanged;
-        public event EventHandler BindingContextChanged;
 
         public object BindingContext
         {
@@ -162,7 +131,6 @@ namespace Tizen.NUI.Binding
                 Apply(property);
             }
             OnBindingContextChanged();
-            BindingContextChanged?.Invoke(this, EventArgs.Empty);
             foreach (var child in ContextChildren().ToList())
             {
                 child.InheritedContextChanged(value);
@@ -204,8 +172,6 @@ namespace Tizen.NUI.Binding
             }
         }
 
-        public bool IsSet(BindableProperty property) => values.ContainsKey(property);
-
         private void SetValueCore(BindableProperty property, object value)
         {
             if (property.CoerceValue != null)
@@ -240,10 +206,10 @@ namespace Tizen.NUI.Binding
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 
-        public void SetBinding(BindableProperty targetProperty, BindingBase binding)
+        public void SetBinding(BindableProperty targetProperty, Binding binding)
         {
             RemoveBinding(targetProperty);
-            var applied = new Applied { Binding = (Binding)binding };
+            var applied = new Applied { Binding = binding };
             bindings[targetProperty] = applied;
             Apply(targetProperty);
         }
@@ -270,7 +236,7 @@ namespace Tizen.NUI.Binding
                 applied.Source.PropertyChanged -= applied.Handler;
                 applied.Source = null;
             }
-            object source = applied.Binding.Source ?? bindingContext;
+            object source = bindingContext;
             string path = applied.Binding.Path ?? "";
             string first = path.Split('.')[0];
             if (source is INotifyPropertyChanged notifying)
@@ -295,16 +261,12 @@ namespace Tizen.NUI.Binding
             {
                 return;
             }
-            object source = applied.Binding.Source ?? bindingContext;
+            object source = bindingContext;
             writingFromSource++;
             try
             {
                 if (TryRead(source, applied.Binding.Path, out object value))
                 {
-                    if (applied.Binding.Converter != null)
-                    {
-                        value = applied.Binding.Converter.Convert(value, property.ReturnType, applied.Binding.ConverterParameter, global::System.Globalization.CultureInfo.CurrentCulture);
-                    }
                     SetValueCore(property, Convert(value, property.ReturnType));
                 }
                 else
@@ -347,7 +309,7 @@ namespace Tizen.NUI.Binding
 
         private static void WriteBack(Applied applied, object value)
         {
-            object target = applied.Binding.Source ?? (applied.Source as object);
+            object target = applied.Source;
             if (target == null)
             {
                 return;
@@ -391,11 +353,6 @@ namespace Tizen.NUI.Binding
         {
             self.SetBinding(targetProperty, new Binding(path));
         }
-
-        public static void SetBinding(this BindableObject self, BindableProperty targetProperty, string path, BindingMode mode)
-        {
-            self.SetBinding(targetProperty, new Binding(path, mode));
-        }
     }
 
     public class Command : ICommand
@@ -423,8 +380,6 @@ namespace Tizen.NUI.Binding
         public bool CanExecute(object parameter) => canExecute == null || canExecute(parameter);
 
         public void Execute(object parameter) => execute(parameter);
-
-        public void ChangeCanExecute() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
     }
 
     public sealed class Command<T> : Command
@@ -460,8 +415,6 @@ namespace Tizen.NUI.Binding
     public abstract class DataTemplateSelector : DataTemplate
     {
         protected abstract DataTemplate OnSelectTemplate(object item, BindableObject container);
-
-        public DataTemplate SelectTemplate(object item, BindableObject container) => OnSelectTemplate(item, container);
 
         internal override DataTemplate For(object item, BindableObject container) => OnSelectTemplate(item, container);
     }

@@ -76,7 +76,6 @@ namespace Tizen.NUI.Components
 
         public Selector<string> IconURLSelector { get; set; }
         public Selector<Color> TextColorSelector { get; set; }
-        public Selector<Color> BackgroundColorSelector { get; set; }
 
         public Color TextColor
         {
@@ -103,21 +102,8 @@ namespace Tizen.NUI.Components
         }
 
         public HorizontalAlignment TextAlignment { get; set; }
-        public Extents IconPadding { get; set; }
-        public Extents TextPadding { get; set; }
-        public IconOrientation IconRelativeOrientation { get; set; }
-        public float ItemSpacing { get; set; }
-        public bool IsPressed => pressed;
         public HorizontalAlignment ItemHorizontalAlignment { get; set; }
         public VerticalAlignment ItemVerticalAlignment { get; set; }
-
-        public enum IconOrientation
-        {
-            Top,
-            Bottom,
-            Left,
-            Right,
-        }
 
         public event EventHandler<ClickedEventArgs> Clicked;
         public event EventHandler<SelectedChangedEventArgs> SelectedChanged;
@@ -262,14 +248,6 @@ namespace Tizen.NUI.Components
         {
             ApplyStyle(style);
             IsSelectable = true;
-        }
-
-        public event EventHandler<SelectedChangedEventArgs> SelectedEvent;
-
-        internal override void OnClickedByHost()
-        {
-            base.OnClickedByHost();
-            SelectedEvent?.Invoke(this, new SelectedChangedEventArgs { IsSelected = IsSelected });
         }
     }
 

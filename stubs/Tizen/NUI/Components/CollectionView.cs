@@ -51,20 +51,9 @@ namespace Tizen.NUI.Components
 
         public Direction ScrollingDirection { get; set; } = Direction.Vertical;
         public bool HideScrollbar { get; set; }
-        public bool ScrollEnabled { get; set; } = true;
-        public View Scrollbar { get; set; }
-        public float ScrollPosition => 0;
-        public float ScrollCurrentPosition => 0;
-
-        public void ScrollTo(float position, bool animate) { }
-
-        public void ScrollToIndex(int index) { }
 
         public event EventHandler<ScrollEventArgs> ScrollDragStarted;
-        public event EventHandler<ScrollEventArgs> ScrollDragEnded;
-        public event EventHandler<ScrollEventArgs> ScrollAnimationStarted;
         public event EventHandler<ScrollEventArgs> ScrollAnimationEnded;
-        public event EventHandler<ScrollEventArgs> Scrolling;
     }
 
     public class ScrollEventArgs : EventArgs
@@ -136,7 +125,6 @@ namespace Tizen.NUI.Components
     {
         public static readonly BindableProperty SelectedItemProperty = BindableProperty.Create(nameof(SelectedItem), typeof(object), typeof(CollectionView), null, BindingMode.TwoWay,
             propertyChanged: (b, o, n) => ((CollectionView)b).OnSelectedItemChanged(o, n));
-        public static readonly BindableProperty SelectedItemsProperty = BindableProperty.Create(nameof(SelectedItems), typeof(IList<object>), typeof(CollectionView), null, BindingMode.OneWay);
         public static readonly BindableProperty SelectionModeProperty = BindableProperty.Create(nameof(SelectionMode), typeof(ItemSelectionMode), typeof(CollectionView), ItemSelectionMode.None);
         public static readonly BindableProperty SelectionChangedCommandProperty = BindableProperty.Create(nameof(SelectionChangedCommand), typeof(ICommand), typeof(CollectionView), null);
         public static readonly BindableProperty SelectionChangedCommandParameterProperty = BindableProperty.Create(nameof(SelectionChangedCommandParameter), typeof(object), typeof(CollectionView), null);
@@ -144,9 +132,7 @@ namespace Tizen.NUI.Components
         private readonly List<View> itemViews = new List<View>();
         private readonly List<object> selected = new List<object>();
         private RecyclerViewItem header;
-        private RecyclerViewItem footer;
         private DataTemplate groupHeaderTemplate;
-        private DataTemplate groupFooterTemplate;
         private bool isGrouped;
         private bool selecting;
         private bool built;
@@ -225,20 +211,6 @@ namespace Tizen.NUI.Components
             }
         }
 
-        public RecyclerViewItem Footer
-        {
-            get => footer;
-            set
-            {
-                if (footer != null)
-                {
-                    ContentContainer.Remove(footer);
-                }
-                footer = value;
-                Rebuild();
-            }
-        }
-
         public bool IsGrouped
         {
             get => isGrouped;
@@ -258,19 +230,6 @@ namespace Tizen.NUI.Components
                 Rebuild();
             }
         }
-
-        public DataTemplate GroupFooterTemplate
-        {
-            get => groupFooterTemplate;
-            set
-            {
-                groupFooterTemplate = value;
-                Rebuild();
-            }
-        }
-
-        /// <summary>The item views now built, in order.</summary>
-        internal IEnumerable<View> ItemViews => itemViews;
 
         internal override void OnSourceReplaced()
         {
@@ -317,18 +276,12 @@ namespace Tizen.NUI.Components
                         {
                             AddFrom(ItemTemplate, item, false);
                         }
-                        AddFrom(groupFooterTemplate, entry, true);
                     }
                     else
                     {
                         AddFrom(ItemTemplate, entry, false);
                     }
                 }
-            }
-            if (footer != null)
-            {
-                ContentContainer.Add(footer);
-                footer.RaiseToTop();
             }
         }
 
@@ -378,7 +331,7 @@ namespace Tizen.NUI.Components
         /// <summary>A tap on an item view.</summary>
         internal void SelectByTap(RecyclerViewItem item)
         {
-            if (item.IsGroupView || item == header || item == footer)
+            if (item.IsGroupView || item == header)
             {
                 return;
             }
@@ -615,12 +568,6 @@ namespace Tizen.NUI.Components
         {
             get => Label.Text;
             set => Label.Text = value;
-        }
-
-        public string SubText
-        {
-            get => SubLabel.Text;
-            set => SubLabel.Text = value;
         }
 
         /// <summary>The view before the labels.</summary>

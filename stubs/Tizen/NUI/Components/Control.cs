@@ -32,8 +32,6 @@ namespace Tizen.NUI.Components
             set => SetValue(CommandParameterProperty, value);
         }
 
-        public bool Feedback { get; set; }
-
         /// <summary>Sets the control up; a subclass calls it before adding its parts.</summary>
         protected virtual void OnInitialize() { }
 
@@ -87,8 +85,6 @@ namespace Tizen.NUI.Components
         public ImageViewStyle Icon { get; set; } = new ImageViewStyle();
         public bool? IsSelectable { get; set; }
         public bool? IsSelected { get; set; }
-        public Extents IconPadding { get; set; }
-        public Extents TextPadding { get; set; }
     }
 
     public class ClickedEventArgs : EventArgs
@@ -103,16 +99,6 @@ namespace Tizen.NUI.Components
 
 namespace Tizen.NUI.BaseComponents
 {
-    public enum ControlState
-    {
-        Normal,
-        Pressed,
-        Focused,
-        Selected,
-        Disabled,
-        DisabledSelected,
-        SelectedPressed,
-    }
 
     /// <summary>A value for each state of a control.</summary>
     public class Selector<T>
@@ -130,7 +116,6 @@ namespace Tizen.NUI.BaseComponents
         public T Selected { get; set; }
         public T Disabled { get; set; }
         public T DisabledSelected { get; set; }
-        public T SelectedPressed { get; set; }
         public T Other { get; set; }
         public T All { get => Normal; set { Normal = value; Other = value; } }
 
@@ -150,7 +135,7 @@ namespace Tizen.NUI.BaseComponents
             }
             else if (pressed)
             {
-                value = selected && SelectedPressed != null ? SelectedPressed : Pressed;
+                value = Pressed;
             }
             else if (selected)
             {
@@ -200,7 +185,6 @@ namespace Tizen.NUI.BaseComponents
     public class ImageViewStyle : ViewStyle
     {
         public Selector<string> ResourceUrl { get; set; }
-        public Selector<string> ResourceURL { get => ResourceUrl; set => ResourceUrl = value; }
         public Selector<Color> Color { get; set; }
     }
 

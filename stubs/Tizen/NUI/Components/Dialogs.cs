@@ -38,13 +38,6 @@ namespace Tizen.NUI.Components
         public DirectionType Direction { get; set; }
         public Size ThumbSize { get; set; }
         public string ThumbImageUrl { get; set; }
-        public Selector<string> ThumbImageUrlSelector { get; set; }
-        public Color ThumbColor { get; set; }
-        public Color BgTrackColor { get; set; }
-        public Color SlidedTrackColor { get; set; }
-        public uint TrackThickness { get; set; }
-        public bool IsDiscrete { get; set; }
-        public float DiscreteValue { get; set; }
 
         public event EventHandler<SliderValueChangedEventArgs> ValueChanged;
         public event EventHandler<SliderSlidingStartedEventArgs> SlidingStarted;
@@ -179,25 +172,13 @@ namespace Tizen.NUI.Components
         }
     }
 
-    /// <summary>A toast or a notification view; Post prints a toast's text.</summary>
+    /// <summary>A toast; Post prints its text.</summary>
     public class Notification : Control
     {
-        public const uint ToastTop = 1;
-        public const uint ToastCenter = 2;
         public const uint ToastBottom = 3;
         public const uint ToastShort = 2000;
-        public const uint ToastLong = 3500;
 
         private string toastText;
-
-        public Notification() { }
-
-        public Notification(View contentView)
-        {
-            ContentView = contentView;
-        }
-
-        public View ContentView { get; set; }
 
         public static Notification MakeToast(string text, uint gravity)
         {

@@ -13,20 +13,6 @@ namespace Tizen.NUI.Components
     {
         public Navigator Navigator { get; internal set; }
 
-        public event EventHandler<PageAppearingEventArgs> Appearing;
-        public event EventHandler<PageDisappearingEventArgs> Disappearing;
-
-        internal void RaiseAppearing() => Appearing?.Invoke(this, new PageAppearingEventArgs());
-
-        internal void RaiseDisappearing() => Disappearing?.Invoke(this, new PageDisappearingEventArgs());
-    }
-
-    public class PageAppearingEventArgs : EventArgs
-    {
-    }
-
-    public class PageDisappearingEventArgs : EventArgs
-    {
     }
 
     public class ContentPage : Page
@@ -69,11 +55,9 @@ namespace Tizen.NUI.Components
 
         public void Push(Page page)
         {
-            Peek()?.RaiseDisappearing();
             pages.Add(page);
             page.Navigator = this;
             Add(page);
-            page.RaiseAppearing();
         }
 
         public Page Pop()
@@ -83,16 +67,12 @@ namespace Tizen.NUI.Components
             {
                 return null;
             }
-            page.RaiseDisappearing();
             pages.Remove(page);
             Remove(page);
-            Peek()?.RaiseAppearing();
             return page;
         }
 
         public Page Peek() => pages.LastOrDefault();
-
-        public Page GetPage(int index) => pages[index];
 
         public int IndexOf(Page page) => pages.IndexOf(page);
 
@@ -185,7 +165,6 @@ namespace Tizen.NUI.Components
     public class AppBarStyle : ControlStyle, IDisposable
     {
         public ButtonStyle BackButton { get; set; } = new ButtonStyle();
-        public TextLabelStyle TitleTextLabel { get; set; } = new TextLabelStyle();
 
         public void Dispose() { }
     }
@@ -313,16 +292,7 @@ namespace Tizen.NUI.BaseComponents
         }
 
         public int LoopCount { get; set; }
-        public int CurrentFrame { get; set; }
-        public int TotalFrame => 1;
-        public LoopingModeType LoopingMode { get; set; }
         public bool IsPlaying { get; private set; }
-
-        public enum LoopingModeType
-        {
-            Restart,
-            AutoReverse,
-        }
 
         public void SetMinMaxFrame(int minFrame, int maxFrame) { }
 
