@@ -74,14 +74,6 @@ namespace Tizen.NUI.Components
 
         public Page Peek() => pages.LastOrDefault();
 
-        public int IndexOf(Page page) => pages.IndexOf(page);
-
-        public void Remove(Page page)
-        {
-            pages.Remove(page);
-            base.Remove(page);
-        }
-
         /// <summary>Only the top page is on the screen.</summary>
         internal override IEnumerable<View> ShownChildren() => ChildList.Where(c => !(c is Page) || c == Peek());
     }
