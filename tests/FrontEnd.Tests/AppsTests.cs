@@ -112,8 +112,8 @@ namespace FrontEnd.Tests
         [Fact]
         public void A6_ThePickerRepliesWithTheTickedAppsAndExits()
         {
-            StartApps("taskBar=SelectApps", "taskBarPinnedApps=app.kiwi,app.zebra", "--reply");
-            Assert.Equal("Apple,Mango", Labels());
+            StartApps("taskBar=SelectApps", "taskBarPinnedApps=app.zebra", "--reply");
+            Assert.Equal("Apple,Kiwi,Mango", Labels());
             Assert.Contains("Button \"Add\" [disabled]", Screen());
 
             Do("tap Apple");
@@ -128,13 +128,13 @@ namespace FrontEnd.Tests
         [Fact]
         public void A6_AddNeedsATickAndRepliesOnlyWhenAsked()
         {
-            StartApps("taskBar=SelectApps", "taskBarPinnedApps=app.kiwi");
-            Assert.Equal("Apple,Mango,Zebra", Labels());
+            StartApps("taskBar=SelectApps", "taskBarPinnedApps=app.kiwi,app.zebra");
+            Assert.Equal("Apple,Mango", Labels());
 
-            Do("tap Zebra");
-            Do("tap Zebra");
+            Do("tap Mango");
+            Do("tap Mango");
             Assert.Contains("Button \"Add\" [disabled]", Screen());
-            Do("tap Zebra");
+            Do("tap Mango");
             Assert.DoesNotContain("Button \"Add\" [disabled]", Screen());
 
             Assert.DoesNotContain("reply", Do("tap Add"));
