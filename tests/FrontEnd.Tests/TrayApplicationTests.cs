@@ -53,7 +53,7 @@ namespace FrontEnd.Tests
             Do("longpress Gallery");
             Assert.Equal(5, Crosses());
 
-            Assert.Equal("", Do("tap QuickAccessView"));
+            Assert.Equal("", Do("tap Settings"));
             Assert.Equal(0, Crosses());
             Assert.Contains("launch org.tizen.gallery", Do("tap Gallery"));
         }
