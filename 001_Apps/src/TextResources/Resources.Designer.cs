@@ -46,14 +46,5 @@ namespace Apps.TextResources {
                 resourceCulture = value;
             }
         }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to All apps.
-        /// </summary>
-        public static string IDS_ALL_APPS {
-            get {
-                return ResourceManager.GetString("IDS_ALL_APPS", resourceCulture);
-            }
-        }
     }
 }

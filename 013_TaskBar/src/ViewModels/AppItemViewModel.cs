@@ -11,7 +11,8 @@ namespace TaskBar.ViewModels
 {
     /// <summary>
     /// One app on the bar as its item view binds it: icon, running state, the entries of its more
-    /// menu and what choosing each one does; Clear deletes the notifications the app posted. A row makes new items whenever anything changes.
+    /// menu and what choosing each one does; Clear deletes the notifications the app posted. A row
+    /// makes new items whenever anything changes.
     /// </summary>
     class AppItemViewModel
     {
