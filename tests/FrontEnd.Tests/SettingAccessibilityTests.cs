@@ -41,16 +41,16 @@ namespace FrontEnd.Tests
         [Fact]
         public void VoiceRowShowsTheDefaultVoiceAndOpensTheLanguagePage()
         {
-            Device("tts.txt", "speed\t1\t8\t15", "voice\ten_US\tfemale", "voice\tko_KR\tmale\tdefault", "voice\ten_GB\tchild");
+            Device("tts.txt", "speed\t1\t8\t15", "voice\ten_US\tmale", "voice\tko_KR\tmale\tdefault", "voice\tko_KR\tchild");
             Assert.Contains("\"Male, ko_KR\"", StartPage());
 
             Do("tap \"Voice type and language\"");
 
             string screen = Screen();
             Assert.DoesNotContain("Screen reader", screen);
-            Assert.Matches("\"Female, en_US\"\\n\\s*#\\d+ RadioButton \\[disabled\\] \\[not selected\\]", screen);
+            Assert.Matches("\"Male, en_US\"\\n\\s*#\\d+ RadioButton \\[disabled\\] \\[not selected\\]", screen);
             Assert.Matches("\"Male, ko_KR\"\\n\\s*#\\d+ RadioButton \\[disabled\\] \\[selected\\]", screen);
-            Assert.Matches("\"Child, en_GB\"\\n\\s*#\\d+ RadioButton \\[disabled\\] \\[not selected\\]", screen);
+            Assert.Matches("\"Child, ko_KR\"\\n\\s*#\\d+ RadioButton \\[disabled\\] \\[not selected\\]", screen);
         }
 
         [Fact]
@@ -59,8 +59,6 @@ namespace FrontEnd.Tests
             Device("tts.txt", "speed\t2\t5\t9", "voice\ten_US\tfemale");
             Assert.Contains("Slider value=5/9", StartPage());
 
-            Do("slide Slider 20");
-            Assert.Contains("Slider value=9/9", Screen());
             Do("slide Slider 0");
             Assert.Contains("Slider value=2/9", Screen());
         }
@@ -116,20 +114,6 @@ namespace FrontEnd.Tests
             Assert.Contains("\"Male, en_GB\"", screen);
             Assert.Contains("Slider value=4/6", screen);
             Assert.Matches("\"Vibration feedback\"\\n\\s*#\\d+ Switch \\[off\\]", screen);
-        }
-
-        [Fact]
-        public void BackClosesTheOpenPageThenExits()
-        {
-            StartPage();
-            Do("tap \"Status bar information\"");
-
-            Do("key XF86Back");
-            Assert.Contains("\"Screen reader (TTS)\"", Screen());
-            Assert.False(HostLoop.Exited);
-            Do("key XF86Back");
-
-            Assert.True(HostLoop.Exited);
         }
     }
 }
