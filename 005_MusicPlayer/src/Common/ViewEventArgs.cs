@@ -50,16 +50,11 @@ namespace MusicPlayer.Common
     }
 
     /// <summary>
-    /// A content view opened a page (album, artist or playlist) with this title.
+    /// A content view opened a page (album, artist or playlist); the main view reads its title
+    /// from the content view.
     /// </summary>
     internal class SubContentViewAddEventArgs : EventArgs
     {
-        public SubContentViewAddEventArgs(string title)
-        {
-            Title = title;
-        }
-
-        public string Title { get; }
     }
 
     /// <summary>

@@ -89,7 +89,7 @@ namespace MusicPlayer.Views
         protected void OpenPage(TrackListSubContentView page)
         {
             AddSubContentView(page);
-            OnSubViewAdd(new SubContentViewAddEventArgs(page.GetTitleText()));
+            OnSubViewAdd(new SubContentViewAddEventArgs());
         }
 
         private void OnSelectionChanged(object sender, SelectionChangedEventArgs e)
