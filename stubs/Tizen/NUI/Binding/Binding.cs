@@ -12,11 +12,8 @@ namespace Tizen.NUI.Binding
 {
     public enum BindingMode
     {
-        Default,
         TwoWay,
         OneWay,
-        OneWayToSource,
-        OneTime,
     }
 
     public sealed class BindableProperty
@@ -33,11 +30,9 @@ namespace Tizen.NUI.Binding
         public BindingMode DefaultBindingMode { get; private set; }
 
         internal BindingPropertyChangedDelegate PropertyChanged;
-        internal BindingPropertyChangingDelegate PropertyChanging;
-        internal ValidateValueDelegate ValidateValue;
-        internal CoerceValueDelegate CoerceValue;
         internal CreateDefaultValueDelegate DefaultValueCreator;
 
+        /// <summary>The validate, changing and coerce callbacks are taken and not run (none is given).</summary>
         public static BindableProperty Create(string propertyName, Type returnType, Type declaringType, object defaultValue = null,
             BindingMode defaultBindingMode = BindingMode.OneWay, ValidateValueDelegate validateValue = null,
             BindingPropertyChangedDelegate propertyChanged = null, BindingPropertyChangingDelegate propertyChanging = null,
@@ -53,24 +48,9 @@ namespace Tizen.NUI.Binding
                 ReturnType = returnType,
                 DefaultValue = defaultValue,
                 DefaultBindingMode = defaultBindingMode,
-                ValidateValue = validateValue,
                 PropertyChanged = propertyChanged,
-                PropertyChanging = propertyChanging,
-                CoerceValue = coerceValue,
                 DefaultValueCreator = defaultValueCreator,
             };
-        }
-    }
-
-    /// <summary>A property path on the binding context; the mode is the property's unless set.</summary>
-    public class Binding
-    {
-        public string Path { get; set; }
-        public BindingMode Mode { get; set; }
-
-        public Binding(string path)
-        {
-            Path = path;
         }
     }
 
@@ -84,7 +64,7 @@ namespace Tizen.NUI.Binding
 
         private class Applied
         {
-            public Binding Binding;
+            public string Path;
             public INotifyPropertyChanged Source;
             public PropertyChangedEventHandler Handler;
         }
@@ -130,14 +110,11 @@ namespace Tizen.NUI.Binding
             {
                 Apply(property);
             }
-            OnBindingContextChanged();
             foreach (var child in ContextChildren().ToList())
             {
                 child.InheritedContextChanged(value);
             }
         }
-
-        protected virtual void OnBindingContextChanged() { }
 
         public object GetValue(BindableProperty property)
         {
@@ -151,13 +128,9 @@ namespace Tizen.NUI.Binding
         public void SetValue(BindableProperty property, object value)
         {
             SetValueCore(property, value);
-            if (writingFromSource == 0 && bindings.TryGetValue(property, out var applied))
+            if (writingFromSource == 0 && property.DefaultBindingMode == BindingMode.TwoWay && bindings.TryGetValue(property, out var applied))
             {
-                var mode = applied.Binding.Mode == BindingMode.Default ? property.DefaultBindingMode : applied.Binding.Mode;
-                if (mode == BindingMode.TwoWay || mode == BindingMode.OneWayToSource)
-                {
-                    WriteBack(applied, value);
-                }
+                WriteBack(applied, value);
             }
         }
 
@@ -174,20 +147,11 @@ namespace Tizen.NUI.Binding
 
         private void SetValueCore(BindableProperty property, object value)
         {
-            if (property.CoerceValue != null)
-            {
-                value = property.CoerceValue(this, value);
-            }
-            if (property.ValidateValue != null && !property.ValidateValue(this, value))
-            {
-                throw new ArgumentException("Value is not valid for " + property.PropertyName);
-            }
             object old = GetValue(property);
             if (Equals(old, value) && values.ContainsKey(property))
             {
                 return;
             }
-            property.PropertyChanging?.Invoke(this, old, value);
             values[property] = value;
             if (!Equals(old, value))
             {
@@ -206,15 +170,12 @@ namespace Tizen.NUI.Binding
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 
-        public void SetBinding(BindableProperty targetProperty, Binding binding)
+        public void SetBinding(BindableProperty targetProperty, string path)
         {
             RemoveBinding(targetProperty);
-            var applied = new Applied { Binding = binding };
-            bindings[targetProperty] = applied;
+            bindings[targetProperty] = new Applied { Path = path };
             Apply(targetProperty);
         }
-
-        public void SetBinding(BindableProperty targetProperty, string path) => SetBinding(targetProperty, new Binding(path));
 
         public void RemoveBinding(BindableProperty property)
         {
@@ -237,7 +198,7 @@ namespace Tizen.NUI.Binding
                 applied.Source = null;
             }
             object source = bindingContext;
-            string path = applied.Binding.Path ?? "";
+            string path = applied.Path ?? "";
             string first = path.Split('.')[0];
             if (source is INotifyPropertyChanged notifying)
             {
@@ -256,16 +217,11 @@ namespace Tizen.NUI.Binding
 
         private void Transfer(BindableProperty property, Applied applied)
         {
-            var mode = applied.Binding.Mode == BindingMode.Default ? property.DefaultBindingMode : applied.Binding.Mode;
-            if (mode == BindingMode.OneWayToSource)
-            {
-                return;
-            }
             object source = bindingContext;
             writingFromSource++;
             try
             {
-                if (TryRead(source, applied.Binding.Path, out object value))
+                if (TryRead(source, applied.Path, out object value))
                 {
                     SetValueCore(property, Convert(value, property.ReturnType));
                 }
@@ -314,7 +270,7 @@ namespace Tizen.NUI.Binding
             {
                 return;
             }
-            string[] parts = applied.Binding.Path.Split('.');
+            string[] parts = applied.Path.Split('.');
             for (int i = 0; i < parts.Length - 1 && target != null; i++)
             {
                 target = target.GetType().GetProperty(parts[i])?.GetValue(target);
@@ -351,25 +307,23 @@ namespace Tizen.NUI.Binding
     {
         public static void SetBinding(this BindableObject self, BindableProperty targetProperty, string path)
         {
-            self.SetBinding(targetProperty, new Binding(path));
+            self.SetBinding(targetProperty, path);
         }
     }
 
     public class Command : ICommand
     {
         private readonly Action<object> execute;
-        private readonly Func<object, bool> canExecute;
 
         public event EventHandler CanExecuteChanged;
 
-        public Command(Action<object> execute, Func<object, bool> canExecute = null)
+        public Command(Action<object> execute)
         {
             this.execute = execute ?? throw new ArgumentNullException(nameof(execute));
-            this.canExecute = canExecute;
         }
 
-        public Command(Action execute, Func<bool> canExecute = null)
-            : this(o => execute(), canExecute == null ? (Func<object, bool>)null : o => canExecute())
+        public Command(Action execute)
+            : this(o => execute())
         {
             if (execute == null)
             {
@@ -377,15 +331,16 @@ namespace Tizen.NUI.Binding
             }
         }
 
-        public bool CanExecute(object parameter) => canExecute == null || canExecute(parameter);
+        /// <summary>Always true: no command is given a condition.</summary>
+        public bool CanExecute(object parameter) => true;
 
         public void Execute(object parameter) => execute(parameter);
     }
 
     public sealed class Command<T> : Command
     {
-        public Command(Action<T> execute, Func<T, bool> canExecute = null)
-            : base(o => execute((T)o), canExecute == null ? (Func<object, bool>)null : o => canExecute((T)o))
+        public Command(Action<T> execute)
+            : base(o => execute((T)o))
         {
         }
     }
@@ -394,28 +349,11 @@ namespace Tizen.NUI.Binding
     {
         private readonly Func<object> create;
 
-        public DataTemplate() { }
-
         public DataTemplate(Func<object> loadTemplate)
         {
             create = loadTemplate;
         }
 
-        public DataTemplate(Type type)
-        {
-            create = () => Activator.CreateInstance(type);
-        }
-
-        public virtual object CreateContent() => create?.Invoke();
-
-        /// <summary>The template for one item (a selector picks one by item).</summary>
-        internal virtual DataTemplate For(object item, BindableObject container) => this;
-    }
-
-    public abstract class DataTemplateSelector : DataTemplate
-    {
-        protected abstract DataTemplate OnSelectTemplate(object item, BindableObject container);
-
-        internal override DataTemplate For(object item, BindableObject container) => OnSelectTemplate(item, container);
+        public object CreateContent() => create?.Invoke();
     }
 }

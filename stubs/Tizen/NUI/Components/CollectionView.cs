@@ -290,7 +290,7 @@ namespace Tizen.NUI.Components
 
         private void AddFrom(DataTemplate template, object item, bool isGroupView)
         {
-            var view = template?.For(item, this)?.CreateContent() as View;
+            var view = template?.CreateContent() as View;
             if (view == null)
             {
                 return;
