@@ -110,7 +110,7 @@ namespace Tizen
                 var listener = HostLoop.ShownThings().Select(t => t.Thing).OfType<View>().Where(v => v.HasBackHandlers && TopWindowOf(v) == window).LastOrDefault();
                 listener?.RaiseBackKey();
             }
-            if (!window.IsDisposedWindow)
+            if (!window.Disposed)
             {
                 window.RaiseKey(new Key { KeyPressedName = name, State = NUI.Key.StateType.Up });
             }

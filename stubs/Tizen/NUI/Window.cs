@@ -23,7 +23,6 @@ namespace Tizen.NUI
         private bool shown = true;
         private bool lowered;
         private bool maximized;
-        private bool minimized;
         private List<WindowOrientation> orientations = new List<WindowOrientation>();
 
         static Window()
@@ -70,7 +69,7 @@ namespace Tizen.NUI
         {
             get
             {
-                if (instance == null || instance.IsDisposedWindow)
+                if (instance == null || instance.Disposed)
                 {
                     instance = new Window("", null, false);
                 }
@@ -78,8 +77,6 @@ namespace Tizen.NUI
             }
             internal set => instance = value;
         }
-
-        internal static Window Default => Instance;
 
         /// <summary>Shown or hidden windows, topmost first.</summary>
         internal static IEnumerable<Window> Stack() => Enumerable.Reverse(stack).ToList();
@@ -90,9 +87,7 @@ namespace Tizen.NUI
 
         public Color BackgroundColor { get; set; }
 
-        internal bool IsShown => shown && !IsDisposedWindow;
-
-        internal bool IsDisposedWindow => Disposed;
+        internal bool IsShown => shown && !Disposed;
 
         public Layer GetDefaultLayer() => layer;
 
@@ -172,14 +167,10 @@ namespace Tizen.NUI
             lowered = true;
         }
 
-        public void Activate() => Raise();
+        /// <summary>Nothing follows from a parent window: the stack order stays the app's.</summary>
+        public void SetParent(Window parent) { }
 
-        /// <summary>The window this one belongs to (kept; the stack order stays the app's).</summary>
-        internal Window Parent { get; private set; }
-
-        public void SetParent(Window parent) => Parent = parent;
-
-        public void Unparent() => Parent = null;
+        public void Unparent() { }
 
         public void Maximize(bool max)
         {
@@ -202,7 +193,6 @@ namespace Tizen.NUI
 
         public void Minimize(bool min)
         {
-            minimized = min;
             if (min)
             {
                 Hide();
@@ -261,13 +251,9 @@ namespace Tizen.NUI
             public bool Visibility { get; set; }
         }
 
-        public class FocusChangedEventArgs : EventArgs
-        {
-        }
-
         internal void RaiseKey(Key key) => KeyEvent?.Invoke(this, new KeyEventArgs { Key = key });
 
-        internal void RaiseTouch(PointStateType state) => TouchEvent?.Invoke(this, new TouchEventArgs { Touch = new Touch(state, new Position(0, 0)) });
+        internal void RaiseTouch(PointStateType state) => TouchEvent?.Invoke(this, new TouchEventArgs { Touch = new Touch(state) });
 
         internal void RaiseResized() => Resized?.Invoke(this, new ResizedEventArgs { WindowSize = WindowSize });
 
@@ -342,11 +328,8 @@ namespace Tizen.NUI
 
         // ---- border ----
 
-        internal IBorderInterface Border { get; private set; }
-
         public bool EnableBorder(IBorderInterface borderInterface)
         {
-            Border = borderInterface;
             if (borderInterface is DefaultBorder border)
             {
                 border.BorderWindow = this;
@@ -385,8 +368,6 @@ namespace Tizen.NUI
         public enum BorderResizePolicyType
         {
             Free = 0,
-            KeepRatio,
-            Fixed,
         }
 
         public enum WindowOrientation
@@ -400,10 +381,7 @@ namespace Tizen.NUI
 
         public enum KeyGrabMode
         {
-            Topmost = 0,
             Shared,
-            OverrideExclusive,
-            Exclusive,
         }
     }
 
@@ -412,7 +390,7 @@ namespace Tizen.NUI
         public Window.WindowOrientation WindowOrientation { get; set; }
     }
 
-    /// <summary>A window border's hooks; the stand-in keeps the one a window is given.</summary>
+    /// <summary>A window border's hooks; the stand-in builds a DefaultBorder's views.</summary>
     public interface IBorderInterface : IDisposable
     {
     }
@@ -420,12 +398,10 @@ namespace Tizen.NUI
     public class Touch
     {
         private readonly PointStateType state;
-        private readonly Position position;
 
-        internal Touch(PointStateType state, Position position)
+        internal Touch(PointStateType state)
         {
             this.state = state;
-            this.position = position;
         }
 
         public PointStateType GetState(uint point) => state;
@@ -437,7 +413,6 @@ namespace Tizen.NUI
         {
             Down,
             Up,
-            Unknown,
         }
 
         public string KeyPressedName { get; set; }

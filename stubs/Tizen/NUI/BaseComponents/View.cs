@@ -1,7 +1,7 @@
 // Stand-in for the UI toolkit's view tree: parent and children, shown/hidden, on-window, binding
-// context handed to children, touch and key events raised by the host's input commands. There is
-// no renderer and no layout maths: properties keep what the code sets, and a size set through a
-// size, a specification or a resize policy is what is read back.
+// context handed to children, touch events and the back key raised by the host's input commands.
+// There is no renderer and no layout maths: properties keep what the code sets, and a size set
+// through a size or a specification is what is read back.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -68,7 +68,6 @@ namespace Tizen.NUI
             {
                 child.EnterWindow();
             }
-            OnChildAdded(child);
         }
 
         public virtual void Remove(View child)
@@ -83,12 +82,7 @@ namespace Tizen.NUI
             {
                 child.LeaveWindow();
             }
-            OnChildRemoved(child);
         }
-
-        internal virtual void OnChildAdded(View child) { }
-
-        internal virtual void OnChildRemoved(View child) { }
 
         internal abstract bool OnWindowNow { get; }
 
@@ -102,13 +96,9 @@ namespace Tizen.NUI
     {
         internal Window Window { get; set; }
 
-        internal override bool OnWindowNow => Window != null && !Window.IsDisposedWindow;
+        internal override bool OnWindowNow => Window != null && !Window.Disposed;
 
         internal override object InheritedContextForChildren => null;
-
-        public void RaiseToTop() { }
-
-        public void LowerToBottom() { }
     }
 
     public class ThemeChangedEventArgs : EventArgs
@@ -139,9 +129,7 @@ namespace Tizen.NUI.BaseComponents
 
         public static readonly BindableProperty BackgroundColorProperty = BindableProperty.Create(nameof(BackgroundColor), typeof(Color), typeof(View), null);
         public static readonly BindableProperty BackgroundProperty = BindableProperty.Create(nameof(Background), typeof(PropertyMap), typeof(View), null);
-        public static readonly BindableProperty BackgroundImageProperty = BindableProperty.Create(nameof(BackgroundImage), typeof(string), typeof(View), null);
-        public static readonly BindableProperty IsEnabledProperty = BindableProperty.Create(nameof(IsEnabled), typeof(bool), typeof(View), true,
-            propertyChanged: (b, o, n) => ((View)b).OnEnabled((bool)n));
+        public static readonly BindableProperty IsEnabledProperty = BindableProperty.Create(nameof(IsEnabled), typeof(bool), typeof(View), true);
         public static readonly BindableProperty OpacityProperty = BindableProperty.Create(nameof(Opacity), typeof(float), typeof(View), 1.0f);
         public static readonly BindableProperty NameProperty = BindableProperty.Create(nameof(Name), typeof(string), typeof(View), "");
 
@@ -157,11 +145,7 @@ namespace Tizen.NUI.BaseComponents
             set => SetValue(BackgroundProperty, value);
         }
 
-        public string BackgroundImage
-        {
-            get => (string)GetValue(BackgroundImageProperty);
-            set => SetValue(BackgroundImageProperty, value);
-        }
+        public string BackgroundImage { get; set; }
 
         public bool IsEnabled
         {
@@ -180,8 +164,6 @@ namespace Tizen.NUI.BaseComponents
             get => (string)GetValue(NameProperty);
             set => SetValue(NameProperty, value);
         }
-
-        internal virtual void OnEnabled(bool enabled) { }
 
         // ---- size and place: kept as set ----
 
@@ -265,12 +247,6 @@ namespace Tizen.NUI.BaseComponents
 
         private Position position = new Position(0, 0);
 
-        public Position Position
-        {
-            get => new Position(position.X, position.Y, position.Z);
-            set => position = value == null ? new Position(0, 0) : new Position(value.X, value.Y, value.Z);
-        }
-
         public Position2D Position2D
         {
             get => new Position2D((int)position.X, (int)position.Y);
@@ -296,7 +272,6 @@ namespace Tizen.NUI.BaseComponents
                 return new Position(x, y);
             }
         }
-        public Rotation Orientation { get; set; }
 
         // ---- looks: kept as set ----
 
@@ -412,17 +387,11 @@ namespace Tizen.NUI.BaseComponents
         // ---- input ----
 
         public event EventHandlerWithReturnType<object, TouchEventArgs, bool> TouchEvent;
-        public event EventHandlerWithReturnType<object, KeyEventArgs, bool> KeyEvent;
         public event EventHandler BackKeyPressed;
 
         public class TouchEventArgs : EventArgs
         {
             public Touch Touch { get; set; }
-        }
-
-        public class KeyEventArgs : EventArgs
-        {
-            public Key Key { get; set; }
         }
 
         internal bool HasBackHandlers => BackKeyPressed != null;
@@ -432,7 +401,7 @@ namespace Tizen.NUI.BaseComponents
             bool consumed = false;
             if (TouchEvent != null)
             {
-                var e = new TouchEventArgs { Touch = new Touch(state, ScreenPosition) };
+                var e = new TouchEventArgs { Touch = new Touch(state) };
                 foreach (EventHandlerWithReturnType<object, TouchEventArgs, bool> handler in TouchEvent.GetInvocationList())
                 {
                     consumed |= handler(this, e);
@@ -440,8 +409,6 @@ namespace Tizen.NUI.BaseComponents
             }
             return consumed;
         }
-
-        internal bool RaiseKey(Key key) => KeyEvent?.Invoke(this, new KeyEventArgs { Key = key }) ?? false;
 
         internal void RaiseBackKey() => BackKeyPressed?.Invoke(this, EventArgs.Empty);
 
@@ -538,14 +505,10 @@ namespace Tizen.NUI.BaseComponents
     public enum AccessibilityReadingInfoTypes
     {
         Name = 0x1,
-        Role = 0x2,
-        Description = 0x4,
-        State = 0x8,
     }
 
     public enum VisualTransformPolicyType
     {
-        Relative,
         Absolute,
     }
 }
