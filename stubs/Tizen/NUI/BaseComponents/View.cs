@@ -304,6 +304,19 @@ namespace Tizen.NUI.BaseComponents
         internal virtual void ApplyNamedStyle(ViewStyle style) => (this as Control)?.ApplyStyle(style);
         public bool AccessibilityHighlightable { get; set; }
 
+        /// <summary>Puts now where old was: after those of the views before it that are children.</summary>
+        internal View Swap(View old, View now, params View[] before)
+        {
+            Remove(old);
+            if (now != null)
+            {
+                Add(now);
+                ChildList.Remove(now);
+                ChildList.Insert(before.Count(v => v != null && ChildList.Contains(v)), now);
+            }
+            return now;
+        }
+
         public void RaiseToTop()
         {
             if (ParentContainer != null)

@@ -123,19 +123,19 @@ namespace Tizen.NUI.Components
         public View TitleContent
         {
             get => titleContent;
-            set => titleContent = Replace(titleContent, value, 0);
+            set => titleContent = Swap(titleContent, value);
         }
 
         public View Content
         {
             get => content;
-            set => content = Replace(content, value, 1);
+            set => content = Swap(content, value, titleContent);
         }
 
         public View ActionContent
         {
             get => actionContent;
-            set => actionContent = Replace(actionContent, value, 2);
+            set => actionContent = Swap(actionContent, value, titleContent, content);
         }
 
         /// <summary>The action buttons; the list set is the list returned.</summary>
@@ -154,21 +154,6 @@ namespace Tizen.NUI.Components
                     actionContent.Add(action);
                 }
             }
-        }
-
-        private View Replace(View old, View now, int index)
-        {
-            if (old != null)
-            {
-                Remove(old);
-            }
-            if (now != null)
-            {
-                Add(now);
-                ChildList.Remove(now);
-                ChildList.Insert(Math.Min(index, ChildList.Count), now);
-            }
-            return now;
         }
     }
 

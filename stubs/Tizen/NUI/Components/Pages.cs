@@ -123,34 +123,20 @@ namespace Tizen.NUI.Components
         public View NavigationContent
         {
             get => navigationContent;
-            set => navigationContent = Swap(navigationContent, value, 0);
+            set => navigationContent = Swap(navigationContent, value);
         }
 
         public View TitleContent
         {
             get => titleContent;
-            set => titleContent = Swap(titleContent, value, 1);
+            set => titleContent = Swap(titleContent, value, navigationContent);
         }
 
         /// <summary>The view after the title; a plain view until the app sets one.</summary>
         public View ActionContent
         {
             get => actionContent ?? (ActionContent = new View());
-            set => actionContent = Swap(actionContent, value, 2);
-        }
-
-        public IEnumerable<View> Actions { get; set; }
-
-        private View Swap(View old, View now, int order)
-        {
-            Remove(old);
-            if (now != null)
-            {
-                Add(now);
-                ChildList.Remove(now);
-                ChildList.Insert(new[] { navigationContent, titleContent, actionContent }.Take(order).Count(v => v != null && ChildList.Contains(v)), now);
-            }
-            return now;
+            set => actionContent = Swap(actionContent, value, navigationContent, titleContent);
         }
     }
 
