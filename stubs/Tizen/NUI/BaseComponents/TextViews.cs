@@ -2,8 +2,6 @@
 // the screen shows the text (a translatable text in the device's language, through
 // NUIApplication.MultilingualResourceManager) and the image's file.
 using System;
-using System.Collections.Generic;
-using System.Globalization;
 using Tizen.NUI.Binding;
 
 namespace Tizen.NUI.BaseComponents
@@ -76,14 +74,8 @@ namespace Tizen.NUI.BaseComponents
         }
 
         public int MaxLength { get; set; } = int.MaxValue;
-        public Color TextColor { get; set; }
         public float PixelSize { get; set; }
-        public float PointSize { get; set; }
-        public string FontFamily { get; set; }
         public PropertyMap FontStyle { get; set; }
-        public HorizontalAlignment HorizontalAlignment { get; set; }
-        public VerticalAlignment VerticalAlignment { get; set; }
-        public bool Ellipsis { get; set; }
 
         public event EventHandler<TextChangedEventArgs> TextChanged;
 
@@ -107,15 +99,9 @@ namespace Tizen.NUI.BaseComponents
 
         public ImageView() { }
 
-        public ImageView(string url)
-        {
-            ResourceUrl = url;
-        }
-
         public ImageView(ImageViewStyle style)
         {
             ResourceUrl = style?.ResourceUrl?.Normal ?? "";
-            Color = style?.Color?.Normal;
         }
 
         public string ResourceUrl
@@ -124,10 +110,7 @@ namespace Tizen.NUI.BaseComponents
             set => SetValue(ResourceUrlProperty, value);
         }
 
-        public PropertyMap Image { get; set; }
         public FittingModeType FittingMode { get; set; }
-        public Color Color { get; set; }
-
 
         /// <summary>Loads the image again; the stand-in has nothing to load.</summary>
         public void Reload() { }
@@ -146,5 +129,4 @@ namespace Tizen.NUI.BaseComponents
             }
         }
     }
-
 }

@@ -35,7 +35,6 @@ namespace Tizen.NUI.Components
         public Button(string style) : this()
         {
             StyleName = style;
-            ApplyStyle(ThemeManager.GetStyle(style));
         }
 
         /// <summary>The button's text part.</summary>
@@ -89,18 +88,6 @@ namespace Tizen.NUI.Components
             set => TextLabel.PointSize = value;
         }
 
-        public float PixelSize
-        {
-            get => TextLabel.PixelSize;
-            set => TextLabel.PixelSize = value;
-        }
-
-        public string FontFamily
-        {
-            get => TextLabel.FontFamily;
-            set => TextLabel.FontFamily = value;
-        }
-
         public HorizontalAlignment TextAlignment { get; set; }
         public HorizontalAlignment ItemHorizontalAlignment { get; set; }
         public VerticalAlignment ItemVerticalAlignment { get; set; }
@@ -118,10 +105,6 @@ namespace Tizen.NUI.Components
             if (style.IsSelectable.HasValue)
             {
                 IsSelectable = style.IsSelectable.Value;
-            }
-            if (style.IsSelected.HasValue)
-            {
-                IsSelected = style.IsSelected.Value;
             }
             var text = style.Text;
             if (text != null)
@@ -203,9 +186,9 @@ namespace Tizen.NUI.Components
         internal virtual void OnClickedByHost()
         {
             Clicked?.Invoke(this, new ClickedEventArgs());
-            if (Command != null && Command.CanExecute(CommandParameter))
+            if (Command != null && Command.CanExecute(null))
             {
-                Command.Execute(CommandParameter);
+                Command.Execute(null);
             }
         }
 
@@ -260,7 +243,6 @@ namespace Tizen.NUI.Components
         public CheckBox(string style) : this()
         {
             StyleName = style;
-            ApplyStyle(ThemeManager.GetStyle(style));
         }
     }
 
@@ -268,12 +250,6 @@ namespace Tizen.NUI.Components
     {
         public Switch()
         {
-            IsSelectable = true;
-        }
-
-        public Switch(ButtonStyle style) : this()
-        {
-            ApplyStyle(style);
             IsSelectable = true;
         }
 

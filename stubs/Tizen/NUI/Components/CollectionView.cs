@@ -20,7 +20,6 @@ namespace Tizen.NUI.Components
 
         public enum Direction
         {
-            Horizontal,
             Vertical,
         }
 
@@ -58,7 +57,6 @@ namespace Tizen.NUI.Components
 
     public class ScrollEventArgs : EventArgs
     {
-        public Position Position { get; set; }
     }
 
     public abstract class ItemsLayouter
@@ -77,7 +75,6 @@ namespace Tizen.NUI.Components
     {
         None,
         Single,
-        SingleAlways,
         Multiple,
     }
 
@@ -127,7 +124,6 @@ namespace Tizen.NUI.Components
             propertyChanged: (b, o, n) => ((CollectionView)b).OnSelectedItemChanged(o, n));
         public static readonly BindableProperty SelectionModeProperty = BindableProperty.Create(nameof(SelectionMode), typeof(ItemSelectionMode), typeof(CollectionView), ItemSelectionMode.None);
         public static readonly BindableProperty SelectionChangedCommandProperty = BindableProperty.Create(nameof(SelectionChangedCommand), typeof(ICommand), typeof(CollectionView), null);
-        public static readonly BindableProperty SelectionChangedCommandParameterProperty = BindableProperty.Create(nameof(SelectionChangedCommandParameter), typeof(object), typeof(CollectionView), null);
 
         private readonly List<View> itemViews = new List<View>();
         private readonly List<object> selected = new List<object>();
@@ -149,11 +145,6 @@ namespace Tizen.NUI.Components
                     Rebuild();
                 }
             };
-        }
-
-        public CollectionView(IEnumerable itemsSource) : this()
-        {
-            ItemsSource = itemsSource;
         }
 
         public ItemsLayouter ItemsLayouter { get; set; }
@@ -187,12 +178,6 @@ namespace Tizen.NUI.Components
         {
             get => (ICommand)GetValue(SelectionChangedCommandProperty);
             set => SetValue(SelectionChangedCommandProperty, value);
-        }
-
-        public object SelectionChangedCommandParameter
-        {
-            get => GetValue(SelectionChangedCommandParameterProperty);
-            set => SetValue(SelectionChangedCommandParameterProperty, value);
         }
 
         public event EventHandler<SelectionChangedEventArgs> SelectionChanged;
@@ -339,7 +324,6 @@ namespace Tizen.NUI.Components
             switch (SelectionMode)
             {
                 case ItemSelectionMode.Single:
-                case ItemSelectionMode.SingleAlways:
                     if (!Equals(SelectedItem, data))
                     {
                         SelectedItem = data;
@@ -394,10 +378,9 @@ namespace Tizen.NUI.Components
             var e = new SelectionChangedEventArgs(previous, selected.ToList());
             SelectionChanged?.Invoke(this, e);
             var command = SelectionChangedCommand;
-            object parameter = SelectionChangedCommandParameter ?? e;
-            if (command != null && command.CanExecute(parameter))
+            if (command != null && command.CanExecute(e))
             {
-                command.Execute(parameter);
+                command.Execute(e);
             }
         }
     }
@@ -443,10 +426,6 @@ namespace Tizen.NUI.Components
     public class RecyclerViewItem : Control
     {
         public static readonly BindableProperty IsSelectedProperty = BindableProperty.Create(nameof(IsSelected), typeof(bool), typeof(RecyclerViewItem), false);
-
-        public RecyclerViewItem() { }
-
-        public RecyclerViewItem(ViewStyle style) : base(style as ControlStyle) { }
 
         public bool IsSelected
         {
@@ -516,12 +495,6 @@ namespace Tizen.NUI.Components
 
         public TextLabel Label { get; }
 
-        public string Text
-        {
-            get => Label.Text;
-            set => Label.Text = value;
-        }
-
         /// <summary>The view after the label.</summary>
         public View Icon
         {
@@ -533,8 +506,6 @@ namespace Tizen.NUI.Components
                 Add(icon);
             }
         }
-
-        public View Seperator { get; set; }
     }
 
     public class DefaultLinearItem : RecyclerViewItem
@@ -553,22 +524,10 @@ namespace Tizen.NUI.Components
         public DefaultLinearItem(string style) : this()
         {
             StyleName = style;
-            ApplyStyle(ThemeManager.GetStyle(style));
-        }
-
-        public DefaultLinearItem(ViewStyle style) : this()
-        {
-            ApplyStyle(style);
         }
 
         public TextLabel Label { get; }
         public TextLabel SubLabel { get; }
-
-        public string Text
-        {
-            get => Label.Text;
-            set => Label.Text = value;
-        }
 
         /// <summary>The view before the labels.</summary>
         public View Icon

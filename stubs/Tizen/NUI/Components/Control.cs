@@ -11,25 +11,11 @@ namespace Tizen.NUI.Components
     public class Control : View
     {
         public static readonly BindableProperty CommandProperty = BindableProperty.Create(nameof(Command), typeof(ICommand), typeof(Control), null);
-        public static readonly BindableProperty CommandParameterProperty = BindableProperty.Create(nameof(CommandParameter), typeof(object), typeof(Control), null);
-
-        public Control() { }
-
-        public Control(ControlStyle style)
-        {
-            ApplyStyle(style);
-        }
 
         public ICommand Command
         {
             get => (ICommand)GetValue(CommandProperty);
             set => SetValue(CommandProperty, value);
-        }
-
-        public object CommandParameter
-        {
-            get => GetValue(CommandParameterProperty);
-            set => SetValue(CommandParameterProperty, value);
         }
 
         /// <summary>Sets the control up; a subclass calls it before adding its parts.</summary>
@@ -59,10 +45,6 @@ namespace Tizen.NUI.Components
             {
                 IsEnabled = style.IsEnabled.Value;
             }
-            if (style.Opacity?.Normal != null)
-            {
-                Opacity = style.Opacity.Normal.Value;
-            }
             if (style.CornerRadius != null)
             {
                 CornerRadius = style.CornerRadius;
@@ -84,7 +66,6 @@ namespace Tizen.NUI.Components
         public TextLabelStyle Text { get; set; } = new TextLabelStyle();
         public ImageViewStyle Icon { get; set; } = new ImageViewStyle();
         public bool? IsSelectable { get; set; }
-        public bool? IsSelected { get; set; }
     }
 
     public class ClickedEventArgs : EventArgs
@@ -99,7 +80,6 @@ namespace Tizen.NUI.Components
 
 namespace Tizen.NUI.BaseComponents
 {
-
     /// <summary>A value for each state of a control.</summary>
     public class Selector<T>
     {
@@ -113,11 +93,8 @@ namespace Tizen.NUI.BaseComponents
         public T Normal { get; set; }
         public T Pressed { get; set; }
         public T Focused { get; set; }
-        public T Selected { get; set; }
         public T Disabled { get; set; }
         public T DisabledSelected { get; set; }
-        public T Other { get; set; }
-        public T All { get => Normal; set { Normal = value; Other = value; } }
 
         public static implicit operator Selector<T>(T value) => new Selector<T>(value);
 
@@ -137,15 +114,7 @@ namespace Tizen.NUI.BaseComponents
             {
                 value = Pressed;
             }
-            else if (selected)
-            {
-                value = Selected;
-            }
-            if (value == null)
-            {
-                value = Other != null ? Other : Normal;
-            }
-            return value;
+            return value ?? Normal;
         }
     }
 
@@ -157,10 +126,6 @@ namespace Tizen.NUI.BaseComponents
     {
     }
 
-    public class FloatSelector : Selector<float?>
-    {
-    }
-
     public class ViewStyle
     {
         public Size Size { get; set; }
@@ -169,15 +134,10 @@ namespace Tizen.NUI.BaseComponents
         public Extents Margin { get; set; }
         public Extents Padding { get; set; }
         public bool? IsEnabled { get; set; }
-        public Selector<float?> Opacity { get; set; }
         public Vector4 CornerRadius { get; set; }
-        public Shadow BoxShadow { get; set; }
         public Position Position { get; set; }
-        public ResizePolicyType? WidthResizePolicy { get; set; }
-        public ResizePolicyType? HeightResizePolicy { get; set; }
         public float? BorderlineWidth { get; set; }
         public Selector<Color> BorderlineColor { get; set; }
-        public bool? ThemeChangeSensitive { get; set; }
         public float? SizeHeight { get; set; }
         public Size2D MinimumSize { get; set; }
     }
@@ -194,12 +154,9 @@ namespace Tizen.NUI.BaseComponents
         public Selector<string> TranslatableText { get; set; }
         public Selector<Color> TextColor { get; set; }
         public Selector<float?> PixelSize { get; set; }
-        public Selector<float?> PointSize { get; set; }
         public Selector<string> FontFamily { get; set; }
         public HorizontalAlignment? HorizontalAlignment { get; set; }
         public VerticalAlignment? VerticalAlignment { get; set; }
         public bool? MultiLine { get; set; }
-        public bool? Ellipsis { get; set; }
-        public PropertyMap FontStyle { get; set; }
     }
 }

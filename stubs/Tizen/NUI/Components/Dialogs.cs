@@ -15,7 +15,6 @@ namespace Tizen.NUI.Components
 
         public enum DirectionType
         {
-            Horizontal,
             Vertical,
         }
 
@@ -47,7 +46,7 @@ namespace Tizen.NUI.Components
         internal void HostSlide(float value)
         {
             value = Math.Max(MinValue, Math.Min(MaxValue, value));
-            SlidingStarted?.Invoke(this, new SliderSlidingStartedEventArgs { CurrentValue = currentValue });
+            SlidingStarted?.Invoke(this, new SliderSlidingStartedEventArgs());
             CurrentValue = value;
             SlidingFinished?.Invoke(this, new SliderSlidingFinishedEventArgs { CurrentValue = currentValue });
         }
@@ -71,7 +70,6 @@ namespace Tizen.NUI.Components
 
     public class SliderSlidingStartedEventArgs : EventArgs
     {
-        public float CurrentValue { get; set; }
     }
 
     public class SliderSlidingFinishedEventArgs : EventArgs
@@ -177,7 +175,5 @@ namespace Tizen.NUI.Components
                 HostLoop.Print("toast: " + toastText);
             }
         }
-
-        public void Dismiss() { }
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the toolkit's pages, navigator, app bar, menu and animated images: a navigator
 // holds a stack of pages and the screen shows its top page; a posted menu covers the window with
 // a scrim (a tap on it dismisses the menu) and holds its items; a lottie view keeps its file and
-// frames and plays nothing.
+// whether it plays, and draws nothing.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,8 +11,6 @@ namespace Tizen.NUI.Components
 {
     public class Page : Control
     {
-        public Navigator Navigator { get; internal set; }
-
     }
 
     public class ContentPage : Page
@@ -56,7 +54,6 @@ namespace Tizen.NUI.Components
         public void Push(Page page)
         {
             pages.Add(page);
-            page.Navigator = this;
             Add(page);
         }
 
@@ -149,8 +146,6 @@ namespace Tizen.NUI.Components
 
     public class MenuStyle : ControlStyle
     {
-        public ViewStyle Content { get; set; }
-        public ViewStyle Scrim { get; set; }
     }
 
     public class Menu : Control
@@ -186,8 +181,6 @@ namespace Tizen.NUI.Components
         /// <summary>The view behind the menu that takes touches outside it.</summary>
         protected View Scrim { get; }
 
-        public View Content => content;
-
         public View Anchor { get; set; }
 
         public RelativePosition HorizontalPositionToAnchor { get; set; }
@@ -196,8 +189,6 @@ namespace Tizen.NUI.Components
 
         public enum RelativePosition
         {
-            Start,
-            Center,
             End,
         }
 
@@ -275,8 +266,6 @@ namespace Tizen.NUI.BaseComponents
         public void SetMinMaxFrame(int minFrame, int maxFrame) { }
 
         public void Play() => IsPlaying = true;
-
-        public void Pause() => IsPlaying = false;
 
         public void Stop() => IsPlaying = false;
 
