@@ -1,6 +1,6 @@
 // Stand-in for the application framework: the lifecycle runs on the host loop (OnPreCreate,
 // OnCreate, OnAppControlReceived with the launch request made of the program's arguments,
-// OnResume; OnPause and OnTerminate at the end). Launch requests and replies are printed.
+// OnResume; OnTerminate at the end). Launch requests and replies are printed.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -44,12 +44,12 @@ namespace Tizen
             }
             var view = (View)target;
             Touch(view, PointStateType.Down);
-            var detector = LongPressGestureDetector.For(view, out View attached);
+            var detector = LongPressGestureDetector.For(view);
             if (detector != null)
             {
-                detector.Raise(attached, Gesture.StateType.Started);
+                detector.Raise(Gesture.StateType.Started);
                 HostLoop.Advance(LongPressTime);
-                detector.Raise(attached, Gesture.StateType.Finished);
+                detector.Raise(Gesture.StateType.Finished);
                 Touch(view, PointStateType.Interrupted);
             }
             else

@@ -14,7 +14,6 @@ namespace Tizen.NUI
 
         public Window BorderWindow { get; internal set; }
         public uint BorderLineThickness { get; set; } = 5;
-        public float BorderHeight { get; set; }
         public Size2D MinSize { get; set; }
         public Window.BorderResizePolicyType ResizePolicy { get; set; }
 

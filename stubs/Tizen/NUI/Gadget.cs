@@ -20,10 +20,7 @@ namespace Tizen.NUI
 
         protected NUIGadget(NUIGadgetType type)
         {
-            Type = type;
         }
-
-        public NUIGadgetType Type { get; }
 
         /// <summary>The gadget's own text resources.</summary>
         public NUIGadgetResourceManager NUIGadgetResourceManager => resourceManager ??= new NUIGadgetResourceManager(GetType().Assembly);

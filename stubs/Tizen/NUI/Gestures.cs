@@ -11,12 +11,8 @@ namespace Tizen.NUI
     {
         public enum StateType
         {
-            Clear,
             Started,
-            Continuing,
             Finished,
-            Cancelled,
-            Possible,
         }
 
         public StateType State { get; internal set; }
@@ -54,12 +50,11 @@ namespace Tizen.NUI
 
         public class DetectedEventArgs : EventArgs
         {
-            public View View { get; set; }
             public LongPressGesture LongPressGesture { get; set; }
         }
 
         /// <summary>The detector attached to the view or its nearest ancestor that has one.</summary>
-        internal static LongPressGestureDetector For(View view, out View attachedTo)
+        internal static LongPressGestureDetector For(View view)
         {
             for (Container c = view; c is View v; c = v.ParentContainer)
             {
@@ -67,18 +62,16 @@ namespace Tizen.NUI
                 {
                     if (weak.TryGetTarget(out var detector) && !detector.Disposed && detector.Attached.Contains(v))
                     {
-                        attachedTo = v;
                         return detector;
                     }
                 }
             }
-            attachedTo = null;
             return null;
         }
 
-        internal void Raise(View view, Gesture.StateType state)
+        internal void Raise(Gesture.StateType state)
         {
-            Detected?.Invoke(this, new DetectedEventArgs { View = view, LongPressGesture = new LongPressGesture { State = state } });
+            Detected?.Invoke(this, new DetectedEventArgs { LongPressGesture = new LongPressGesture { State = state } });
         }
     }
 }

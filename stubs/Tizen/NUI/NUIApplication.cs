@@ -21,15 +21,11 @@ namespace Tizen.NUI
 
         public NUIApplication(ThemeOptions option) { }
 
-        public NUIApplication(string styleSheet) { }
-
         public NUIApplication(Size2D windowSize, Position2D windowPosition)
         {
             this.windowSize = windowSize;
             this.windowPosition = windowPosition;
         }
-
-        public NUIApplication(Size2D windowSize, Position2D windowPosition, ThemeOptions option) : this(windowSize, windowPosition) { }
 
         public NUIApplication(Size2D windowSize, Position2D windowPosition, ThemeOptions option, IBorderInterface borderInterface) : this(windowSize, windowPosition)
         {
@@ -38,9 +34,7 @@ namespace Tizen.NUI
 
         public enum ThemeOptions
         {
-            None = 0,
             PlatformThemeEnabled = 1 << 0,
-            ThemeChangeSensitive = 1 << 1,
         }
 
         /// <summary>Where translatable texts are looked up.</summary>
@@ -54,8 +48,6 @@ namespace Tizen.NUI
         public static string Tag { get; } = "NUI";
 
         protected virtual void OnResume() { }
-
-        protected virtual void OnPause() { }
 
         internal override void Boot(string[] args)
         {
@@ -71,13 +63,5 @@ namespace Tizen.NUI
             ReceiveLaunchRequest(HostLoop.ParseRequest(string.Join(" ", args)));
             OnResume();
         }
-
-        internal override void Terminate()
-        {
-            OnPause();
-            OnTerminate();
-        }
-
-        public override void Run(string[] args) => base.Run(args);
     }
 }

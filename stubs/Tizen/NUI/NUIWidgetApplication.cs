@@ -50,7 +50,6 @@ namespace Tizen.NUI
         public enum TerminationType
         {
             Permanent,
-            Temporary,
         }
 
         internal void Create(string widgetId, Window window)

@@ -23,10 +23,6 @@ namespace Tizen.NUI
     {
         private readonly Dictionary<string, ViewStyle> styles = new Dictionary<string, ViewStyle>();
 
-        public Theme()
-        {
-        }
-
         /// <summary>Reads the styles of a theme file.</summary>
         public Theme(string xamlFile)
         {
@@ -43,7 +39,6 @@ namespace Tizen.NUI
             {
                 throw new XamlParseException(e.Message, new LineInfo(e.LineNumber, e.LinePosition));
             }
-            Id = document.Root.Attribute("Id")?.Value;
             // "*Resource*" names the resource folder (res/<part>/) that the theme file lies in.
             var folder = new global::System.IO.FileInfo(xamlFile).Directory;
             while (folder?.Parent != null && folder.Parent.Name != "res")
@@ -61,8 +56,6 @@ namespace Tizen.NUI
                 styles[key] = ReadStyle(element);
             }
         }
-
-        public string Id { get; set; }
 
         public ViewStyle GetStyle(string styleName) => styleName != null && styles.TryGetValue(styleName, out var style) ? style : null;
 

@@ -33,8 +33,6 @@ namespace Tizen.NUI
             pending = null;
         }
 
-        public bool IsRunning() => pending != null;
-
         private void Fire()
         {
             pending = null;

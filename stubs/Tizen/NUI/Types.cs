@@ -14,8 +14,6 @@ namespace Tizen.NUI
         public float B { get; set; }
         public float A { get; set; }
 
-        public Color() { }
-
         public Color(float r, float g, float b, float a)
         {
             R = r; G = g; B = b; A = a;
@@ -60,8 +58,6 @@ namespace Tizen.NUI
         public int Width { get; set; }
         public int Height { get; set; }
 
-        public Size2D() { }
-
         public Size2D(int width, int height)
         {
             Width = width; Height = height;
@@ -81,16 +77,13 @@ namespace Tizen.NUI
     {
         public float Width { get; set; }
         public float Height { get; set; }
-        public float Depth { get; set; }
 
-        public Size() { }
-
-        public Size(float width, float height, float depth = 0)
+        public Size(float width, float height)
         {
-            Width = width; Height = height; Depth = depth;
+            Width = width; Height = height;
         }
 
-        public Size SpToPx() => new Size(Width, Height, Depth);
+        public Size SpToPx() => new Size(Width, Height);
 
         public static implicit operator Size2D(Size size) => size == null ? null : new Size2D((int)size.Width, (int)size.Height);
 
@@ -104,8 +97,6 @@ namespace Tizen.NUI
     {
         public int X { get; set; }
         public int Y { get; set; }
-
-        public Position2D() { }
 
         public Position2D(int x, int y)
         {
@@ -126,20 +117,15 @@ namespace Tizen.NUI
     {
         public float X { get; set; }
         public float Y { get; set; }
-        public float Z { get; set; }
 
-        public Position() { }
-
-        public Position(float x, float y, float z = 0)
+        public Position(float x, float y)
         {
-            X = x; Y = y; Z = z;
+            X = x; Y = y;
         }
 
-        public static implicit operator Position2D(Position p) => p == null ? null : new Position2D((int)p.X, (int)p.Y);
-
-        public bool Equals(Position other) => other is object && X == other.X && Y == other.Y && Z == other.Z;
+        public bool Equals(Position other) => other is object && X == other.X && Y == other.Y;
         public override bool Equals(object obj) => Equals(obj as Position);
-        public override int GetHashCode() => HashCode.Combine(X, Y, Z);
+        public override int GetHashCode() => HashCode.Combine(X, Y);
         public override string ToString() => $"{X},{Y}";
     }
 
@@ -149,8 +135,6 @@ namespace Tizen.NUI
         public ushort End { get; set; }
         public ushort Top { get; set; }
         public ushort Bottom { get; set; }
-
-        public Extents() { }
 
         public Extents(ushort start, ushort end, ushort top, ushort bottom)
         {
@@ -168,10 +152,6 @@ namespace Tizen.NUI
     {
         public float X { get; set; }
         public float Y { get; set; }
-        public float Width { get => X; set => X = value; }
-        public float Height { get => Y; set => Y = value; }
-
-        public Vector2() { }
 
         public Vector2(float x, float y)
         {
@@ -185,8 +165,6 @@ namespace Tizen.NUI
         public float Y { get; set; }
         public float Z { get; set; }
         public float W { get; set; }
-
-        public Vector4() { }
 
         public Vector4(float x, float y, float z, float w)
         {
@@ -203,8 +181,6 @@ namespace Tizen.NUI
         public int Width { get; set; }
         public int Height { get; set; }
 
-        public Rectangle() { }
-
         public Rectangle(int x, int y, int width, int height)
         {
             X = x; Y = y; Width = width; Height = height;
@@ -218,8 +194,6 @@ namespace Tizen.NUI
         public Color Color { get; set; }
         public Vector2 Offset { get; set; }
         public Vector2 Extents { get; set; }
-
-        public Shadow() { }
 
         public Shadow(float blurRadius, Color color, Vector2 offset = null, Vector2 extents = null)
         {
@@ -238,58 +212,28 @@ namespace Tizen.NUI
             return this;
         }
 
-        public PropertyMap Add(int key, PropertyValue value)
-        {
-            Values[key.ToString(CultureInfo.InvariantCulture)] = value;
-            return this;
-        }
-
-        public PropertyValue Find(string key) => Values.TryGetValue(key, out var value) ? value : null;
-
-        public PropertyValue Find(int key) => Find(key.ToString(CultureInfo.InvariantCulture));
-
-        public int Count() => Values.Count;
     }
 
     public class PropertyValue
     {
         internal readonly object Value;
 
-        public PropertyValue(object value)
+        public PropertyValue(string value)
         {
             Value = value;
         }
-
-        public PropertyValue(string value) : this((object)value) { }
-        public PropertyValue(int value) : this((object)value) { }
-        public PropertyValue(float value) : this((object)value) { }
-        public PropertyValue(bool value) : this((object)value) { }
-        public PropertyValue(Color value) : this((object)value) { }
-        public PropertyValue(PropertyMap value) : this((object)value) { }
-
-        public bool Get(out string value) { value = Value as string; return Value is string; }
-        public bool Get(out int value) { value = Value is int i ? i : 0; return Value is int; }
-        public bool Get(out float value) { value = Value is float f ? f : 0; return Value is float; }
-        public bool Get(out bool value) { value = Value is bool b && b; return Value is bool; }
     }
 
     public enum ResizePolicyType
     {
-        Fixed,
-        UseNaturalSize,
         FillToParent,
-        SizeRelativeToParent,
-        SizeFixedOffsetFromParent,
         FitToChildren,
-        DimensionDependency,
-        UseAssignedSize,
     }
 
     public enum HorizontalAlignment
     {
         Begin,
         Center,
-        End,
     }
 
     public enum VerticalAlignment
@@ -301,12 +245,7 @@ namespace Tizen.NUI
 
     public enum FittingModeType
     {
-        ShrinkToFit,
         ScaleToFill,
-        FitWidth,
-        FitHeight,
-        NoFitting,
-        Fill,
     }
 
     public enum PointStateType
@@ -315,16 +254,12 @@ namespace Tizen.NUI
         Down = Started,
         Finished = 1,
         Up = Finished,
-        Motion = 2,
-        Leave = 3,
-        Stationary = 4,
         Interrupted = 5,
     }
 
     public enum DisposeTypes
     {
         Explicit = 1,
-        Implicit,
     }
 
     public delegate R EventHandlerWithReturnType<T, U, R>(T source, U e);

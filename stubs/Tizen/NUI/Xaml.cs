@@ -7,10 +7,6 @@ namespace Tizen.NUI.Xaml
 {
     public class XamlParseException : Exception
     {
-        public XamlParseException(string message) : base(message)
-        {
-        }
-
         public XamlParseException(string message, IXmlLineInfo xmlInfo) : base(message)
         {
             XmlInfo = xmlInfo;
