@@ -16,10 +16,7 @@ namespace Tizen.Content.MediaContent
     public enum MediaType
     {
         Image = 0,
-        Video = 1,
-        Sound = 2,
         Music = 3,
-        Other = 4,
     }
 
     /// <summary>A connection to the media database.</summary>
@@ -283,7 +280,7 @@ namespace Tizen.Content.MediaContent
                 {
                     continue;
                 }
-                string id = IOPath.GetRelativePath(Root, path).Replace('\\', '/');
+                string id = MediaDatabase.IdOf(path);
                 if (mime.StartsWith("image/"))
                 {
                     items.Add(new MediaInfo(id, path, MediaType.Image, mime, IOPath.GetFileNameWithoutExtension(path), path));

@@ -54,20 +54,7 @@ namespace Tizen.Content.MediaContent
         {
         }
 
-        internal static List<MediaInfo> Items()
-        {
-            var items = new List<MediaInfo>();
-            using (var reader = new MediaInfoCommand(null).SelectMedia())
-            {
-                while (reader.Read())
-                {
-                    items.Add(reader.Current);
-                }
-            }
-            return items;
-        }
-
-        private static Dictionary<string, DateTime> Snapshot() => Items().ToDictionary(m => m.Path, m => global::System.IO.File.GetLastWriteTimeUtc(m.Path));
+        private static Dictionary<string, DateTime> Snapshot() => MediaStore.Items().ToDictionary(m => m.Path, m => global::System.IO.File.GetLastWriteTimeUtc(m.Path));
 
         private static void Watch()
         {
@@ -106,13 +93,13 @@ namespace Tizen.Content.MediaContent
 
         private static void RaiseFolder(OperationType operation, string folder)
         {
-            var e = new FolderUpdatedEventArgs(operation, IdOf(folder), folder);
+            var e = new FolderUpdatedEventArgs(operation);
             HostLoop.Post(() => folderUpdated?.Invoke(null, e));
         }
 
         private static void RaiseMedia(OperationType operation, string file)
         {
-            var e = new MediaInfoUpdatedEventArgs(operation, IdOf(file), file);
+            var e = new MediaInfoUpdatedEventArgs(operation);
             HostLoop.Post(() => mediaInfoUpdated?.Invoke(null, e));
         }
     }
@@ -131,7 +118,7 @@ namespace Tizen.Content.MediaContent
         public MediaDataReader<MediaInfo> SelectMedia(string folderId)
         {
             var folder = SelectFolder(folderId);
-            return new MediaDataReader<MediaInfo>(MediaDatabase.Items().Where(m => folder != null && IOPath.GetDirectoryName(m.Path) == folder.Path));
+            return new MediaDataReader<MediaInfo>(MediaStore.Items().Where(m => folder != null && IOPath.GetDirectoryName(m.Path) == folder.Path));
         }
 
         /// <summary>The folder, or null when there is none with the id.</summary>
@@ -139,7 +126,7 @@ namespace Tizen.Content.MediaContent
 
         private static List<Folder> Folders()
         {
-            return MediaDatabase.Items().Select(m => IOPath.GetDirectoryName(m.Path)).Distinct().OrderBy(d => d, StringComparer.Ordinal)
+            return MediaStore.Items().Select(m => IOPath.GetDirectoryName(m.Path)).Distinct().OrderBy(d => d, StringComparer.Ordinal)
                 .Select(d => new Folder(MediaDatabase.IdOf(d), d)).ToList();
         }
     }
@@ -169,33 +156,21 @@ namespace Tizen.Content.MediaContent
 
     public class FolderUpdatedEventArgs : EventArgs
     {
-        internal FolderUpdatedEventArgs(OperationType operationType, string id, string path)
+        internal FolderUpdatedEventArgs(OperationType operationType)
         {
             OperationType = operationType;
-            Id = id;
-            Path = path;
         }
 
         public OperationType OperationType { get; }
-
-        public string Id { get; }
-
-        public string Path { get; }
     }
 
     public class MediaInfoUpdatedEventArgs : EventArgs
     {
-        internal MediaInfoUpdatedEventArgs(OperationType operationType, string id, string path)
+        internal MediaInfoUpdatedEventArgs(OperationType operationType)
         {
             OperationType = operationType;
-            Id = id;
-            Path = path;
         }
 
         public OperationType OperationType { get; }
-
-        public string Id { get; }
-
-        public string Path { get; }
     }
 }
