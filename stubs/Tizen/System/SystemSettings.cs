@@ -3,12 +3,14 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 
 namespace Tizen.System
 {
     public static class SystemSettings
     {
         private const string File = "settings.txt";
+        private static readonly string[] keys = { "wallpaper_home_screen", "locale_language" };
         private static readonly Dictionary<string, string> known = new Dictionary<string, string>();
         private static bool watching;
 
@@ -85,40 +87,29 @@ namespace Tizen.System
                 return;
             }
             watching = true;
-            foreach (var row in DeviceFolder.ReadTable(File))
+            foreach (string key in keys)
             {
-                known[row[0]] = row.Length > 1 ? row[1] : "";
+                known[key] = DeviceFolder.Get(File, key);
             }
             DeviceFolder.Watch(File, () =>
             {
-                var now = new Dictionary<string, string>();
-                foreach (var row in DeviceFolder.ReadTable(File))
+                foreach (string key in keys.Where(k => known[k] != DeviceFolder.Get(File, k)))
                 {
-                    now[row[0]] = row.Length > 1 ? row[1] : "";
-                }
-                foreach (string key in new[] { "wallpaper_home_screen", "locale_language" })
-                {
-                    known.TryGetValue(key, out string before);
-                    now.TryGetValue(key, out string after);
-                    if (before != after)
-                    {
-                        Notify(key);
-                    }
+                    Notify(key);
                 }
             });
         }
 
         private static void Notify(string key)
         {
-            string value = DeviceFolder.Get(File, key);
-            known[key] = value;
+            known[key] = DeviceFolder.Get(File, key);
             switch (key)
             {
                 case "wallpaper_home_screen":
-                    HostLoop.Post(() => WallpaperHomeScreenChanged?.Invoke(null, new WallpaperHomeScreenChangedEventArgs(value)));
+                    HostLoop.Post(() => WallpaperHomeScreenChanged?.Invoke(null, new WallpaperHomeScreenChangedEventArgs()));
                     break;
                 case "locale_language":
-                    HostLoop.Post(() => LocaleLanguageChanged?.Invoke(null, new LocaleLanguageChangedEventArgs(value)));
+                    HostLoop.Post(() => LocaleLanguageChanged?.Invoke(null, new LocaleLanguageChangedEventArgs()));
                     break;
             }
         }
@@ -126,21 +117,9 @@ namespace Tizen.System
 
     public class WallpaperHomeScreenChangedEventArgs : EventArgs
     {
-        internal WallpaperHomeScreenChangedEventArgs(string value)
-        {
-            Value = value;
-        }
-
-        public string Value { get; }
     }
 
     public class LocaleLanguageChangedEventArgs : EventArgs
     {
-        internal LocaleLanguageChangedEventArgs(string value)
-        {
-            Value = value;
-        }
-
-        public string Value { get; }
     }
 }
