@@ -11,15 +11,7 @@ namespace Tizen.Multimedia
 {
     public enum AudioVolumeType
     {
-        System,
-        Notification,
-        Alarm,
-        Ringtone,
         Media,
-        Voice,
-        Voip,
-        Emergency,
-        None,
     }
 
     public static class AudioManager
@@ -29,7 +21,7 @@ namespace Tizen.Multimedia
 
     public class AudioVolume
     {
-        private const string File = "volume.txt";
+        internal const string File = "volume.txt";
 
         static AudioVolume()
         {
@@ -67,7 +59,7 @@ namespace Tizen.Multimedia
             HostLoop.Post(() => Changed?.Invoke(this, new VolumeChangedEventArgs(type, level)));
         }
 
-        internal static int Max(AudioVolumeType type) => type == AudioVolumeType.Media || type == AudioVolumeType.Voip ? 15 : 15;
+        internal static int Max(AudioVolumeType type) => 15;
 
         internal static int Read(AudioVolumeType type)
         {
@@ -99,7 +91,7 @@ namespace Tizen.Multimedia
                 {
                     throw new ArgumentOutOfRangeException(nameof(value), value, "The level is out of range");
                 }
-                DeviceFolder.Set("volume.txt", type.ToString().ToLowerInvariant(), value.ToString(CultureInfo.InvariantCulture));
+                DeviceFolder.Set(AudioVolume.File, type.ToString().ToLowerInvariant(), value.ToString(CultureInfo.InvariantCulture));
                 owner.RaiseChanged(type, value);
             }
         }
