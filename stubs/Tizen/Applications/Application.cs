@@ -52,7 +52,6 @@ namespace Tizen.Applications
                 return dir + "/";
             }
         }
-
     }
 
     public abstract class CoreApplication : Application
@@ -92,14 +91,6 @@ namespace Tizen.Applications
         }
     }
 
-    public class LowMemoryEventArgs : EventArgs
-    {
-    }
-
-    public class LocaleChangedEventArgs : EventArgs
-    {
-    }
-
     public class AppControlReceivedEventArgs : EventArgs
     {
         public AppControlReceivedEventArgs(ReceivedAppControl appControl)
@@ -112,10 +103,7 @@ namespace Tizen.Applications
 
     public enum AppControlReplyResult
     {
-        AppStarted = 1,
         Succeeded = 0,
-        Failed = -1,
-        Canceled = -2,
     }
 
     public delegate void AppControlReplyCallback(AppControl launchRequest, AppControl replyRequest, AppControlReplyResult result);
@@ -136,14 +124,9 @@ namespace Tizen.Applications
             HostLoop.OnReset(() => waiting = default);
         }
 
-        public AppControl() { }
-
-        public AppControl(bool enableAppStartedResultEvent) { }
-
         public string ApplicationId { get; set; }
         public string Operation { get; set; } = AppControlOperations.Default;
         public string Mime { get; set; }
-        public string Uri { get; set; }
         public ExtraDataCollection ExtraData { get; } = new ExtraDataCollection();
 
         internal bool WantsReply { get; set; }
@@ -184,10 +167,6 @@ namespace Tizen.Applications
             {
                 words.Add("operation=" + Operation);
             }
-            if (Uri != null)
-            {
-                words.Add("uri=" + Uri);
-            }
             if (Mime != null)
             {
                 words.Add("mime=" + Mime);
@@ -199,8 +178,6 @@ namespace Tizen.Applications
         public class ExtraDataCollection
         {
             internal readonly List<KeyValuePair<string, object>> Items = new List<KeyValuePair<string, object>>();
-
-            public int Count => Items.Count;
 
             public void Add(string key, string value) => Put(key, value);
 
@@ -224,24 +201,6 @@ namespace Tizen.Applications
                 value = found is string s ? new List<string> { s } : found as IEnumerable<string>;
                 return value != null;
             }
-
-            public T Get<T>(string key) where T : class
-            {
-                object found = Items.Where(kv => kv.Key == key).Select(kv => kv.Value).FirstOrDefault();
-                if (found == null)
-                {
-                    throw new KeyNotFoundException(key);
-                }
-                if (typeof(T) == typeof(IEnumerable<string>) && found is string s)
-                {
-                    return (T)(object)new List<string> { s };
-                }
-                return (T)found;
-            }
-
-            public object Get(string key) => Items.Where(kv => kv.Key == key).Select(kv => kv.Value).FirstOrDefault();
-
-            public bool Remove(string key) => Items.RemoveAll(kv => kv.Key == key) > 0;
         }
     }
 
@@ -251,7 +210,6 @@ namespace Tizen.Applications
         {
             ApplicationId = request.ApplicationId;
             Operation = request.Operation;
-            Uri = request.Uri;
             Mime = request.Mime;
             IsReplyRequest = request.WantsReply;
             foreach (var item in request.ExtraData.Items)

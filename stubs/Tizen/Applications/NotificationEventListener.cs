@@ -27,15 +27,9 @@ namespace Tizen.Applications.NotificationEventListener
         internal string[] Row() => new[] { AppID, UniqueNumber.ToString(), Title, Content };
     }
 
-    /// <summary>A notification that was deleted.</summary>
+    /// <summary>A notification was deleted.</summary>
     public class NotificationDeleteEventArgs : EventArgs
     {
-        internal NotificationDeleteEventArgs(int uniqueNumber)
-        {
-            UniqueNumber = uniqueNumber;
-        }
-
-        public int UniqueNumber { get; }
     }
 
     public static class NotificationListenerManager
@@ -95,7 +89,7 @@ namespace Tizen.Applications.NotificationEventListener
             DeviceFolder.WriteTable(NotificationsFile, all.Where(n => !gone.Any(g => g.UniqueNumber == n.UniqueNumber)).Select(n => n.Row()));
             foreach (var n in gone)
             {
-                HostLoop.Post(() => Deleted?.Invoke(null, new NotificationDeleteEventArgs(n.UniqueNumber)));
+                HostLoop.Post(() => Deleted?.Invoke(null, new NotificationDeleteEventArgs()));
             }
         }
 

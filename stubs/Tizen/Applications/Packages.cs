@@ -66,12 +66,10 @@ namespace Tizen.Applications
 
     public class ApplicationLaunchedEventArgs : EventArgs
     {
-        public ApplicationRunningContext ApplicationRunningContext { get; internal set; }
     }
 
     public class ApplicationTerminatedEventArgs : EventArgs
     {
-        public ApplicationRunningContext ApplicationRunningContext { get; internal set; }
     }
 
     public static class ApplicationManager
@@ -117,7 +115,7 @@ namespace Tizen.Applications
                 return;
             }
             DeviceFolder.WriteLines(RunningFile, DeviceFolder.ReadLines(RunningFile).Append(applicationId));
-            HostLoop.Post(() => ApplicationLaunched?.Invoke(null, new ApplicationLaunchedEventArgs { ApplicationRunningContext = new ApplicationRunningContext(applicationId) }));
+            HostLoop.Post(() => ApplicationLaunched?.Invoke(null, new ApplicationLaunchedEventArgs()));
         }
 
         internal static void MarkTerminated(string applicationId)
@@ -127,14 +125,13 @@ namespace Tizen.Applications
                 return;
             }
             DeviceFolder.WriteLines(RunningFile, DeviceFolder.ReadLines(RunningFile).Where(id => id != applicationId));
-            HostLoop.Post(() => ApplicationTerminated?.Invoke(null, new ApplicationTerminatedEventArgs { ApplicationRunningContext = new ApplicationRunningContext(applicationId) }));
+            HostLoop.Post(() => ApplicationTerminated?.Invoke(null, new ApplicationTerminatedEventArgs()));
         }
     }
 
     public enum PackageEventState
     {
         Started = 0,
-        Processing,
         Completed,
         Failed,
     }
@@ -143,13 +140,11 @@ namespace Tizen.Applications
     {
         Install = 0,
         Uninstall,
-        Update,
     }
 
     public class PackageManagerEventArgs : EventArgs
     {
         public string PackageId { get; internal set; }
-        public PackageEventType EventType { get; internal set; }
         public PackageEventState State { get; internal set; }
     }
 
@@ -157,14 +152,11 @@ namespace Tizen.Applications
     {
         private readonly List<ApplicationInfo> apps;
 
-        internal Package(string id, List<ApplicationInfo> apps)
+        internal Package(List<ApplicationInfo> apps)
         {
-            Id = id;
             this.apps = apps;
         }
 
-        public string Id { get; }
-        public string Label => apps.FirstOrDefault()?.Label;
         public bool IsRemovable => apps.All(a => a.Removable);
 
         public IEnumerable<ApplicationInfo> GetApplications() => apps.ToList();
@@ -207,7 +199,7 @@ namespace Tizen.Applications
             {
                 throw new ArgumentException("No such package: " + packageId);
             }
-            return new Package(packageId, apps);
+            return new Package(apps);
         }
 
         /// <summary>Uninstalls a package; false when the request cannot be made.</summary>
@@ -234,8 +226,6 @@ namespace Tizen.Applications
             return true;
         }
 
-        public static bool Uninstall(string packageId, string type) => Uninstall(packageId);
-
         internal static void Install(string packageId, string appId, string label, bool noDisplay)
         {
             Report(packageId, PackageEventType.Install, PackageEventState.Started);
@@ -247,7 +237,7 @@ namespace Tizen.Applications
 
         private static void Report(string packageId, PackageEventType type, PackageEventState state)
         {
-            var e = new PackageManagerEventArgs { PackageId = packageId, EventType = type, State = state };
+            var e = new PackageManagerEventArgs { PackageId = packageId, State = state };
             HostLoop.Post(() => (type == PackageEventType.Install ? InstallProgressChanged : UninstallProgressChanged)?.Invoke(null, e));
         }
     }

@@ -29,12 +29,8 @@ namespace Tizen.Multimedia
         NoSuchFile,
     }
 
-    public abstract class MediaSource
-    {
-    }
-
     /// <summary>A media file by its path (or a file:// uri).</summary>
-    public class MediaUriSource : MediaSource
+    public class MediaUriSource
     {
         public MediaUriSource(string uri)
         {
@@ -105,10 +101,10 @@ namespace Tizen.Multimedia
         public event EventHandler<EventArgs> PlaybackCompleted;
         public event EventHandler<PlayerErrorOccurredEventArgs> ErrorOccurred;
 
-        public void SetSource(MediaSource source)
+        public void SetSource(MediaUriSource source)
         {
             CheckState(PlayerState.Idle);
-            this.source = source as MediaUriSource ?? throw new ArgumentException("Not a supported source");
+            this.source = source;
         }
 
         public Task PrepareAsync()

@@ -23,7 +23,6 @@ namespace Tizen.Network.Bluetooth
     public enum BluetoothError
     {
         None,
-        OperationFailed,
     }
 
     public enum BluetoothDeviceDiscoveryState
@@ -95,13 +94,11 @@ namespace Tizen.Network.Bluetooth
 
     public class StateChangedEventArgs : EventArgs
     {
-        public BluetoothError Result { get; internal set; }
         public BluetoothState BTState { get; internal set; }
     }
 
     public class DiscoveryStateChangedEventArgs : EventArgs
     {
-        public BluetoothError Result { get; internal set; }
         public BluetoothDeviceDiscoveryState DiscoveryState { get; internal set; }
         public BluetoothDevice DeviceFound { get; internal set; }
     }
@@ -122,15 +119,12 @@ namespace Tizen.Network.Bluetooth
     {
         public int Result { get; internal set; }
         public bool IsConnected { get; internal set; }
-        public string Address { get; internal set; }
-        public BluetoothAudioProfileType Type { get; internal set; }
     }
 
     public class HidConnectionStateChangedEventArgs : EventArgs
     {
         public int Result { get; internal set; }
         public bool IsConnected { get; internal set; }
-        public string Address { get; internal set; }
     }
 
     public static class BluetoothAdapter
@@ -431,14 +425,14 @@ namespace Tizen.Network.Bluetooth
     {
         public event EventHandler<AudioConnectionStateChangedEventArgs> AudioConnectionStateChanged;
 
-        public void Connect(BluetoothAudioProfileType type) => Change(type, true);
+        public void Connect(BluetoothAudioProfileType type) => Change(true);
 
-        public void Disconnect(BluetoothAudioProfileType type) => Change(type, false);
+        public void Disconnect(BluetoothAudioProfileType type) => Change(false);
 
-        private void Change(BluetoothAudioProfileType type, bool connect)
+        private void Change(bool connect)
         {
             Device.ChangeConnection(BluetoothServiceClassType.A2dp, BluetoothProfileType.A2dp, connect, (result, connected) =>
-                AudioConnectionStateChanged?.Invoke(this, new AudioConnectionStateChangedEventArgs { Result = result, IsConnected = connected, Address = Device.Address, Type = type }));
+                AudioConnectionStateChanged?.Invoke(this, new AudioConnectionStateChangedEventArgs { Result = result, IsConnected = connected }));
         }
     }
 
@@ -453,7 +447,7 @@ namespace Tizen.Network.Bluetooth
         private void Change(bool connect)
         {
             Device.ChangeConnection(BluetoothServiceClassType.Hid, BluetoothProfileType.Hid, connect, (result, connected) =>
-                HidConnectionStateChanged?.Invoke(this, new HidConnectionStateChangedEventArgs { Result = result, IsConnected = connected, Address = Device.Address }));
+                HidConnectionStateChanged?.Invoke(this, new HidConnectionStateChangedEventArgs { Result = result, IsConnected = connected }));
         }
     }
 }

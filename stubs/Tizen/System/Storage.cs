@@ -1,5 +1,5 @@
 // Stand-in for the storage service: one internal storage whose root is the device folder's media/
-// folder; each of its standard directories (Images, Music, ...) is a sub-folder of that root.
+// folder; its standard directory (Images) is the sub-folder of that name.
 using System.Collections.Generic;
 
 namespace Tizen.System
@@ -7,19 +7,16 @@ namespace Tizen.System
     public static class StorageManager
     {
         /// <summary>The storages of the device: here only the internal one.</summary>
-        public static IEnumerable<Storage> Storages => new[] { new Storage(0, StorageArea.Internal, DeviceFolder.File("media")) };
+        public static IEnumerable<Storage> Storages => new[] { new Storage(StorageArea.Internal, DeviceFolder.File("media")) };
     }
 
     public class Storage
     {
-        internal Storage(int id, StorageArea type, string root)
+        internal Storage(StorageArea type, string root)
         {
-            Id = id;
             StorageType = type;
             RootDirectory = root;
         }
-
-        public int Id { get; }
 
         public StorageArea StorageType { get; }
 
@@ -32,19 +29,10 @@ namespace Tizen.System
     public enum StorageArea
     {
         Internal,
-        External,
-        ExtendedInternal,
     }
 
     public enum DirectoryType
     {
         Images,
-        Sounds,
-        Videos,
-        Camera,
-        Downloads,
-        Music,
-        Documents,
-        Others,
     }
 }
