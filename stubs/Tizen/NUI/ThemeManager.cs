@@ -51,16 +51,19 @@ namespace Tizen.NUI
             if (!watching)
             {
                 watching = true;
-                lastId = DeviceFolder.Get("settings.txt", "theme") == "dark" ? DarkId : LightId;
-                DeviceFolder.Watch("settings.txt", () =>
-                {
-                    string now = PlatformThemeId;
-                    if (now != lastId)
-                    {
-                        lastId = now;
-                        Raise(now);
-                    }
-                });
+                lastId = PlatformThemeId;
+                DeviceFolder.Watch("settings.txt", Changed);
+            }
+        }
+
+        /// <summary>Tells of the platform theme when it is not the one last told.</summary>
+        private static void Changed()
+        {
+            string now = PlatformThemeId;
+            if (now != lastId)
+            {
+                lastId = now;
+                Raise(now);
             }
         }
 
@@ -73,12 +76,7 @@ namespace Tizen.NUI
             }
             Watch();
             DeviceFolder.Set("settings.txt", "theme", to);
-            string now = to == "dark" ? DarkId : LightId;
-            if (now != lastId)
-            {
-                lastId = now;
-                Raise(now);
-            }
+            Changed();
         }
 
         private static void Raise(string id)
