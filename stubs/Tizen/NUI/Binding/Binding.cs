@@ -24,7 +24,6 @@ namespace Tizen.NUI.Binding
         public delegate object CoerceValueDelegate(BindableObject bindable, object value);
         public delegate object CreateDefaultValueDelegate(BindableObject bindable);
 
-        public string PropertyName { get; private set; }
         public Type ReturnType { get; private set; }
         public object DefaultValue { get; private set; }
         public BindingMode DefaultBindingMode { get; private set; }
@@ -44,7 +43,6 @@ namespace Tizen.NUI.Binding
             }
             return new BindableProperty
             {
-                PropertyName = propertyName,
                 ReturnType = returnType,
                 DefaultValue = defaultValue,
                 DefaultBindingMode = defaultBindingMode,
@@ -54,7 +52,7 @@ namespace Tizen.NUI.Binding
         }
     }
 
-    public abstract class BindableObject : INotifyPropertyChanged
+    public abstract class BindableObject
     {
         private readonly Dictionary<BindableProperty, object> values = new Dictionary<BindableProperty, object>();
         private readonly Dictionary<BindableProperty, Applied> bindings = new Dictionary<BindableProperty, Applied>();
@@ -68,8 +66,6 @@ namespace Tizen.NUI.Binding
             public INotifyPropertyChanged Source;
             public PropertyChangedEventHandler Handler;
         }
-
-        public event PropertyChangedEventHandler PropertyChanged;
 
         public object BindingContext
         {
@@ -162,12 +158,6 @@ namespace Tizen.NUI.Binding
         private void Changed(BindableProperty property, object old, object value)
         {
             property.PropertyChanged?.Invoke(this, old, value);
-            OnPropertyChanged(property.PropertyName);
-        }
-
-        protected virtual void OnPropertyChanged(string propertyName = null)
-        {
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 
         public void SetBinding(BindableProperty targetProperty, string path)
