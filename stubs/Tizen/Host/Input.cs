@@ -44,12 +44,12 @@ namespace Tizen
             }
             var view = (View)target;
             Touch(view, PointStateType.Down);
-            var detector = LongPressGestureDetector.For(view, out View attached);
+            var detector = LongPressGestureDetector.For(view);
             if (detector != null)
             {
-                detector.Raise(attached, Gesture.StateType.Started);
+                detector.Raise(Gesture.StateType.Started);
                 HostLoop.Advance(LongPressTime);
-                detector.Raise(attached, Gesture.StateType.Finished);
+                detector.Raise(Gesture.StateType.Finished);
                 Touch(view, PointStateType.Interrupted);
             }
             else
@@ -110,7 +110,7 @@ namespace Tizen
                 var listener = HostLoop.ShownThings().Select(t => t.Thing).OfType<View>().Where(v => v.HasBackHandlers && TopWindowOf(v) == window).LastOrDefault();
                 listener?.RaiseBackKey();
             }
-            if (!window.IsDisposedWindow)
+            if (!window.Disposed)
             {
                 window.RaiseKey(new Key { KeyPressedName = name, State = NUI.Key.StateType.Up });
             }

@@ -15,7 +15,6 @@ namespace Tizen.NUI.Components
 
         public enum DirectionType
         {
-            Horizontal,
             Vertical,
         }
 
@@ -47,7 +46,7 @@ namespace Tizen.NUI.Components
         internal void HostSlide(float value)
         {
             value = Math.Max(MinValue, Math.Min(MaxValue, value));
-            SlidingStarted?.Invoke(this, new SliderSlidingStartedEventArgs { CurrentValue = currentValue });
+            SlidingStarted?.Invoke(this, new SliderSlidingStartedEventArgs());
             CurrentValue = value;
             SlidingFinished?.Invoke(this, new SliderSlidingFinishedEventArgs { CurrentValue = currentValue });
         }
@@ -71,7 +70,6 @@ namespace Tizen.NUI.Components
 
     public class SliderSlidingStartedEventArgs : EventArgs
     {
-        public float CurrentValue { get; set; }
     }
 
     public class SliderSlidingFinishedEventArgs : EventArgs
@@ -123,19 +121,19 @@ namespace Tizen.NUI.Components
         public View TitleContent
         {
             get => titleContent;
-            set => titleContent = Replace(titleContent, value, 0);
+            set => titleContent = Swap(titleContent, value);
         }
 
         public View Content
         {
             get => content;
-            set => content = Replace(content, value, 1);
+            set => content = Swap(content, value, titleContent);
         }
 
         public View ActionContent
         {
             get => actionContent;
-            set => actionContent = Replace(actionContent, value, 2);
+            set => actionContent = Swap(actionContent, value, titleContent, content);
         }
 
         /// <summary>The action buttons; the list set is the list returned.</summary>
@@ -154,21 +152,6 @@ namespace Tizen.NUI.Components
                     actionContent.Add(action);
                 }
             }
-        }
-
-        private View Replace(View old, View now, int index)
-        {
-            if (old != null)
-            {
-                Remove(old);
-            }
-            if (now != null)
-            {
-                Add(now);
-                ChildList.Remove(now);
-                ChildList.Insert(Math.Min(index, ChildList.Count), now);
-            }
-            return now;
         }
     }
 
@@ -192,7 +175,5 @@ namespace Tizen.NUI.Components
                 HostLoop.Print("toast: " + toastText);
             }
         }
-
-        public void Dismiss() { }
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the toolkit's pages, navigator, app bar, menu and animated images: a navigator
 // holds a stack of pages and the screen shows its top page; a posted menu covers the window with
 // a scrim (a tap on it dismisses the menu) and holds its items; a lottie view keeps its file and
-// frames and plays nothing.
+// whether it plays, and draws nothing.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,8 +11,6 @@ namespace Tizen.NUI.Components
 {
     public class Page : Control
     {
-        public Navigator Navigator { get; internal set; }
-
     }
 
     public class ContentPage : Page
@@ -56,7 +54,6 @@ namespace Tizen.NUI.Components
         public void Push(Page page)
         {
             pages.Add(page);
-            page.Navigator = this;
             Add(page);
         }
 
@@ -123,34 +120,20 @@ namespace Tizen.NUI.Components
         public View NavigationContent
         {
             get => navigationContent;
-            set => navigationContent = Swap(navigationContent, value, 0);
+            set => navigationContent = Swap(navigationContent, value);
         }
 
         public View TitleContent
         {
             get => titleContent;
-            set => titleContent = Swap(titleContent, value, 1);
+            set => titleContent = Swap(titleContent, value, navigationContent);
         }
 
         /// <summary>The view after the title; a plain view until the app sets one.</summary>
         public View ActionContent
         {
             get => actionContent ?? (ActionContent = new View());
-            set => actionContent = Swap(actionContent, value, 2);
-        }
-
-        public IEnumerable<View> Actions { get; set; }
-
-        private View Swap(View old, View now, int order)
-        {
-            Remove(old);
-            if (now != null)
-            {
-                Add(now);
-                ChildList.Remove(now);
-                ChildList.Insert(new[] { navigationContent, titleContent, actionContent }.Take(order).Count(v => v != null && ChildList.Contains(v)), now);
-            }
-            return now;
+            set => actionContent = Swap(actionContent, value, navigationContent, titleContent);
         }
     }
 
@@ -163,8 +146,6 @@ namespace Tizen.NUI.Components
 
     public class MenuStyle : ControlStyle
     {
-        public ViewStyle Content { get; set; }
-        public ViewStyle Scrim { get; set; }
     }
 
     public class Menu : Control
@@ -200,8 +181,6 @@ namespace Tizen.NUI.Components
         /// <summary>The view behind the menu that takes touches outside it.</summary>
         protected View Scrim { get; }
 
-        public View Content => content;
-
         public View Anchor { get; set; }
 
         public RelativePosition HorizontalPositionToAnchor { get; set; }
@@ -210,8 +189,6 @@ namespace Tizen.NUI.Components
 
         public enum RelativePosition
         {
-            Start,
-            Center,
             End,
         }
 
@@ -289,8 +266,6 @@ namespace Tizen.NUI.BaseComponents
         public void SetMinMaxFrame(int minFrame, int maxFrame) { }
 
         public void Play() => IsPlaying = true;
-
-        public void Pause() => IsPlaying = false;
 
         public void Stop() => IsPlaying = false;
 
