@@ -1,6 +1,6 @@
 // Stand-in for the device's own storage: the services of the stand-in keep their state in plain
-// text files (one item a line, tab-separated) in one folder. DEVICE_HOME names it; unset, each run
-// gets a fresh copy of stubs/device/ in a temporary folder. The folder in use is also exported to
+// text files (one item a line, tab-separated) in one folder. DEVICE_HOME names it (a new or empty
+// folder gets a copy of stubs/device/); unset, each run gets a fresh copy in a temporary folder. The folder in use is also exported to
 // the native environment as NATIVE_DEVICE_HOME for the C stand-ins (stubs/native/).
 using System;
 using System.Collections.Generic;
@@ -33,9 +33,11 @@ namespace Tizen
                         if (string.IsNullOrEmpty(dir))
                         {
                             dir = madeHere = global::System.IO.Path.Combine(global::System.IO.Path.GetTempPath(), "device-" + Guid.NewGuid().ToString("N"));
+                        }
+                        if (!Directory.Exists(dir) || !Directory.EnumerateFileSystemEntries(dir).Any())
+                        {
                             CopyFolder(global::System.IO.Path.Combine(AppContext.BaseDirectory, "device-seed"), dir);
                         }
-                        Directory.CreateDirectory(dir);
                         path = dir;
                     }
                     if (path != exported)
