@@ -102,6 +102,17 @@ namespace FrontEnd.Tests
         }
 
         [Fact]
+        public void N4_ANotificationWithoutContentShowsThePlaceholder()
+        {
+            StartWith();
+            Do("notify org.tizen.clock Timer");
+
+            Do("tap Timer");
+
+            Assert.Contains("Button \"Detail Content Absent\"", Screen());
+        }
+
+        [Fact]
         public void N5_TappingTheDetailLaunchesTheAppThatPostedIt()
         {
             StartWithTwo();
@@ -126,6 +137,17 @@ namespace FrontEnd.Tests
             Assert.Contains("\"Alarm\"", Screen());
 
             Do("key XF86Back");
+            Assert.True(HostLoop.Exited);
+        }
+
+        [Fact]
+        public void N6_TheBackButtonOnTheListExits()
+        {
+            StartWithTwo();
+            string back = Screen().Split('\n').First(l => l.Contains("back.png")).Trim().Split(' ')[0];
+
+            Do("tap " + back);
+
             Assert.True(HostLoop.Exited);
         }
 

@@ -25,6 +25,7 @@ namespace Notifications.ViewModels
             IsNotificationsPresent = NotificationsListSource.Count > 0;
             SelectionChangedCommand = new Command<SelectionChangedEventArgs>(OnSelectionChanged);
             ClearAllNotificationsCommand = new Command(OnClearAllNotifications);
+            BackCommand = new Command(() => Tizen.Applications.Application.Current.Exit());
             NotificationListenerManager.Added += (s, e) => UpdateNotifications();
             NotificationListenerManager.Deleted += (s, e) => UpdateNotifications();
         }
@@ -47,6 +48,9 @@ namespace Notifications.ViewModels
         public Command SelectionChangedCommand { get; }
 
         public Command ClearAllNotificationsCommand { get; }
+
+        /// <summary>The back button on the list ends the program, as the back key does there.</summary>
+        public Command BackCommand { get; }
 
         private void UpdateNotifications()
         {

@@ -1,5 +1,6 @@
 // Stand-in for the notification service as a listener sees it: the posted notifications are the
-// lines of notifications.txt in the device folder (appId, unique number, title, content). Delete and
+// lines of notifications.txt in the device folder (appId, unique number, title, content; an empty
+// content is handed on as null, as the platform gives a notification without one). Delete and
 // DeleteAll remove lines and report Deleted on the main loop; the host's `notify` command stands for
 // an app posting a notification from outside and reports Added.
 using System;
@@ -16,7 +17,7 @@ namespace Tizen.Applications.NotificationEventListener
             AppID = row[0];
             UniqueNumber = row.Length > 1 && int.TryParse(row[1], out int number) ? number : 0;
             Title = row.Length > 2 ? row[2] : "";
-            Content = row.Length > 3 ? row[3] : "";
+            Content = row.Length > 3 && row[3] != "" ? row[3] : null;
         }
 
         public string AppID { get; }
