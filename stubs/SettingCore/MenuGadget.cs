@@ -48,7 +48,7 @@ namespace SettingCore
         }
 
         /// <summary>The page's title, shown in its app bar.</summary>
-        public virtual string ProvideTitle() => GetType().Name;
+        public virtual string ProvideTitle() => "";
 
         protected virtual void OnCustomizationUpdate(IEnumerable<MenuCustomizationItem> items)
         {

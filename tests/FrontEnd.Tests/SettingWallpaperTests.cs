@@ -46,6 +46,7 @@ namespace FrontEnd.Tests
             string screen = StartPage();
 
             Assert.Contains("WallpaperView image=/media/sea.jpg", screen);
+            Assert.Matches("AppBar\\n\\s*#\\d+ TextLabel \"\"\\n", screen);
             Assert.Contains("\"Tap to preview\"", screen);
             Assert.Contains("wallpaper_06.png", screen);
             Assert.DoesNotContain("wallpaper_07.png", screen);
@@ -135,7 +136,9 @@ namespace FrontEnd.Tests
             Assert.DoesNotMatch("Button\\n\\s*#\\d+ ImageView image=[^\\n]*sunset.png", screen);
             Assert.Contains("wallpaper_08.png", screen);
             Do("theme dark");
-            Assert.Contains("images/dark/next.png", Screen());
+            screen = Screen();
+            Assert.Contains("images/dark/next.png", screen);
+            Assert.Contains("ImageView(Close) image=" + AppContext.BaseDirectory + "res/SettingWallpaper/images/dark/close.png", screen);
         }
 
         [Fact]
@@ -204,6 +207,22 @@ namespace FrontEnd.Tests
             string albumWindow = Screen().Split("Window \"SettingsHost\"")[0];
             Assert.Contains("mountain.png", albumWindow);
             Assert.DoesNotContain("custom_wallpaper.jpg", albumWindow);
+        }
+
+        [Fact]
+        public void AnAlbumHoldingOnlyTheSavedCopyIsNotListed()
+        {
+            File.Delete(DeviceFolder.File("media/Images/mountain.png"));
+            File.Delete(DeviceFolder.File("media/Images/sunset.png"));
+            StartPage();
+            PickImage("Camera", "photo_001.png");
+            Do("tap Save");
+
+            TapImage("light/back.png");
+
+            string albumWindow = Screen().Split("Window \"SettingsHost\"")[0];
+            Assert.Contains("TextLabel \"Camera\"", albumWindow);
+            Assert.DoesNotContain("Images", albumWindow);
         }
 
         [Fact]

@@ -10,7 +10,7 @@ namespace SettingWallpaper.Models
     internal static class AlbumDataProvider
     {
         /// <summary>
-        /// The media folders that hold at least one image
+        /// The media folders that hold at least one image other than the saved wallpaper copy
         /// </summary>
         public static List<Folder> AlbumList
         {
@@ -22,7 +22,8 @@ namespace SettingWallpaper.Models
                 {
                     while (reader.Read())
                     {
-                        if (GetAlbumItemsList(reader.Current.Id).Count != 0)
+                        // The album's images as its page lists them (without the saved wallpaper copy)
+                        if (new ViewModels.AlbumDetailInfoViewModel(reader.Current.Id).Count != 0)
                         {
                             albums.Add(reader.Current);
                         }

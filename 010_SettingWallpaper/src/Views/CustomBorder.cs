@@ -29,7 +29,7 @@ namespace SettingWallpaper.Views
             {
                 Name = "Close",
                 Size2D = AppCommon.buttonSize,
-                ResourceUrl = Resources.GetCurrentThemePath() + "close.png",
+                StyleName = "CloseIcon",
             };
             closeIcon.TouchEvent += OnCloseIconTouched;
             topView.Add(closeIcon);
