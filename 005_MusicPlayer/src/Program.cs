@@ -24,6 +24,7 @@ namespace MusicPlayer
             // Texts are looked up from the first view on, and player events are handed to this
             // thread.
             MultilingualResourceManager = Strings.ResourceManager;
+            ThemeManager.ApplyTheme(new Theme(Resources.GetResourcePath() + "themes/theme.xaml"));
             NUISynchronizationContext.Initialize();
             mainView = new MainView();
             Window.Instance.Add(mainView);

@@ -55,6 +55,8 @@ namespace FrontEnd.Tests
             }
         }
 
+        private static readonly string Images = System.AppContext.BaseDirectory + "res/MusicPlayer/images/";
+
         private static string Playlists() => File.ReadAllText(DeviceFolder.File("playlists.txt"));
 
         private static bool Exists(string media) => File.Exists(DeviceFolder.File("media/" + media));
@@ -64,7 +66,7 @@ namespace FrontEnd.Tests
         {
             Select("Add to playlist", tracks);
             Do("tap Done");
-            Do("tap " + Regex.Match(Screen(), "\"Add to playlist\"\\s+#\\d+ View\\s+(#\\d+) Button").Groups[1].Value);
+            Do("tap \"Create playlist\"");
         }
 
         [Fact]
@@ -199,7 +201,10 @@ namespace FrontEnd.Tests
             Do("tap Albums");
             Do("tap Summer");
 
-            Assert.Matches("AlbumDetailView[\\s\\S]*\"2\"\\s+#\\d+ TextLabel \"Tracks\"[\\s\\S]*\"Morning\"[\\s\\S]*\"Noon\"", Screen());
+            string screen = Screen();
+            Assert.Matches("AlbumDetailView[\\s\\S]*\"2\"\\s+#\\d+ TextLabel \"Tracks\"[\\s\\S]*\"Morning\"[\\s\\S]*\"Noon\"", screen);
+            Assert.Contains("Button(PlayAll) image=" + Images + "play.png", screen);
+            Assert.Contains("Button(ShuffleButton) image=" + Images + "shuffle_on.png", screen);
             Do("tap PlayAll");
             Assert.Equal("Morning playing", Playing());
             Assert.Contains("repeat_all.png", Player());
@@ -397,7 +402,10 @@ namespace FrontEnd.Tests
         {
             StartPlayer("1\tPlaylist 1", "2\tFavourites");
             OpenCreateDialog("Evening");
-            Assert.Contains("TextField \"Playlist 2\"", Screen());
+            string screen = Screen();
+            Assert.Contains("TextField \"Playlist 2\"", screen);
+            Assert.Contains("Button image=" + Images + "clear.png", screen);
+            Assert.Contains("Button \"Cancel\"", screen);
 
             Do("type TextField Favourites");
             Assert.Contains("toast: Playlist name already in use.", Do("tap Create"));
@@ -407,7 +415,7 @@ namespace FrontEnd.Tests
             Do("type TextField");
             Assert.Contains("Button \"Create\" [disabled]", Screen());
             Assert.Contains("toast: Maximum number of characters reached", Do("type TextField " + new string('x', 70)));
-            Assert.Contains("TextField \"" + new string('x', 63) + "\"", Screen());
+            Assert.Contains("TextField \"" + new string('x', 64) + "\"", Screen());
 
             Assert.Equal("1\tPlaylist 1\n2\tFavourites\n", Playlists());
         }

@@ -536,7 +536,7 @@ namespace MusicPlayer.Views
                 underText.TranslatableText = "IDS_CANT_ENTER_MORE_CHAR";
 
                 //Required due to the bug - With the 'e.TextField.Text = text;', if I use an exact '64' limit, it allows more than 64, when using 'More char input' case
-                textField.Text = text.Substring(0, 63);
+                textField.Text = text.Substring(0, 64);
             }
         }
 
