@@ -535,7 +535,7 @@ namespace MusicPlayer.Views
                 this.ShowInfoMessage("Maximum number of characters reached");
                 underText.TranslatableText = "IDS_CANT_ENTER_MORE_CHAR";
 
-                //Required due to the bug - With the 'e.TextField.Text = text;', if I use an exact '64' limit, it allows more than 64, when using 'More char input' case
+                //Cut back to the 64-character limit (MaxLength is 65 so that this event is raised for the 65th character)
                 textField.Text = text.Substring(0, 64);
             }
         }
