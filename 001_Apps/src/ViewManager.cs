@@ -68,7 +68,8 @@ namespace Apps
             timer = new Timer(500);
             timer.Elapsed += (s, e) =>
             {
-                window.Resized += OnWindowResized;
+                // Elapsed runs on a pool thread; the window is only touched on the main loop.
+                Tizen.Applications.CoreApplication.Post(() => window.Resized += OnWindowResized);
                 timer.Stop();
             };
             timer.Start();
@@ -79,9 +80,10 @@ namespace Apps
         public void UpdateViewModel()
         {
             Log.Debug("AppsApplication", "UpdateViewModel");
-            // This reuses the result of the query started in the constructor; the query is not
-            // rerun.
-            UpdateViewModel(AppListTask);
+            // The first call takes the result of the query started in the constructor; each later
+            // one (a resume) queries again, so apps installed or uninstalled meanwhile show as they are.
+            UpdateViewModel(AppListTask ?? CreateAppList());
+            AppListTask = null;
         }
 
         public void CleanUp()

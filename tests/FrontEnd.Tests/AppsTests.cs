@@ -97,16 +97,28 @@ namespace FrontEnd.Tests
             Assert.Equal("Apple,Kiwi,Mango,Zebra", Labels());
         }
 
+        /// <summary>The program, with the resume the device runs when it comes back to the front.</summary>
+        private class ResumedApps : Program
+        {
+            public ResumedApps() : base(new CustomBorder()) { }
+
+            public void Resume() => OnResume();
+        }
+
         [Fact]
         public void A5_AnInstalledPackageJoinsTheGridInLabelOrder()
         {
-            StartApps();
+            Device("packages.txt", Packages);
+            var app = new ResumedApps();
+            Start(app);
 
             Do("install pkg.banana app.banana Banana");
             Do("install pkg.ghost app.ghost Ghost nodisplay");
 
             Assert.Equal("Apple,Banana,Kiwi,Mango,Zebra", Labels());
             Assert.DoesNotContain("Ghost", Screen());
+            app.Resume();
+            Assert.Equal("Apple,Banana,Kiwi,Mango,Zebra", Labels());
         }
 
         [Fact]

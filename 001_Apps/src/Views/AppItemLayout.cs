@@ -104,7 +104,7 @@ namespace Apps.Views
         /// The command that is executed when an item app is selected
         /// </summary>
         public static readonly BindableProperty AppSelectCommandProperty =
-            BindableProperty.Create(nameof(AppSelectCommand), typeof(ICommand), typeof(AppView), null, BindingMode.OneWay, null,
+            BindableProperty.Create(nameof(AppSelectCommand), typeof(ICommand), typeof(AppItemLayout), null, BindingMode.OneWay, null,
                     (bindable, oldValue, newValue) =>
                     {
                         AppItemLayout control = (AppItemLayout)bindable;
