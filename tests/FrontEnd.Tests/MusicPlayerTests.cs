@@ -168,6 +168,8 @@ namespace FrontEnd.Tests
 
             Assert.Contains("toast: File type not supported", Do("tap Broken"));
             Assert.Equal("Broken stopped", Playing());
+            Do("slide Seek 10");
+            Assert.Equal("Broken stopped", Playing());
             File.Delete(DeviceFolder.File("media/Night/Evening.mp3"));
             Do("key XF86Back");
             Assert.Contains("toast: File doesn't exists or invalid file", Do("tap Evening"));

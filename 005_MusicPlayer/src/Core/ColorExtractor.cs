@@ -43,7 +43,8 @@ namespace MusicPlayer.Core
             catch (ArgumentNullException err){
                 Log.Error("MUSIC_PLAYER" , "ArgumentNullException: " + err.Message);
             }
-                
+            pixelBuffer.Dispose();
+
             return palette;
             
         }

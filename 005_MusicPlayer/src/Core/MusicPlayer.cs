@@ -166,9 +166,15 @@ namespace MusicPlayer.Core
             
         }
 
+        /// <summary>
+        /// As GetPosition, a seek outside Ready, Paused or Playing is ignored.
+        /// </summary>
         public async Task SetPosition(int pos)
         {
-            await player.SetPlayPositionAsync(pos, false);
+            if (ValidatePlayerState(PlayerValidationState.Position))
+            {
+                await player.SetPlayPositionAsync(pos, false);
+            }
         }
 
         
@@ -195,9 +201,13 @@ namespace MusicPlayer.Core
             return false;
         }
 
+        /// <summary>
+        /// Like errors, completion may arrive on a non-UI thread, so listeners hear of it on the NUI
+        /// thread.
+        /// </summary>
         private void OnPlayBackCompleted(object sender, EventArgs e)
         {
-            PlayerEvent?.Invoke(this, new PlayerEventArgs(EventType.PlaybackCompleted, "Playback Completed"));
+            NUISynchronizationContext.InvokeOnNUIThread(_ => PlayerEvent?.Invoke(this, new PlayerEventArgs(EventType.PlaybackCompleted, "Playback Completed")), null);
             Log.Error("MUSIC_PLAYER", "Playback completed");
         }
 

@@ -106,8 +106,8 @@ namespace MusicPlayer.Core
         }
 
         /// <summary>
-        /// As an async void method, the seek is not awaited by callers and its exceptions are not
-        /// returned to them.
+        /// As an async void method, the seek is not awaited by callers; outside Ready, Paused or
+        /// Playing it does nothing.
         /// </summary>
         public async void SetPosition(int pos)
         {

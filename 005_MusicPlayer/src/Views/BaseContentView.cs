@@ -381,7 +381,12 @@ namespace MusicPlayer.Views
                 subContentViewContainer.Dispose();
                 subContentViewContainer = null;
 
-                // The sub view is not disposed here; its container was disposed just above.
+                // The sub view goes with its container, unsubscribed as in RemoveSubContentView.
+                if (subcontentView != null)
+                {
+                    subcontentView.SubContentOperationViewAdd -= OnSubContentOperationViewAdd;
+                    subcontentView.DeleteSubView();
+                }
                 subcontentView = null;
 
                 moreMenu?.Dismiss();
