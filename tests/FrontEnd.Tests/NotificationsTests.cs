@@ -99,6 +99,7 @@ namespace FrontEnd.Tests
             Assert.Contains("Button \"3 new pictures saved\"", screen);
             Assert.DoesNotContain("CollectionView", screen);
             Assert.DoesNotContain("Clear all", screen);
+            Assert.Equal(new Tizen.NUI.Color("#090E21"), ((Tizen.NUI.Components.Button)HostLoop.Find("3 new pictures saved")).TextColor);
         }
 
         [Fact]

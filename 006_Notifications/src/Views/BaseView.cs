@@ -142,6 +142,8 @@ namespace Notifications.Views
             }
             // The vertical layout places it below the header, which is the first child.
             Add(detailContentView);
+            // As in UpdateContent, the view added takes the current theme's colors.
+            UpdateTheme();
         }
 
         /// <summary>
