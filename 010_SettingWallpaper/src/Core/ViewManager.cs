@@ -485,9 +485,10 @@ namespace SettingWallpaper.Core
 
                 appCustomBorder?.Dispose();
                 appCustomBorder = null;
-                // Handlers on ThemeManager and AlbumContent.Instance are removed because both
-                // outlive this object and would otherwise keep calling into it.
+                // Handlers on ThemeManager, the main window and AlbumContent.Instance are removed
+                // because they outlive this object and would otherwise keep calling into it.
                 ThemeManager.ThemeChanged -= OnThemeChanged;
+                Window.Instance.VisibilityChanged -= OnWindowVisibilityChanged;
 
                 if (wallpaperViewModel != null)
                 {

@@ -50,7 +50,7 @@ namespace SettingWallpaper.Views
             {
                 if (oldValue != null)
                 {
-                    ((List<object>)oldValue).Clear();
+                    (oldValue as List<object>)?.Clear();
                 }
                 if (newValue != null)
                 {
