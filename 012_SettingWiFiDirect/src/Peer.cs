@@ -55,8 +55,9 @@ namespace SettingWiFiDirect
 
                 switch (e.State)
                 {
+                    // A response that carries an error is a failed attempt.
                     case WiFiDirectConnectionState.ConnectionResponse:
-                        State = PeerState.Connected;
+                        State = e.Error == WiFiDirectError.None ? PeerState.Connected : PeerState.Disconnected;
                         break;
                     // A WPS request leaves the state unchanged.
                     case WiFiDirectConnectionState.ConnectionWpsRequest:

@@ -252,7 +252,8 @@ namespace SettingWiFiDirect
         {
             Logger.Debug("+");
             List<Peer> connectedDevices = mWifiDirect.GetConnectedDevices();
-            mPeerSource.ShowConnectedPeer(connectedDevices);
+            // As in ChangeScanningState, a state event before OnCreate has no list to fill.
+            mPeerSource?.ShowConnectedPeer(connectedDevices);
         }
 
         private TextLabel GetHeader()

@@ -63,11 +63,9 @@ namespace SettingWiFiDirect
         public async System.Threading.Tasks.Task Activate()
         {
             // This handler only logs device state. Activation is reported through StateChanged,
-            // not here.
-            WiFiDirectManager.DeviceStateChanged += (sender, e) =>
-            {
-                Logger.Debug("DeviceState: " + e.DeviceState.ToString());
-            };
+            // not here. It is hooked once, however often Activate runs.
+            WiFiDirectManager.DeviceStateChanged -= OnDeviceStateChanged;
+            WiFiDirectManager.DeviceStateChanged += OnDeviceStateChanged;
             Logger.Debug("WiFiDirect.Activate");
             Initialize();
             // A failed initialization is only logged, so callers get no signal beyond the missing
@@ -86,6 +84,11 @@ namespace SettingWiFiDirect
                 Logger.Debug("Fail to activate WiFi-Direct " + e.ToString());
             }
 
+        }
+
+        private static void OnDeviceStateChanged(object sender, DeviceStateChangedEventArgs e)
+        {
+            Logger.Debug("DeviceState: " + e.DeviceState.ToString());
         }
 
         /// <summary>

@@ -73,6 +73,9 @@ namespace Tizen.Network.WiFiDirect
 
         public WiFiDirectConnectionState State { get; }
         public string MacAddress { get; }
+
+        /// <summary>Always None: a connection here does not fail.</summary>
+        public WiFiDirectError Error => WiFiDirectError.None;
     }
 
     public static class WiFiDirectManager
