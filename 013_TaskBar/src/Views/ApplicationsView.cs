@@ -25,10 +25,15 @@ namespace TaskBar.Views
             foreach (AppItemView app in apps)
             {
                 app.BindingContext = null;
-                app.Dispose();
                 Remove(app);
+                app.Dispose();
             }
             apps.Clear();
+            // A null AppList leaves the row empty.
+            if (AppList == null)
+            {
+                return;
+            }
             foreach (var app in AppList)
             {
                 AppItemView btn = new AppItemView();

@@ -31,17 +31,17 @@ namespace TaskBar.Views
                                               if (oldValue != null)
                                               {
                                                   // The old list is emptied in place, so its owner
-                                                  // sees it cleared; a non-null old value that is not
-                                                  // a List<object> makes this throw.
+                                                  // sees it cleared; an old value that is not a
+                                                  // List<object> is left as it is.
                                                   List<object> list = (oldValue as List<object>);
-                                                  list.Clear();
+                                                  list?.Clear();
                                               }
 
                                               if (newValue != null)
                                               {
 
                                                   // A non-IEnumerable value becomes null here, and
-                                                  // UpdateApps then throws when it enumerates AppList.
+                                                  // UpdateApps then leaves the row empty.
                                                   appView.appList = newValue as IEnumerable;
                                               }
                                               appView.UpdateApps();
@@ -134,6 +134,11 @@ namespace TaskBar.Views
             }
 
             apps.Clear();
+            // A null AppList leaves the row empty.
+            if (AppList == null)
+            {
+                return;
+            }
 
             // Each item is expected to expose IconUrl, AppSelectCommand, IsRunning, MoreMenuItems,
             // MenuItemSelectCommand and IsQuickAccessApp for the bindings below.

@@ -196,11 +196,11 @@ namespace TaskBar.Views
                 addButtonMoreMenu.SetScrimAttributes();
                 addButtonMoreMenu.Post();
                 DeviceInfo.Instance.SetFullInputRegion();
-                // The button stays disabled until the press finishes, so releasing a long press
-                // does not also count as a click that launches the picker.
+                // The button stays disabled until the press finishes or is cancelled, so releasing a
+                // long press does not also count as a click that launches the picker.
                 addPinnedAppsButton.IsEnabled = false;
             }
-            else if(e.LongPressGesture.State == Gesture.StateType.Finished)
+            else if(e.LongPressGesture.State == Gesture.StateType.Finished || e.LongPressGesture.State == Gesture.StateType.Cancelled)
             {
                 addPinnedAppsButton.IsEnabled = true;
             }
@@ -236,17 +236,17 @@ namespace TaskBar.Views
                 {
                     OnMenuUpdated(addPinnedAppsButton, false);
                 };
-            }
 
-            // Attached on every call, so a reused menu gathers one more handler each time; each
-            // handler restores the taskbar-only input region once the menu is hidden.
-            addButtonMoreMenu.VisibilityChanged += (object sender, View.VisibilityChangedEventArgs e) =>
-            {
-                if (!e.Visibility)
+                // Attached once per menu; it restores the taskbar-only input region once the menu
+                // is hidden.
+                addButtonMoreMenu.VisibilityChanged += (object sender, View.VisibilityChangedEventArgs e) =>
                 {
-                    DeviceInfo.Instance.SetTaskbarInputRegion();
-                }
-            };
+                    if (!e.Visibility)
+                    {
+                        DeviceInfo.Instance.SetTaskbarInputRegion();
+                    }
+                };
+            }
 
             ButtonStyle addAppsMenuItemStyle = new ButtonStyle()
             {
@@ -270,7 +270,8 @@ namespace TaskBar.Views
                 DisposeMoreMenu();
             };
 
-            // Replacing Items drops the previous menu items without disposing them.
+            // The items of a reused menu are disposed before they are replaced.
+            (addButtonMoreMenu.Items as List<MenuItem>)?.ForEach(item => item.Dispose());
             addButtonMoreMenu.Items = new List<MenuItem>() { addAppsMenuItem };
 
             UpdateMenuTheme();

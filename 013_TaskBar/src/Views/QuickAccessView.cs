@@ -22,10 +22,15 @@ namespace TaskBar.Views
             foreach (AppItemView app in apps)
             {
                 app.BindingContext = null;
-                app.Dispose();
                 Remove(app);
+                app.Dispose();
             }
             apps.Clear();
+            // A null AppList leaves the row empty.
+            if (AppList == null)
+            {
+                return;
+            }
             // One button per AppList entry, in the same order; an empty AppList leaves the row
             // empty.
             foreach (var app in AppList)

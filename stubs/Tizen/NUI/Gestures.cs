@@ -13,6 +13,7 @@ namespace Tizen.NUI
         {
             Started,
             Finished,
+            Cancelled,
         }
 
         public StateType State { get; internal set; }
