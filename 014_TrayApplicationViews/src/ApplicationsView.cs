@@ -284,13 +284,14 @@ namespace TrayApplication.Views
             for (int i = 0; i < currentAppsCount - 1; i++)
             {
                 appIcons[i].AddCrossButton();
-                // Each call adds another handler to the same icon, so the handlers add up each
-                // time remove mode is entered.
-                appIcons[i].RemoveClicked += delegate (object sender, EventArgs e)
-                {
-                    AddConfirmationPopup(sender);
-                };
+                // Detached again by RemoveDeleteOption, so each icon has one handler at a time.
+                appIcons[i].RemoveClicked += OnRemoveClicked;
             }
+        }
+
+        private void OnRemoveClicked(object sender, EventArgs e)
+        {
+            AddConfirmationPopup(sender);
         }
 
         /// <summary>
@@ -301,6 +302,7 @@ namespace TrayApplication.Views
             for (int i = 0; i < currentAppsCount - 1; i++)
             {
                 appIcons[i].RemoveCrossButton();
+                appIcons[i].RemoveClicked -= OnRemoveClicked;
             }
         }
 

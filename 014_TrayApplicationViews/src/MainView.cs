@@ -172,7 +172,9 @@ namespace TrayApplication.Views
         /// </summary>
         private void HideAnimation()
         {
-            // hide animation
+            // hide animation; a show animation still running is stopped first
+            animation?.Stop();
+            animation?.Dispose();
             animation = new Animation(500);
             animation.Play();
             animation.AnimateTo(this, "PositionY", 313.SpToPx());
@@ -275,17 +277,18 @@ namespace TrayApplication.Views
                     animation.Dispose();
                     animation = null;
                 }
+                ThemeManager.ThemeChanged -= OnThemeUpdated;
                 if (applicationsView != null)
                 {
+                    Remove(applicationsView);
                     applicationsView.DeleteView();
                     applicationsView = null;
-                    Remove(applicationsView);
                 }
                 if (quickAccessView != null)
                 {
+                    Remove(quickAccessView);
                     quickAccessView.DeleteView();
                     quickAccessView = null;
-                    Remove(quickAccessView);
                 }
                 Window.Instance.GetDefaultLayer().Remove(this);
             }
@@ -300,7 +303,10 @@ namespace TrayApplication.Views
         {
             Show();
 
-            // show animation
+            // show animation; a hide animation still running is stopped first, so its Finished
+            // does not hide the tray again
+            animation?.Stop();
+            animation?.Dispose();
             animation = new Animation(500);
             animation.Play();
             animation.AnimateTo(this, "PositionY", 0.SpToPx());

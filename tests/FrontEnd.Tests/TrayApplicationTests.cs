@@ -91,6 +91,13 @@ namespace FrontEnd.Tests
             Assert.Contains("MainView", Screen());
             Do("wait 500");
             Assert.Equal(0, Find("MainView").PositionY);
+
+            Do("key XF86Back");
+            Do("wait 250");
+            Do("appcontrol");
+            Do("wait 500");
+            Assert.Contains("MainView", Screen());
+            Assert.Equal(0, Find("MainView").PositionY);
         }
 
         [Fact]
