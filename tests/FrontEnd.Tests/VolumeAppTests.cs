@@ -120,6 +120,9 @@ namespace FrontEnd.Tests
             Do("volume media 9");
 
             Assert.Contains("value=9/15", Screen());
+            Do("volume media 9");
+            Do("volume media 4");
+            Assert.Contains("value=4/15", Screen());
         }
 
         [Fact]

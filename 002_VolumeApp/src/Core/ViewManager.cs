@@ -191,6 +191,7 @@ namespace VolumeApp.Core
             if (type == DisposeTypes.Explicit)
             {
                 window.KeyEvent -= OnKeyEvent;
+                window.TouchEvent -= OnTouched;
                 volumeAppAutoHideTimer.Tick -= OnTimerTick;
                 volumeAppAutoHideTimer?.Dispose();
                 mainView.TouchEvent -= OnMainViewTouched;

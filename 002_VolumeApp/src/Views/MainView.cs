@@ -134,9 +134,8 @@ namespace VolumeApp.Views
         /// </summary>
         public void IncreaseSliderValue()
         {
-            // The literal 15 assumes the media range is 0 to 15 rather than using MaxVolume; the
-            // slider is disabled while the popup is shown.
-            if (slider.IsEnabled && slider.CurrentValue < 15)
+            // The slider is disabled while the popup is shown.
+            if (slider.IsEnabled && slider.CurrentValue < MaxVolume)
             {
                 slider.CurrentValue += 1;
             }
@@ -198,11 +197,13 @@ namespace VolumeApp.Views
             if (e.Type == AudioVolumeType.Media)
             {
                 // Setting the slider fires OnSliderValueChanged, which writes the level back; the
-                // flag makes that echo ignored once instead of looping.
+                // flag makes that echo ignored once instead of looping. It is cleared again after,
+                // since a level the slider already shows, or written back unchanged, brings no echo.
                 if (!volumeInternallyChanged)
                 {
                     volumeInternallyChanged = true;
                     slider.CurrentValue = e.Level;
+                    volumeInternallyChanged = false;
                 }
                 else
                 {
@@ -368,8 +369,9 @@ namespace VolumeApp.Views
             // Raise brings the window to the front so the popup is seen.
             Window.Instance.Raise();
             SafeVolumeLevelPopupAdded?.Invoke();
-            // These are added on every show with no matching removal, so a popup shown again can
-            // invoke its handlers more than once.
+            // Removed first, so a popup shown again still runs each handler once.
+            cancelButton.Clicked -= OnCancelButtonClicked;
+            increaseButton.Clicked -= OnIncreaseButtonClicked;
             cancelButton.Clicked += OnCancelButtonClicked;
             increaseButton.Clicked += OnIncreaseButtonClicked;
         }
