@@ -94,7 +94,7 @@ namespace SettingBluetooth
                     {
                         mDeviceIcon = BtDeviceIcon.Headphone;
                     }
-                    else if (device.Class.MinorDeviceClassType == BluetoothMinorDeviceClassType.AudioVideoLoudspeaker)
+                    else if (device.Class.MinorDeviceClassType == BluetoothMinorDeviceClassType.AudioVideoVideoDisplayLoudspeaker)
                     {
                         mDeviceIcon = BtDeviceIcon.Display;
                     }
@@ -255,8 +255,8 @@ namespace SettingBluetooth
 
         /// <summary>
         /// The handler is attached before CreateBond so the result cannot be missed. The state
-        /// moves to Pairing only if CreateBond returns. If it throws, the state and the
-        /// notifications are left unchanged.
+        /// moves to Pairing only if CreateBond returns. If it throws, the handler is detached and
+        /// the state and the notifications are left unchanged.
         /// </summary>
         internal void Pair()
         {
@@ -271,6 +271,7 @@ namespace SettingBluetooth
             catch (Exception e)
             {
                 Log.Error(SettingBluetooth.LogTag, "Pair failed: " + e.ToString());
+                mBluetoothDevice.BondCreated -= BluetoothDeviceBondCreated;
             }
         }
 

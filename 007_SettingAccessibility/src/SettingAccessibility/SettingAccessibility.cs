@@ -58,6 +58,7 @@ namespace SettingAccessibility
             {
                 Tizen.Log.Verbose("SettingTalkBack", $"SupportedVoices Type: {item.VoiceType}, Language: {item.Language}");
             }
+            client.Dispose();
 
             scrollableContent = new ScrollableBase
             {

@@ -72,6 +72,7 @@ namespace Tizen.Network.Bluetooth
         Uncategorized,
         AudioVideoHeadphones,
         AudioVideoLoudspeaker,
+        AudioVideoVideoDisplayLoudspeaker,
         ImagingPrinter,
         ImagingCamera,
         PeripheralKeyboard,
