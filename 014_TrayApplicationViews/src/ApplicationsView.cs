@@ -174,7 +174,7 @@ namespace TrayApplication.Views
                 var icon = (ApplicationsView)bindable;
                 if (oldValue != newValue)
                 {
-                    ((List<Object>)oldValue)?.Clear();
+                    (oldValue as List<Object>)?.Clear();
                     if (newValue != null)
                     {
                         icon.appList = (IEnumerable)newValue;
