@@ -70,13 +70,13 @@ namespace Notifications
         //Update window posotion which is dependent on window size
         void UpdateWindowPosition()
         {
-            int leftBottomX, leftBottomY;
+            int positionX, positionY;
 
             // Centres the window. With the example above: ((1920 - 960) / 2, (1080 - 488) / 2) =
             // (480, 296).
-            leftBottomX = (Common.DeviceInfo.DisplayWidth - window.WindowSize.Width) / 2;
-            leftBottomY = (Common.DeviceInfo.DisplayHeight - window.WindowSize.Height) / 2;
-            window.WindowPosition = new Position2D(leftBottomX, leftBottomY);
+            positionX = (Common.DeviceInfo.DisplayWidth - window.WindowSize.Width) / 2;
+            positionY = (Common.DeviceInfo.DisplayHeight - window.WindowSize.Height) / 2;
+            window.WindowPosition = new Position2D(positionX, positionY);
             Tizen.Log.Info("Notifications", "position X is: " + window.WindowPosition.X);
             Tizen.Log.Info("Notifications", "position Y is: " + window.WindowPosition.Y);
         }
