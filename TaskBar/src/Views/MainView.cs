@@ -40,8 +40,8 @@ namespace TaskBar.Views
             // Bar is 64 sp high and sits flush with the bottom edge. On a 1080 px high display at
             // 1 px per sp, Y is 1080 - 64 = 1016.
             WidthSpecification = DeviceInfo.Instance.DisplayWidth;
-            HeightSpecification = 64.SpToPx();
-            Position2D = new Position2D(0, DeviceInfo.Instance.DisplayHeight - 64.SpToPx());
+            HeightSpecification = Resources.TaskbarHeight.SpToPx();
+            Position2D = new Position2D(0, DeviceInfo.Instance.DisplayHeight - Resources.TaskbarHeight.SpToPx());
             // Only the top corners are rounded, because the bottom edge meets the screen edge.
             CornerRadius = new Vector4(24.0f, 24.0f, 0.0f, 0.0f);
 
@@ -99,8 +99,8 @@ namespace TaskBar.Views
         public void UpdateView()
         {
             WidthSpecification = DeviceInfo.Instance.DisplayWidth;
-            HeightSpecification = 64.SpToPx();
-            Position2D = new Position2D(0, DeviceInfo.Instance.DisplayHeight - 64.SpToPx());
+            HeightSpecification = Resources.TaskbarHeight.SpToPx();
+            Position2D = new Position2D(0, DeviceInfo.Instance.DisplayHeight - Resources.TaskbarHeight.SpToPx());
 
             // A menu positioned for the old geometry is dropped when the display size changes.
             DisposeMoreMenu();
@@ -208,12 +208,12 @@ namespace TaskBar.Views
 
         private void CreateMoreMenu()
         {
-            moreMenuWidth = 220.SpToPx();
-            moreMenuHeight = 44.SpToPx();
+            moreMenuWidth = Resources.MenuItemWidth.SpToPx();
+            moreMenuHeight = Resources.MenuItemHeight.SpToPx();
             moreMenuPositionX = (int)addPinnedAppsButton.ScreenPosition.X;
             // The menu sits directly above the bar, 44 sp tall, aligned with the button's left
             // edge.
-            moreMenuPositionY = DeviceInfo.Instance.DisplayHeight - 64.SpToPx() - moreMenuHeight;
+            moreMenuPositionY = DeviceInfo.Instance.DisplayHeight - Resources.TaskbarHeight.SpToPx() - moreMenuHeight;
 
             // The menu is reused if it already exists; only position values change, but the style
             // position applies only at creation.
@@ -224,7 +224,7 @@ namespace TaskBar.Views
                 {
                     Position = new Position2D(moreMenuPositionX, moreMenuPositionY),
                     MinimumSize = Resources.MinimumMenuSize.SpToPx(),
-                    CornerRadius = 8.SpToPx()
+                    CornerRadius = Resources.SingleItemCornerRadius.SpToPx()
                 };
                 addButtonMoreMenu = new CustomMenu(menuStyle);
                 addButtonMoreMenu.AddedToWindow += (object sender, System.EventArgs e) =>
@@ -250,11 +250,11 @@ namespace TaskBar.Views
 
             ButtonStyle addAppsMenuItemStyle = new ButtonStyle()
             {
-                SizeHeight = 44.SpToPx(),
+                SizeHeight = Resources.MenuItemHeight.SpToPx(),
                 Padding = new Extents(10, 10, 0, 0).SpToPx(),
                 Text = new TextLabelStyle()
                 {
-                    PixelSize = 20.SpToPx(),
+                    PixelSize = Resources.MenuItemTextPixelSize.SpToPx(),
                     FontFamily = "BreezeSans",
                     HorizontalAlignment = HorizontalAlignment.Begin,
                     VerticalAlignment = VerticalAlignment.Center,
