@@ -83,11 +83,9 @@ namespace TrayApplication.Views
         /// </summary>
         public ApplicationsView()
         {
-            // Height comes from the literal 189 rather than ApplicationViewHeight, so editing the
-            // constant will not change the view.
             Name = "ApplicationsView";
             WidthSpecification = LayoutParamPolicies.MatchParent;
-            HeightSpecification = 189.SpToPx();
+            HeightSpecification = ApplicationViewHeight.SpToPx();
             CornerRadius = new Vector4(20f, 20f, 0f, 0f);
             Layout = new LinearLayout()
             {
