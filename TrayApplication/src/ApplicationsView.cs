@@ -169,15 +169,15 @@ namespace TrayApplication.Views
             defaultBindingMode: BindingMode.OneWay,
             validateValue: null, propertyChanged: (bindable, oldValue, newValue) =>
             {
-                var icon = (ApplicationsView)bindable;
+                var view = (ApplicationsView)bindable;
                 if (oldValue != newValue)
                 {
                     (oldValue as List<Object>)?.Clear();
                     if (newValue != null)
                     {
-                        icon.appList = (IEnumerable)newValue;
+                        view.appList = (IEnumerable)newValue;
                     }
-                    icon.UpdateAppIcons();
+                    view.UpdateAppIcons();
                 }
             },
             propertyChanging: null,
@@ -195,10 +195,10 @@ namespace TrayApplication.Views
            defaultBindingMode: BindingMode.OneWay,
            validateValue: null, propertyChanged: (bindable, oldValue, newValue) =>
            {
-               var icon = (ApplicationsView)bindable;
+               var view = (ApplicationsView)bindable;
                if (oldValue != newValue)
                {
-                   icon.appRemoveCommand = (ICommand)newValue;
+                   view.appRemoveCommand = (ICommand)newValue;
                }
            },
            propertyChanging: null,
@@ -332,7 +332,7 @@ namespace TrayApplication.Views
                 // The popup gets its own transparent window so it can be drawn outside the tray
                 // view's bounds.
                 removePopupWindow = new Window(null, false);
-                var poupOrientationsList = new List<Window.WindowOrientation>
+                var popupOrientationsList = new List<Window.WindowOrientation>
                     {
                         Window.WindowOrientation.Landscape,
                         Window.WindowOrientation.LandscapeInverse,
@@ -340,7 +340,7 @@ namespace TrayApplication.Views
                         Window.WindowOrientation.Portrait,
                         Window.WindowOrientation.PortraitInverse,
                     };
-                removePopupWindow.SetAvailableOrientations(poupOrientationsList);
+                removePopupWindow.SetAvailableOrientations(popupOrientationsList);
                 popupOrientation = removePopupWindow.GetCurrentOrientation();
                 removePopupWindow.SetTransparency(true);
                 removePopupWindow.BackgroundColor = Color.Transparent;
