@@ -378,7 +378,7 @@ namespace TrayApplication.Views
                 {
                     // Runs the bound remove command with the app item behind the icon. The mode
                     // then toggles off, which tears down the popup.
-                    AppRemoveCommand.Execute((((AppItemView)appIcon).BindingContext));
+                    AppRemoveCommand.Execute(((AppItemView)appIcon).BindingContext);
                     RemoveModeToggled.Invoke(this, new EventArgs());
                 };
             }

@@ -213,8 +213,7 @@ namespace TrayApplication.Views
             // whatever theme it already had.
             try
             {
-                Theme themeOne = new Theme(path);
-                Tizen.NUI.ThemeManager.ApplyTheme(themeOne);
+                Tizen.NUI.ThemeManager.ApplyTheme(new Theme(path));
             }
             catch (ArgumentNullException e)
             {
