@@ -152,13 +152,13 @@ namespace VolumeApp
         {
             // A failed grab is only logged; the app keeps running but may not see that key while
             // in the background.
-            if (!window.GrabKey((int)KeyVolumeUp, Window.KeyGrabMode.Shared))
+            if (!window.GrabKey(KeyVolumeUp, Window.KeyGrabMode.Shared))
             {
                 const string TAG = "VOLUME_APP";
                 Tizen.Log.Error(TAG, "Failed to GrabKey " + KeyVolumeUp);
             }
 
-            if (!window.GrabKey((int)KeyVolumeDown, Window.KeyGrabMode.Shared))
+            if (!window.GrabKey(KeyVolumeDown, Window.KeyGrabMode.Shared))
             {
                 const string TAG = "VOLUME_APP";
                 Tizen.Log.Error(TAG, "Failed to GrabKey " + KeyVolumeDown);
@@ -167,13 +167,13 @@ namespace VolumeApp
 
         private void UnGrabKeys()
         {
-            if (!window.UngrabKey((int)KeyVolumeUp))
+            if (!window.UngrabKey(KeyVolumeUp))
             {
                 const string TAG = "VOLUME_APP";
                 Tizen.Log.Error(TAG, "Failed to UnGrabKey " + KeyVolumeUp);
             }
 
-            if (!window.UngrabKey((int)KeyVolumeDown))
+            if (!window.UngrabKey(KeyVolumeDown))
             {
                 const string TAG = "VOLUME_APP";
                 Tizen.Log.Error(TAG, "Failed to UnGrabKey " + KeyVolumeDown);
