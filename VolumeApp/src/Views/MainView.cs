@@ -352,9 +352,9 @@ namespace VolumeApp.Views
 
             }
 
-            // -1 lets content and action rows match the parent width.
-            safeVolumeLevelPopup.Content.WidthSpecification = -1;
-            safeVolumeLevelPopup.ActionContent.WidthSpecification = -1;
+            // Content and action rows match the parent width.
+            safeVolumeLevelPopup.Content.WidthSpecification = LayoutParamPolicies.MatchParent;
+            safeVolumeLevelPopup.ActionContent.WidthSpecification = LayoutParamPolicies.MatchParent;
 
             //30sp spacing + 5sp margin on both sides of a button
             if (cancelButton.SizeWidth > (safeVolumeLevelPopup.WidthSpecification / 2) - 40.SpToPx())
