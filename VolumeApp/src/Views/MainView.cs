@@ -72,8 +72,8 @@ namespace VolumeApp.Views
             // Stops touches on the panel reaching the window, whose handler would hide the
             // overlay.
             DispatchParentTouchEvents = false;
-            // UpdatePosition uses SizeHeight, so HeightSpecification must be set before this line.
-            Position2D = UpdatePosition();
+            // CalculatePosition uses SizeHeight, so HeightSpecification must be set before this line.
+            Position2D = CalculatePosition();
 
             RelativeLayout mainViewLayout = new RelativeLayout()
             {
@@ -110,7 +110,7 @@ namespace VolumeApp.Views
             // Starting above the threshold, e.g. 14 of 15 (limit 13.5), disables the popup so the
             // current level is not forced down.
             safetyModeEnabled = slider.CurrentValue <= 0.9f * MaxVolume;
-            volumeIcon.ResourceUrl = SetVolumeIcon(slider.CurrentValue);
+            volumeIcon.ResourceUrl = GetVolumeIconPath(slider.CurrentValue);
             volumeInternallyChanged = false;
 
             Add(slider);
@@ -170,7 +170,7 @@ namespace VolumeApp.Views
             // The popup goes first so it is re-added at the new screen size before the panel
             // moves.
             UpdateAlertPopUp();
-            Position2D = UpdatePosition();
+            Position2D = CalculatePosition();
         }
 
 
@@ -212,7 +212,7 @@ namespace VolumeApp.Views
             }
         }
 
-        private Position2D UpdatePosition()
+        private Position2D CalculatePosition()
         {
             // The panel sits at the right edge, inset by a ratio of the screen width that differs
             // between portrait and landscape.
@@ -266,11 +266,11 @@ namespace VolumeApp.Views
                     const string TAG = "VOLUME_APP";
                     Tizen.Log.Error(TAG, "Exception thrown is : " + exception.Message);
                 }
-                volumeIcon.ResourceUrl = SetVolumeIcon(e.CurrentValue);
+                volumeIcon.ResourceUrl = GetVolumeIconPath(e.CurrentValue);
             }
         }
 
-        private string SetVolumeIcon(float currentVolume)
+        private string GetVolumeIconPath(float currentVolume)
         {
             // Buckets are mute, up to 33%, up to 66% and the rest; above MaxVolume still uses the
             // top icon.
