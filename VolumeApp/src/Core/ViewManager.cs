@@ -38,8 +38,8 @@ namespace VolumeApp.Core
             mainView.TouchEvent += OnMainViewTouched;
             mainView.SliderSlidingStarted += OnSliderSlidingStarted;
             mainView.SliderSlidingFinished += OnSliderSlidingFinished;
-            mainView.SafeVolumeLevelPopupAdded += OnSafeLevelVolumePopupAdded;
-            mainView.SafeVolumeLevelPopupRemoved += OnSafeLevelVolumePopupRemoved;
+            mainView.SafeVolumeLevelPopupAdded += OnSafeVolumeLevelPopupAdded;
+            mainView.SafeVolumeLevelPopupRemoved += OnSafeVolumeLevelPopupRemoved;
             window.KeyEvent += OnKeyEvent;
             window.TouchEvent += OnTouched;
         }
@@ -121,14 +121,14 @@ namespace VolumeApp.Core
             }
         }
 
-        private void OnSafeLevelVolumePopupRemoved()
+        private void OnSafeVolumeLevelPopupRemoved()
         {
             StartTimer();
             // Restores touch tracking dropped while the popup was shown.
             mainView.TouchEvent += OnMainViewTouched;
         }
 
-        private void OnSafeLevelVolumePopupAdded()
+        private void OnSafeVolumeLevelPopupAdded()
         {
             StopTimer();
             // Stops touches on the panel from restarting the timer while the warning waits for an
@@ -197,8 +197,8 @@ namespace VolumeApp.Core
                 mainView.TouchEvent -= OnMainViewTouched;
                 mainView.SliderSlidingStarted -= OnSliderSlidingStarted;
                 mainView.SliderSlidingFinished -= OnSliderSlidingFinished;
-                mainView.SafeVolumeLevelPopupAdded -= OnSafeLevelVolumePopupAdded;
-                mainView.SafeVolumeLevelPopupRemoved -= OnSafeLevelVolumePopupRemoved;
+                mainView.SafeVolumeLevelPopupAdded -= OnSafeVolumeLevelPopupAdded;
+                mainView.SafeVolumeLevelPopupRemoved -= OnSafeVolumeLevelPopupRemoved;
                 window.Remove(mainView);
                 mainView?.Dispose();
             }

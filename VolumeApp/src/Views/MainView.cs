@@ -153,7 +153,7 @@ namespace VolumeApp.Views
         }
 
         /// <summary>
-        /// Checks if the SafeLevelVolumePopup is visible or not.
+        /// Checks if the SafeVolumeLevelPopup is visible or not.
         /// </summary>
         public bool IsAlertPopupShown()
         {
@@ -169,13 +169,13 @@ namespace VolumeApp.Views
         {
             // The popup goes first so it is re-added at the new screen size before the panel
             // moves.
-            UpdateAlertPopUp();
+            UpdateAlertPopup();
             Position2D = CalculatePosition();
         }
 
 
         /// <summary>
-        /// Removes SafeLevelVolumePopup from Main View.
+        /// Removes SafeVolumeLevelPopup from Main View.
         /// </summary>
         public void RemoveSafeVolumeLevelPopup()
         {
@@ -249,7 +249,7 @@ namespace VolumeApp.Views
                 // Disabling the slider also blocks the volume keys until the popup is closed.
                 slider.IsEnabled = false;
                 AudioManager.VolumeController.Level[AudioVolumeType.Media] = currentValue;
-                AddSafeLevelVolumePopup();
+                AddSafeVolumeLevelPopup();
             }
 
             else
@@ -300,7 +300,7 @@ namespace VolumeApp.Views
             }
         }
 
-        private void AddSafeLevelVolumePopup()
+        private void AddSafeVolumeLevelPopup()
         {
             // Buttons and dialog are built once and reused; only layout, theme and handlers are
             // applied on each show.
@@ -418,7 +418,7 @@ namespace VolumeApp.Views
             increaseButton.TextLabel.TextColor = ThemeColor.IncreaseTextLabelColor;
         }
 
-        private void UpdateAlertPopUp()
+        private void UpdateAlertPopup()
         {
             if (IsAlertPopupShown())
             {
