@@ -72,8 +72,8 @@ namespace VolumeApp.Views
             // Stops touches on the panel reaching the window, whose handler would hide the
             // overlay.
             DispatchParentTouchEvents = false;
-            // UpdatePosition uses SizeHeight, so HeightSpecification must be set before this line.
-            Position2D = UpdatePosition();
+            // CalculatePosition uses SizeHeight, so HeightSpecification must be set before this line.
+            Position2D = CalculatePosition();
 
             RelativeLayout mainViewLayout = new RelativeLayout()
             {
@@ -110,7 +110,7 @@ namespace VolumeApp.Views
             // Starting above the threshold, e.g. 14 of 15 (limit 13.5), disables the popup so the
             // current level is not forced down.
             safetyModeEnabled = slider.CurrentValue <= 0.9f * MaxVolume;
-            volumeIcon.ResourceUrl = SetVolumeIcon(slider.CurrentValue);
+            volumeIcon.ResourceUrl = GetVolumeIconPath(slider.CurrentValue);
             volumeInternallyChanged = false;
 
             Add(slider);
@@ -153,7 +153,7 @@ namespace VolumeApp.Views
         }
 
         /// <summary>
-        /// Checks if the SafeLevelVolumePopup is visible or not.
+        /// Checks if the SafeVolumeLevelPopup is visible or not.
         /// </summary>
         public bool IsAlertPopupShown()
         {
@@ -169,13 +169,13 @@ namespace VolumeApp.Views
         {
             // The popup goes first so it is re-added at the new screen size before the panel
             // moves.
-            UpdateAlertPopUp();
-            Position2D = UpdatePosition();
+            UpdateAlertPopup();
+            Position2D = CalculatePosition();
         }
 
 
         /// <summary>
-        /// Removes SafeLevelVolumePopup from Main View.
+        /// Removes SafeVolumeLevelPopup from Main View.
         /// </summary>
         public void RemoveSafeVolumeLevelPopup()
         {
@@ -212,7 +212,7 @@ namespace VolumeApp.Views
             }
         }
 
-        private Position2D UpdatePosition()
+        private Position2D CalculatePosition()
         {
             // The panel sits at the right edge, inset by a ratio of the screen width that differs
             // between portrait and landscape.
@@ -249,7 +249,7 @@ namespace VolumeApp.Views
                 // Disabling the slider also blocks the volume keys until the popup is closed.
                 slider.IsEnabled = false;
                 AudioManager.VolumeController.Level[AudioVolumeType.Media] = currentValue;
-                AddSafeLevelVolumePopup();
+                AddSafeVolumeLevelPopup();
             }
 
             else
@@ -266,11 +266,11 @@ namespace VolumeApp.Views
                     const string TAG = "VOLUME_APP";
                     Tizen.Log.Error(TAG, "Exception thrown is : " + exception.Message);
                 }
-                volumeIcon.ResourceUrl = SetVolumeIcon(e.CurrentValue);
+                volumeIcon.ResourceUrl = GetVolumeIconPath(e.CurrentValue);
             }
         }
 
-        private string SetVolumeIcon(float currentVolume)
+        private string GetVolumeIconPath(float currentVolume)
         {
             // Buckets are mute, up to 33%, up to 66% and the rest; above MaxVolume still uses the
             // top icon.
@@ -300,7 +300,7 @@ namespace VolumeApp.Views
             }
         }
 
-        private void AddSafeLevelVolumePopup()
+        private void AddSafeVolumeLevelPopup()
         {
             // Buttons and dialog are built once and reused; only layout, theme and handlers are
             // applied on each show.
@@ -352,9 +352,9 @@ namespace VolumeApp.Views
 
             }
 
-            // -1 lets content and action rows match the parent width.
-            safeVolumeLevelPopup.Content.WidthSpecification = -1;
-            safeVolumeLevelPopup.ActionContent.WidthSpecification = -1;
+            // Content and action rows match the parent width.
+            safeVolumeLevelPopup.Content.WidthSpecification = LayoutParamPolicies.MatchParent;
+            safeVolumeLevelPopup.ActionContent.WidthSpecification = LayoutParamPolicies.MatchParent;
 
             //30sp spacing + 5sp margin on both sides of a button
             if (cancelButton.SizeWidth > (safeVolumeLevelPopup.WidthSpecification / 2) - 40.SpToPx())
@@ -418,7 +418,7 @@ namespace VolumeApp.Views
             increaseButton.TextLabel.TextColor = ThemeColor.IncreaseTextLabelColor;
         }
 
-        private void UpdateAlertPopUp()
+        private void UpdateAlertPopup()
         {
             if (IsAlertPopupShown())
             {
