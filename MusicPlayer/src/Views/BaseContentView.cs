@@ -223,7 +223,7 @@ namespace MusicPlayer.Views
 
             // Removing the list while the notice is shown keeps the two from sharing the vertical
             // layout. IsListEmpty records which of the two is attached, and Dispose relies on it.
-            contentViewContainer.Remove((View)collectionView);
+            contentViewContainer.Remove(collectionView);
 
             contentViewContainer.Add(noItemView);
 
@@ -238,7 +238,7 @@ namespace MusicPlayer.Views
         {
             noItemsAnimation.Stop();
             contentViewContainer.Remove(noItemView);
-            contentViewContainer.Add((View)collectionView);
+            contentViewContainer.Add(collectionView);
 
             IsListEmpty = false;
         }
@@ -364,7 +364,7 @@ namespace MusicPlayer.Views
                 // time, matching IsListEmpty.
                 if (!IsListEmpty)
                 {
-                    contentViewContainer.Remove((View)collectionView);
+                    contentViewContainer.Remove(collectionView);
                 }
                 else
                 {

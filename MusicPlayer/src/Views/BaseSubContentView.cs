@@ -74,7 +74,7 @@ namespace MusicPlayer.Views
                 FontStyle = UIFontStyles.AllNormal,
                 Margin = GraphicsTypeExtensions.SpToPx(new Extents(0, 4, 0, 0)),
             };
-            topView.Add((View)countLabel);
+            topView.Add(countLabel);
 
             countTitleLabel = new TextLabel()
             {
@@ -87,7 +87,7 @@ namespace MusicPlayer.Views
                 FontStyle = UIFontStyles.AllNormal,
                 Margin = GraphicsTypeExtensions.SpToPx(new Extents(4, 0, 0, 0)),
             };
-            topView.Add((View)countTitleLabel);
+            topView.Add(countTitleLabel);
 
             // The count title sits directly to the right of the count label.
             RelativeLayout.SetLeftTarget(countTitleLabel, countLabel);
@@ -99,7 +99,7 @@ namespace MusicPlayer.Views
             {
                 ThemeChangeSensitive = true,
             };
-            topView.Add((View)playAll);
+            topView.Add(playAll);
             playAll.Clicked += (object sender, Components.ClickedEventArgs e) =>
             {
                 OnPlayAllClicked();
@@ -115,7 +115,7 @@ namespace MusicPlayer.Views
                 ThemeChangeSensitive = true,
                 Margin = GraphicsTypeExtensions.SpToPx(new Extents(32, 40, 0, 0)),
             };
-            topView.Add((View)playAllWithShuffle);
+            topView.Add(playAllWithShuffle);
             playAllWithShuffle.Clicked += (object sender, Components.ClickedEventArgs e) =>
             {
                 OnPlayAllWithShuffleClicked();
@@ -318,17 +318,17 @@ namespace MusicPlayer.Views
             }
             if (type == DisposeTypes.Explicit)
             {
-                topView.Remove((View)countLabel);
-                topView.Remove((View)countTitleLabel);
-                topView.Remove((View)playAllWithShuffle);
-                topView.Remove((View)playAll);
+                topView.Remove(countLabel);
+                topView.Remove(countTitleLabel);
+                topView.Remove(playAllWithShuffle);
+                topView.Remove(playAll);
                 listContainer.Remove(topView);
 
                 // Only the view currently attached, as tracked by IsListEmpty, is removed from
                 // listContainer.
                 if (!IsListEmpty)
                 {
-                    listContainer.Remove((View)collectionView);
+                    listContainer.Remove(collectionView);
                 }
                 else
                 {
