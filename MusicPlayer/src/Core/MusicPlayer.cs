@@ -223,8 +223,7 @@ namespace MusicPlayer.Core
         private void OnErrorOccurred(object sender, PlayerErrorOccurredEventArgs e)
         {
             Log.Debug("MUSIC_PLAYER", "ThreadId: " + Thread.CurrentThread.ManagedThreadId + "Error Occured: " + e.Error);
-            SendOrPostCallback callback = new SendOrPostCallback(EmitErrorEvent);
-            NUISynchronizationContext.InvokeOnNUIThread(callback, GetErrorDescription(e.Error));
+            NUISynchronizationContext.InvokeOnNUIThread(EmitErrorEvent, GetErrorDescription(e.Error));
             
         }
 

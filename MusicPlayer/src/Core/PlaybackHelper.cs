@@ -48,7 +48,7 @@ namespace MusicPlayer.Core
 
         private void OnShowDetails(object sender, DetailOperationEventHandlerArgs e) {
             TrackDetailViewModel viewModel = new TrackDetailViewModel(e.MediaId);
-            TrackDetailView trackDetailView = new TrackDetailView(viewModel);
+            new TrackDetailView(viewModel);
         }
         public void ShowPlayer() {
             Window.Instance.Add(playerView);
@@ -65,8 +65,7 @@ namespace MusicPlayer.Core
         /// added flag stays false.
         /// </summary>
         public void ShowMiniPlayer(View parent) {
-            bool c = parent ? true : false;
-            if (c) {
+            if (parent) {
                 parent.Add(miniPlayer);
                 miniPlayer.ShowView();
                 isMiniPlayerAdded = true;

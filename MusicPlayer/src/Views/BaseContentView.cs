@@ -315,8 +315,7 @@ namespace MusicPlayer.Views
                 return;
             }
             List<Components.MenuItem> menuItemsToBeRemoved = new List<Components.MenuItem>();
-            var tempMenuItems = moreMenu.Items;
-            foreach (var item in tempMenuItems)
+            foreach (var item in moreMenu.Items)
             {
                 menuItemsToBeRemoved.Add(item);
             }

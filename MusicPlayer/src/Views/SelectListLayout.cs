@@ -150,7 +150,7 @@ namespace MusicPlayer.Views
         /// </summary>
         private TextLabel CreateSubtitleLabel()
         {
-            TextLabel label = new TextLabel
+            return new TextLabel
             {
                 HeightSpecification = LayoutParamPolicies.MatchParent,
                 PixelSize = 24.SpToPx(),
@@ -160,7 +160,6 @@ namespace MusicPlayer.Views
                 FontStyle = Common.UIFontStyles.AllNormal,
                 Ellipsis = true,
             };
-            return label;
         }
 
         /// <summary>

@@ -90,12 +90,11 @@ namespace MusicPlayer.Views
 
         private Button CreateButton(string url)
         {
-            Button button = new Button("TextButton")
+            return new Button("TextButton")
             {
                 TranslatableText = url,
                 IsEnabled = false,
             };
-            return button;
         }
 
         private View AddTopView()
@@ -214,8 +213,7 @@ namespace MusicPlayer.Views
             }
             else if (currentViewType == OperationViewType.AddToPlaylist)
             {
-                var ViewModel = viewModel.GetPlaylistSelectorViewModel(SelectedItemList);
-                var playlistSelector = new PlaylistSelectorView(ViewModel);
+                var playlistSelector = new PlaylistSelectorView(viewModel.GetPlaylistSelectorViewModel(SelectedItemList));
 
                 // If the playlist picker ends with any status other than Added, this view stays
                 // open with its selection intact.
@@ -229,12 +227,12 @@ namespace MusicPlayer.Views
             }
             else if (currentViewType == OperationViewType.AddToCurrentPlaylist)
             {
-                var isAdded = viewModel.AddMediaToPlaylist(SelectedItemList);
+                viewModel.AddMediaToPlaylist(SelectedItemList);
                 ClearSelectionAndRemove();
             }
             else if (currentViewType == OperationViewType.RemoveFromCurrentPlaylist)
             {
-                var isRemoved = viewModel.RemoveMediaFromPlaylist(SelectedItemList);
+                viewModel.RemoveMediaFromPlaylist(SelectedItemList);
                 ClearSelectionAndRemove();
             }
         }
@@ -551,7 +549,7 @@ namespace MusicPlayer.Views
             }
 
             // SelectedCount is bound to selectedCountLabel, so this updates the header count.
-            viewModel.SelectedCount = itemCount.ToString();;
+            viewModel.SelectedCount = itemCount.ToString();
             doneButton.IsEnabled = itemCount != 0 ? true : false;
             Log.Debug("MUSIC_PLAYER", "Total tracks selected " + selectedItemList.Count);
             // Keeps the select-all box in step with manual picks. It becomes checked only when
