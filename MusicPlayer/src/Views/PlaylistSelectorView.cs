@@ -42,7 +42,7 @@ namespace MusicPlayer.Views
             this.viewModel = viewModel;
             // The flag is true for zero or one playlist in the list. It picks the smaller dialog
             // height (544 vs 652 sp), and the content area uses the same count test.
-            var isEmpty = viewModel.ListViewModel.Count <= 1;
+            var hasAtMostOnePlaylist = viewModel.ListViewModel.Count <= 1;
 
             AddSelectPlaylistContentArea();
             AddSelectPlaylistCancelButton();
@@ -51,7 +51,7 @@ namespace MusicPlayer.Views
             {
                 StyleName = "Dialogs",
                 WidthSpecification = (DeviceInfo.IsPortrait) ? Window.Instance.Size.Width - 64.SpToPx() : (int)(Window.Instance.Size.Width * 0.6f),
-                HeightSpecification = (isEmpty ? 544.SpToPx() : 652.SpToPx()), //To fit playlist creation button
+                HeightSpecification = (hasAtMostOnePlaylist ? 544.SpToPx() : 652.SpToPx()), //To fit playlist creation button
                 Layout = new LinearLayout
                 {
                     Padding = new Extents(80, 80, 40, 40).SpToPx(),

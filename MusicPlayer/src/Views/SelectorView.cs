@@ -22,12 +22,12 @@ namespace MusicPlayer.Views
     /// </summary>
     class SelectorView<T> : View where T : new()
     {
-        private const int LayoutPadding = 64;
+        private const int LandscapePadding = 64;
         private const int PortraitPadding = 32;
         private View topView;
         private View selAllView;
         private TextLabel selectedCountLabel;
-        private TextLabel selectedCountLabel2;
+        private TextLabel selectedTitleLabel;
         private CheckBox selAllButton;
         private Button cancelButton;
         private Button doneButton;
@@ -51,7 +51,7 @@ namespace MusicPlayer.Views
                 Direction = FlexLayout.FlexDirection.Column,
                 ItemsAlignment = FlexLayout.AlignmentType.Center,
                 Justification = FlexLayout.FlexJustification.FlexStart,
-                Padding = DeviceInfo.IsPortrait ? new Extents(PortraitPadding, PortraitPadding, 0, 0).SpToPx() : new Extents(LayoutPadding, LayoutPadding, 0, 0).SpToPx(),
+                Padding = DeviceInfo.IsPortrait ? new Extents(PortraitPadding, PortraitPadding, 0, 0).SpToPx() : new Extents(LandscapePadding, LandscapePadding, 0, 0).SpToPx(),
             };
             // Order matters here. AddSelectCountLabel and AddButtons place their children in
             // topView and link them through RelativeLayout, so topView must exist first. Likewise
@@ -88,11 +88,11 @@ namespace MusicPlayer.Views
             get => selectedItemList;
         }
 
-        private Button CreateButton(string url)
+        private Button CreateButton(string translatableText)
         {
             return new Button("TextButton")
             {
-                TranslatableText = url,
+                TranslatableText = translatableText,
                 IsEnabled = false,
             };
         }
@@ -127,7 +127,7 @@ namespace MusicPlayer.Views
             selectedCountLabel.SetBinding(TextLabel.TextProperty, "SelectedCount");
             topView.Add(selectedCountLabel);
 
-            selectedCountLabel2 = new TextLabel()
+            selectedTitleLabel = new TextLabel()
             {
                 StyleName = "TitleText",
                 HeightSpecification = 56.SpToPx(),
@@ -138,14 +138,14 @@ namespace MusicPlayer.Views
                 Ellipsis = true,
                 Margin = new Extents(4, 0, 0, 0).SpToPx()
             };
-            selectedCountLabel2.BindingContext = viewModel;
-            selectedCountLabel2.SetBinding(TextLabel.TranslatableTextProperty, "SelectedTitle");
-            topView.Add(selectedCountLabel2);
+            selectedTitleLabel.BindingContext = viewModel;
+            selectedTitleLabel.SetBinding(TextLabel.TranslatableTextProperty, "SelectedTitle");
+            topView.Add(selectedTitleLabel);
 
             // The second label sits right after the count, which gives text such as "3" followed
             // by the translated selected title.
-            RelativeLayout.SetLeftTarget(selectedCountLabel2, selectedCountLabel);
-            RelativeLayout.SetLeftRelativeOffset(selectedCountLabel2, 1.0f);
+            RelativeLayout.SetLeftTarget(selectedTitleLabel, selectedCountLabel);
+            RelativeLayout.SetLeftRelativeOffset(selectedTitleLabel, 1.0f);
         }
 
         private void AddButtons()
@@ -259,7 +259,7 @@ namespace MusicPlayer.Views
                     LinearOrientation = LinearLayout.Orientation.Horizontal,
                     HorizontalAlignment = HorizontalAlignment.Begin,
                     VerticalAlignment = VerticalAlignment.Center,
-                    Padding = DeviceInfo.IsPortrait ? new Extents(PortraitPadding, PortraitPadding, 34, 34).SpToPx() : new Extents(LayoutPadding, LayoutPadding, 34, 34).SpToPx(),
+                    Padding = DeviceInfo.IsPortrait ? new Extents(PortraitPadding, PortraitPadding, 34, 34).SpToPx() : new Extents(LandscapePadding, LandscapePadding, 34, 34).SpToPx(),
                 }
             };
             Add(selAllView);
@@ -456,17 +456,17 @@ namespace MusicPlayer.Views
                     else if (item is Artist artist)
                     {
                         artist.IsSelected = false;
-                        string selectedItem = artist.ArtistName;
+                        string artistName = artist.ArtistName;
                         // The list shows artists without a name under the localized "unknown"
                         // label. The lookup needs the raw empty name, so the label is mapped back
                         // before the query.
-                        if (selectedItem == Resources.IDS_UNKNOWN)
+                        if (artistName == Resources.IDS_UNKNOWN)
                         {
-                            selectedItem = string.Empty;
+                            artistName = string.Empty;
                         }
                         // Deselecting an artist or album removes all of its track ids. A track
                         // that also belongs to another item that is still selected is removed too.
-                        List<AudioInfo> allArtistTracks = ArtistDataProvider.GetArtistTrackList(selectedItem);
+                        List<AudioInfo> allArtistTracks = ArtistDataProvider.GetArtistTrackList(artistName);
                         foreach (var artistTrackInfo in allArtistTracks)
                         {
                             if (artistTrackInfo != null)
@@ -514,12 +514,12 @@ namespace MusicPlayer.Views
                     else if (item is Artist artist)
                     {
                         artist.IsSelected = true;
-                        string selectedItem = artist.ArtistName;
-                        if (selectedItem == Resources.IDS_UNKNOWN)
+                        string artistName = artist.ArtistName;
+                        if (artistName == Resources.IDS_UNKNOWN)
                         {
-                            selectedItem = string.Empty;
+                            artistName = string.Empty;
                         }
-                        List<AudioInfo> allArtistTracks = ArtistDataProvider.GetArtistTrackList(selectedItem);
+                        List<AudioInfo> allArtistTracks = ArtistDataProvider.GetArtistTrackList(artistName);
                         foreach (var artistTrackInfo in allArtistTracks)
                         {
                             if (artistTrackInfo != null)
