@@ -116,7 +116,7 @@ namespace MusicPlayer.Views
             {
                 StyleName = "TitleText",
                 HeightSpecification = 56.SpToPx(),
-                PixelSize = PortraitPadding.SpToPx(),
+                PixelSize = 32.SpToPx(),
                 FontFamily = "BreezeSans",
                 HorizontalAlignment = HorizontalAlignment.Begin,
                 VerticalAlignment = VerticalAlignment.Center,
@@ -131,7 +131,7 @@ namespace MusicPlayer.Views
             {
                 StyleName = "TitleText",
                 HeightSpecification = 56.SpToPx(),
-                PixelSize = PortraitPadding.SpToPx(),
+                PixelSize = 32.SpToPx(),
                 FontFamily = "BreezeSans",
                 HorizontalAlignment = HorizontalAlignment.Begin,
                 VerticalAlignment = VerticalAlignment.Center,
@@ -281,7 +281,7 @@ namespace MusicPlayer.Views
                 StyleName = "LabelText",
                 TranslatableText = "IDS_SELECT_ALL",
                 HeightSpecification = 56.SpToPx(),
-                PixelSize = PortraitPadding.SpToPx(),
+                PixelSize = 32.SpToPx(),
                 FontFamily = "BreezeSans",
                 HorizontalAlignment = HorizontalAlignment.Begin,
                 VerticalAlignment = VerticalAlignment.Center,
