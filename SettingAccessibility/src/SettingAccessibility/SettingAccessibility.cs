@@ -53,8 +53,7 @@ namespace SettingAccessibility
             Tizen.Log.Verbose("SettingTalkBack", $"IsScreenReaderOn: {client.IsScreenReaderOn}");
             var speedRange = client.GetSpeedRange();
             Tizen.Log.Verbose("SettingTalkBack", $"Speed Range Min: {speedRange.Min}, Normal: {speedRange.Normal}, Max: {speedRange.Max}");
-            var supportedVoices = client.GetSupportedVoices();
-            foreach (var item in supportedVoices)
+            foreach (var item in client.GetSupportedVoices())
             {
                 Tizen.Log.Verbose("SettingTalkBack", $"SupportedVoices Type: {item.VoiceType}, Language: {item.Language}");
             }

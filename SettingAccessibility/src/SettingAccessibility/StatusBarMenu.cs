@@ -44,18 +44,12 @@ public class StatusBarMenu : MenuGadget
 
         // Rows are added in this list's order, which sets the on-screen order.
         var all = new List<View>();
-        var time = CreateSwitchRow(NUIGadgetResourceManager.GetString("IDS_ST_TTS_STATUS_BAR_TIME"), VCONFKEY_SETAPPL_ACCESSIBILITY_TTS_INDICATOR_INFORMATION_TIME);
-        all.Add(time);
-        var date = CreateSwitchRow(NUIGadgetResourceManager.GetString("IDS_ST_TTS_STATUS_BAR_DATE"), VCONFKEY_SETAPPL_ACCESSIBILITY_TTS_INDICATOR_INFORMATION_DATE);
-        all.Add(date);
-        var battery = CreateSwitchRow(NUIGadgetResourceManager.GetString("IDS_ST_TTS_STATUS_BAR_BATTERY"), VCONFKEY_SETAPPL_ACCESSIBILITY_TTS_INDICATOR_INFORMATION_BATTERY);
-        all.Add(battery);
-        var signal = CreateSwitchRow(NUIGadgetResourceManager.GetString("IDS_ST_TTS_STATUS_BAR_SIGNAL"), VCONFKEY_SETAPPL_ACCESSIBILITY_TTS_INDICATOR_INFORMATION_SIGNAL_STRENGHT);
-        all.Add(signal);
-        var bluetooth = CreateSwitchRow(NUIGadgetResourceManager.GetString("IDS_ST_TTS_STATUS_BAR_BLUETOOTH"), VCONFKEY_SETAPPL_ACCESSIBILITY_TTS_INDICATOR_INFORMATION_BLUETOOTH);
-        all.Add(bluetooth);
-        var events = CreateSwitchRow(NUIGadgetResourceManager.GetString("IDS_ST_TTS_STATUS_BAR_EVENTS"), VCONFKEY_SETAPPL_ACCESSIBILITY_TTS_INDICATOR_INFORMATION_MISSED_EVENTS);
-        all.Add(events);
+        all.Add(CreateSwitchRow(NUIGadgetResourceManager.GetString("IDS_ST_TTS_STATUS_BAR_TIME"), VCONFKEY_SETAPPL_ACCESSIBILITY_TTS_INDICATOR_INFORMATION_TIME));
+        all.Add(CreateSwitchRow(NUIGadgetResourceManager.GetString("IDS_ST_TTS_STATUS_BAR_DATE"), VCONFKEY_SETAPPL_ACCESSIBILITY_TTS_INDICATOR_INFORMATION_DATE));
+        all.Add(CreateSwitchRow(NUIGadgetResourceManager.GetString("IDS_ST_TTS_STATUS_BAR_BATTERY"), VCONFKEY_SETAPPL_ACCESSIBILITY_TTS_INDICATOR_INFORMATION_BATTERY));
+        all.Add(CreateSwitchRow(NUIGadgetResourceManager.GetString("IDS_ST_TTS_STATUS_BAR_SIGNAL"), VCONFKEY_SETAPPL_ACCESSIBILITY_TTS_INDICATOR_INFORMATION_SIGNAL_STRENGHT));
+        all.Add(CreateSwitchRow(NUIGadgetResourceManager.GetString("IDS_ST_TTS_STATUS_BAR_BLUETOOTH"), VCONFKEY_SETAPPL_ACCESSIBILITY_TTS_INDICATOR_INFORMATION_BLUETOOTH));
+        all.Add(CreateSwitchRow(NUIGadgetResourceManager.GetString("IDS_ST_TTS_STATUS_BAR_EVENTS"), VCONFKEY_SETAPPL_ACCESSIBILITY_TTS_INDICATOR_INFORMATION_MISSED_EVENTS));
 
         foreach (var one in all)
         {
