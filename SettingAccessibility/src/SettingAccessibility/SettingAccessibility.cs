@@ -97,7 +97,7 @@ namespace SettingAccessibility
             };
             sections.Add(screenReaderTTSSwitch);
 
-            var readUsageHintsLabel = new TextLabel()
+            var screenReaderExplanationLabel = new TextLabel()
             {
                 Text = NUIGadgetResourceManager.GetString(nameof(IDS_ACCS_BODY_WHILE_SCREEN_READER_IS_ENABLED_YOUR_PHONE_WILL_PROVIDE_VOICE_FEEDBACK_FOR_EXAMPLE_SCREEN_READER_WILL_MSG)),
                 MultiLine = true,
@@ -106,7 +106,7 @@ namespace SettingAccessibility
                 WidthSpecification = LayoutParamPolicies.MatchParent,
                 Margin = Tizen.NUI.GraphicsTypeExtensions.SpToPx(new Extents(16, 16, 8, 8)),
             };
-            sections.Add(readUsageHintsLabel);
+            sections.Add(screenReaderExplanationLabel);
 
             // A short-lived client supplies the default voice and speed range; it is disposed
             // before any row uses those values.
@@ -122,10 +122,10 @@ namespace SettingAccessibility
             };
             sections.Add(voiceTypeAndLanguage);
 
-            var voiceVolumeSlider = TextListItem.CreatePrimaryTextItemWithSecondaryText(NUIGadgetResourceManager.GetString(nameof(IDS_ST_TTS_VOICE_VOLUME)), "75%");
+            var voiceVolumeItem = TextListItem.CreatePrimaryTextItemWithSecondaryText(NUIGadgetResourceManager.GetString(nameof(IDS_ST_TTS_VOICE_VOLUME)), "75%");
             // Volume is shown as fixed text and the row is disabled, so it never changes.
-            voiceVolumeSlider.IsEnabled = false;
-            sections.Add(voiceVolumeSlider);
+            voiceVolumeItem.IsEnabled = false;
+            sections.Add(voiceVolumeItem);
 
             // The slider starts at the engine's normal rate each build, between its minimum and
             // maximum; moving it is only logged and not stored.

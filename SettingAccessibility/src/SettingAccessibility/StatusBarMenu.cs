@@ -43,17 +43,17 @@ public class StatusBarMenu : MenuGadget
         };
 
         // Rows are added in this list's order, which sets the on-screen order.
-        var all = new List<View>();
-        all.Add(CreateSwitchRow(NUIGadgetResourceManager.GetString("IDS_ST_TTS_STATUS_BAR_TIME"), VCONFKEY_SETAPPL_ACCESSIBILITY_TTS_INDICATOR_INFORMATION_TIME));
-        all.Add(CreateSwitchRow(NUIGadgetResourceManager.GetString("IDS_ST_TTS_STATUS_BAR_DATE"), VCONFKEY_SETAPPL_ACCESSIBILITY_TTS_INDICATOR_INFORMATION_DATE));
-        all.Add(CreateSwitchRow(NUIGadgetResourceManager.GetString("IDS_ST_TTS_STATUS_BAR_BATTERY"), VCONFKEY_SETAPPL_ACCESSIBILITY_TTS_INDICATOR_INFORMATION_BATTERY));
-        all.Add(CreateSwitchRow(NUIGadgetResourceManager.GetString("IDS_ST_TTS_STATUS_BAR_SIGNAL"), VCONFKEY_SETAPPL_ACCESSIBILITY_TTS_INDICATOR_INFORMATION_SIGNAL_STRENGHT));
-        all.Add(CreateSwitchRow(NUIGadgetResourceManager.GetString("IDS_ST_TTS_STATUS_BAR_BLUETOOTH"), VCONFKEY_SETAPPL_ACCESSIBILITY_TTS_INDICATOR_INFORMATION_BLUETOOTH));
-        all.Add(CreateSwitchRow(NUIGadgetResourceManager.GetString("IDS_ST_TTS_STATUS_BAR_EVENTS"), VCONFKEY_SETAPPL_ACCESSIBILITY_TTS_INDICATOR_INFORMATION_MISSED_EVENTS));
+        var rows = new List<View>();
+        rows.Add(CreateSwitchRow(NUIGadgetResourceManager.GetString("IDS_ST_TTS_STATUS_BAR_TIME"), VCONFKEY_SETAPPL_ACCESSIBILITY_TTS_INDICATOR_INFORMATION_TIME));
+        rows.Add(CreateSwitchRow(NUIGadgetResourceManager.GetString("IDS_ST_TTS_STATUS_BAR_DATE"), VCONFKEY_SETAPPL_ACCESSIBILITY_TTS_INDICATOR_INFORMATION_DATE));
+        rows.Add(CreateSwitchRow(NUIGadgetResourceManager.GetString("IDS_ST_TTS_STATUS_BAR_BATTERY"), VCONFKEY_SETAPPL_ACCESSIBILITY_TTS_INDICATOR_INFORMATION_BATTERY));
+        rows.Add(CreateSwitchRow(NUIGadgetResourceManager.GetString("IDS_ST_TTS_STATUS_BAR_SIGNAL"), VCONFKEY_SETAPPL_ACCESSIBILITY_TTS_INDICATOR_INFORMATION_SIGNAL_STRENGHT));
+        rows.Add(CreateSwitchRow(NUIGadgetResourceManager.GetString("IDS_ST_TTS_STATUS_BAR_BLUETOOTH"), VCONFKEY_SETAPPL_ACCESSIBILITY_TTS_INDICATOR_INFORMATION_BLUETOOTH));
+        rows.Add(CreateSwitchRow(NUIGadgetResourceManager.GetString("IDS_ST_TTS_STATUS_BAR_EVENTS"), VCONFKEY_SETAPPL_ACCESSIBILITY_TTS_INDICATOR_INFORMATION_MISSED_EVENTS));
 
-        foreach (var one in all)
+        foreach (var row in rows)
         {
-            scrollableContent.Add(one);
+            scrollableContent.Add(row);
         }
 
         return scrollableContent;
@@ -66,8 +66,8 @@ public class StatusBarMenu : MenuGadget
     /// </summary>
     private static View CreateSwitchRow(string text, string vconf)
     {
-        Interop.Vconf.GetVconfBool(vconf, out var ttsOn);
-        var item = new SwitchListItem(text, "", ttsOn);
+        Interop.Vconf.GetVconfBool(vconf, out var isOn);
+        var item = new SwitchListItem(text, "", isOn);
         item.Switch.SelectedChanged += (s, e) =>
         {
             Interop.Vconf.SetVconfBool(vconf, e.IsSelected);
