@@ -36,8 +36,7 @@ namespace SettingWallpaper.ViewModels
                     }
 
                     // Every image from an album is marked as a custom image.
-                    ImageDataModel newImage = new ImageDataModel(mediaItem.Path, mediaItem.Id, mediaItem.ThumbnailPath, true);
-                    Add(newImage);
+                    Add(new ImageDataModel(mediaItem.Path, mediaItem.Id, mediaItem.ThumbnailPath, true));
                 }
             }
         }

@@ -80,13 +80,8 @@ namespace SettingWallpaper.ViewModels
                 // selected item counts.
                 if (eventArgs.CurrentSelection.Count != 0 && eventArgs.CurrentSelection[0] is ImageDataModel selectedImage)
                 {
-                    string thumbnailUrl = selectedImage.ThumbnailUrl;
-                    string id = selectedImage.Id;
-                    string imageUrl = selectedImage.ImageUrl;
-                    bool isCustomImage = selectedImage.IsCustomImage;
-
                     // Invoke ImageSelected Event if any image is selected
-                    ImageSelected?.Invoke(this, new ImageSelectedEventArgs(imageUrl, id, thumbnailUrl, isCustomImage));
+                    ImageSelected?.Invoke(this, new ImageSelectedEventArgs(selectedImage.ImageUrl, selectedImage.Id, selectedImage.ThumbnailUrl, selectedImage.IsCustomImage));
                 }
                 
             }

@@ -22,11 +22,9 @@ namespace SettingWallpaper.ViewModels
         /// </summary>
         private void CreateData()
         {
-            List<Folder> albumList = AlbumDataProvider.AlbumList;
-            foreach (Folder folder in albumList)
+            foreach (Folder folder in AlbumDataProvider.AlbumList)
             {
-                AlbumDataModel model = new AlbumDataModel(folder.Name, folder.Id);
-                Add(model);
+                Add(new AlbumDataModel(folder.Name, folder.Id));
             }
         }
     }

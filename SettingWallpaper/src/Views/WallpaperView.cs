@@ -298,28 +298,24 @@ namespace SettingWallpaper.Views
         /// </summary>
         private ImageView CreateButtonIcon()
         {
-            ImageView buttonIcons = new ImageView()
+            return new ImageView()
             {
                 Size2D = AppCommon.thumbnailSize,
                 FittingMode = FittingModeType.ScaleToFill,
                 CornerRadius = AppCommon.itemCornerRadius,
                 ThemeChangeSensitive = false,
             };
-
-            return buttonIcons;
         }
 
         public Button CreateNewButton()
         {
-            Button newButton = new Button()
+            return new Button()
             {
                 ThemeChangeSensitive = false,
                 Size2D = AppCommon.thumbnailSize,
                 CornerRadius = AppCommon.itemCornerRadius,
                 BackgroundColor = Color.Transparent
             };
-
-            return newButton;
         }
 
         private void AddNextButton()
