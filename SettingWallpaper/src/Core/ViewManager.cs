@@ -110,7 +110,7 @@ namespace SettingWallpaper.Core
 
                 customWindow.SetTransparency(true);
                 customWindow.BackgroundColor = Color.Transparent;
-                List<Window.WindowOrientation> availableOrientaions = new List<Window.WindowOrientation>()
+                List<Window.WindowOrientation> availableOrientations = new List<Window.WindowOrientation>()
                 {
                     Window.WindowOrientation.Landscape,
                     Window.WindowOrientation.LandscapeInverse,
@@ -118,7 +118,7 @@ namespace SettingWallpaper.Core
                     Window.WindowOrientation.Portrait,
                     Window.WindowOrientation.PortraitInverse,
                 };
-                customWindow.SetAvailableOrientations(availableOrientaions);
+                customWindow.SetAvailableOrientations(availableOrientations);
                 customWindow.OrientationChanged += OnCustomWindowOrientationChanged;
                 customWindow.Resized += OnCustomWindowResized;
                 // The folder window is parented to the main window, so it stacks above the main

@@ -266,15 +266,15 @@ namespace SettingWallpaper.Views
                 else
                 {
                     Button button = CreateNewButton();
-                    ImageView icons = CreateButtonIcon();
+                    ImageView icon = CreateButtonIcon();
 
-                    button.Add(icons);
+                    button.Add(icon);
                     wallpaperListView.Add(button);
                     Log.Info("SettingWallpaper", "Buttons Added");
                     button.BindingContext = wallpaper;
                     // The icon keeps no BindingContext of its own, so it inherits the button's
                     // context and binds to that wallpaper's thumbnail.
-                    icons.SetBinding(ResourceUrlProperty, "ThumbnailUrl");
+                    icon.SetBinding(ResourceUrlProperty, "ThumbnailUrl");
                     button.SetBinding(Control.CommandProperty, "WallpaperSelectCommand");
                 }
                 ++i;
@@ -286,9 +286,9 @@ namespace SettingWallpaper.Views
             // removed twice.
             while(i < oldWallpapersCount)
             {
-                View View = wallpaperListView.GetChildAt(newWallpapersCount);
-                wallpaperListView.Remove(View);
-                View?.Dispose();
+                View child = wallpaperListView.GetChildAt(newWallpapersCount);
+                wallpaperListView.Remove(child);
+                child?.Dispose();
                 ++i;
             }
         }
