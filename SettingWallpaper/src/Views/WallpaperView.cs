@@ -266,15 +266,15 @@ namespace SettingWallpaper.Views
                 else
                 {
                     Button button = CreateNewButton();
-                    ImageView icons = CreateButtonIcon();
+                    ImageView icon = CreateButtonIcon();
 
-                    button.Add(icons);
+                    button.Add(icon);
                     wallpaperListView.Add(button);
                     Log.Info("SettingWallpaper", "Buttons Added");
                     button.BindingContext = wallpaper;
                     // The icon keeps no BindingContext of its own, so it inherits the button's
                     // context and binds to that wallpaper's thumbnail.
-                    icons.SetBinding(ResourceUrlProperty, "ThumbnailUrl");
+                    icon.SetBinding(ResourceUrlProperty, "ThumbnailUrl");
                     button.SetBinding(Control.CommandProperty, "WallpaperSelectCommand");
                 }
                 ++i;
@@ -286,9 +286,9 @@ namespace SettingWallpaper.Views
             // removed twice.
             while(i < oldWallpapersCount)
             {
-                View View = wallpaperListView.GetChildAt(newWallpapersCount);
-                wallpaperListView.Remove(View);
-                View?.Dispose();
+                View child = wallpaperListView.GetChildAt(newWallpapersCount);
+                wallpaperListView.Remove(child);
+                child?.Dispose();
                 ++i;
             }
         }
@@ -298,28 +298,24 @@ namespace SettingWallpaper.Views
         /// </summary>
         private ImageView CreateButtonIcon()
         {
-            ImageView buttonIcons = new ImageView()
+            return new ImageView()
             {
                 Size2D = AppCommon.thumbnailSize,
                 FittingMode = FittingModeType.ScaleToFill,
                 CornerRadius = AppCommon.itemCornerRadius,
                 ThemeChangeSensitive = false,
             };
-
-            return buttonIcons;
         }
 
         public Button CreateNewButton()
         {
-            Button newButton = new Button()
+            return new Button()
             {
                 ThemeChangeSensitive = false,
                 Size2D = AppCommon.thumbnailSize,
                 CornerRadius = AppCommon.itemCornerRadius,
                 BackgroundColor = Color.Transparent
             };
-
-            return newButton;
         }
 
         private void AddNextButton()
