@@ -88,8 +88,7 @@ namespace Apps
 
                 // Without the key, null is passed and the picker offers every visible app, with
                 // nothing hidden.
-                var status = appControlArgs.ReceivedAppControl.ExtraData.TryGet("taskBarPinnedApps", out IEnumerable<string> pinnedApps);
-                if (status)
+                if (appControlArgs.ReceivedAppControl.ExtraData.TryGet("taskBarPinnedApps", out IEnumerable<string> pinnedApps))
                 {
                     viewManager.LaunchSelectMode((List<string>)pinnedApps);
                 }

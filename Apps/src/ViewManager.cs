@@ -114,8 +114,7 @@ namespace Apps
             if (invalidApps != null)
             {
                 // A pinned list triggers a fresh query. Otherwise the startup result is reused.
-                var appListTask = CreateAppList();
-                UpdateViewModel(appListTask, invalidApps);
+                UpdateViewModel(CreateAppList(), invalidApps);
             }
             else
             {
@@ -148,8 +147,7 @@ namespace Apps
             // This keeps only apps that are not marked NoDisplay, the same rule the install
             // handler applies.
             filter.Filter.Add("PACKAGE_INFO_PROP_APP_NODISPLAY", "False");
-            var appListTask = ApplicationManager.GetInstalledApplicationsAsync(filter);
-            return appListTask;
+            return ApplicationManager.GetInstalledApplicationsAsync(filter);
         }
 
         private void UpdateViewModel(Task<IEnumerable<ApplicationInfo>> appListTask)
@@ -218,13 +216,11 @@ namespace Apps
                 }
                 appList = appList.Where(c => c.PackageId != e.PackageId);
 
-                var notificationText = "App has been uninstalled successfully";
-                Notification.MakeToast(notificationText, Notification.ToastBottom).Post(Notification.ToastShort);
+                Notification.MakeToast("App has been uninstalled successfully", Notification.ToastBottom).Post(Notification.ToastShort);
             }
             else if (e.State == PackageEventState.Failed)
             {
-                var notificationText = "This app can't be uninstalled";
-                Notification.MakeToast(notificationText, Notification.ToastBottom).Post(Notification.ToastShort);
+                Notification.MakeToast("This app can't be uninstalled", Notification.ToastBottom).Post(Notification.ToastShort);
             }
         }
         #endregion // Methods

@@ -333,12 +333,11 @@ namespace Apps.Views
             {
                 // A new selector is built on each theme change so the pressed and normal icons
                 // follow the current colour constants.
-                StringSelector iconUrlSelector = new StringSelector()
+                CrossButton.IconURLSelector = new StringSelector()
                 {
                     Pressed = Apps.Common.AppConstants.PressedDeleteIconURL,
                     Normal = Apps.Common.AppConstants.NormalDeleteIconURL
                 };
-                CrossButton.IconURLSelector = iconUrlSelector;
             }
         }
 

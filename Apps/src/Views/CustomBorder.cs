@@ -184,7 +184,7 @@ namespace Apps.Views
             // Absolute policy makes the radius a pixel value rather than a fraction of the view
             // size.
             borderView.CornerRadiusPolicy = VisualTransformPolicyType.Absolute;
-            borderView.CornerRadius = (float)BorderCornerRadius.SpToPx();
+            borderView.CornerRadius = BorderCornerRadius.SpToPx();
 
             if (maximalizeIcon == null)
             {
