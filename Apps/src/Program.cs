@@ -157,13 +157,13 @@ namespace Apps
             {
                 // A "taskBar" extra marks a taskbar launch. Any value other than "SelectApps" ends
                 // the app.
-                if (extraData.TryGet("taskBar", out string Values))
+                if (extraData.TryGet("taskBar", out string taskBarValue))
                 {
                     taskbarlaunched = true;
                     // Kept so ManageTaskbarView can read the pinned apps and the selection handler
                     // can reply.
                     appControlArgs = e;
-                    if (Values != "SelectApps")
+                    if (taskBarValue != "SelectApps")
                     {
                         this.Exit();
                     }
