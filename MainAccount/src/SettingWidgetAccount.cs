@@ -32,8 +32,7 @@ namespace MainAccount
             {
                 var bundle = new Bundle();
                 bundle.AddItem("WIDGET_ACTION", "POP");
-                var data = bundle.Encode();
-                SetContentInfo(data);
+                SetContentInfo(bundle.Encode());
             };
 
             // Pushed after the close handler is attached, so no back press can go unanswered.
