@@ -62,14 +62,14 @@ namespace MainAccount
             // Released once the back button has been built from it.
             _navigationAppbarStyle.Dispose();
 
-            TextLabel test = new TextLabel(MainAccount.res.resx.Accountresource.Accounts);
+            TextLabel titleLabel = new TextLabel(MainAccount.res.resx.Accountresource.Accounts);
             // The title takes the window width minus 175 sp; e.g. a 1920 px window at a 1:1 sp
             // scale gives 1745 px. UpdateView repeats this on resize.
-            test.WidthSpecification = Window.Instance.Size.Width - 175.SpToPx();
-            test.PixelSize = 40.SpToPx();
-            test.FontFamily = "BreezeSans";
+            titleLabel.WidthSpecification = Window.Instance.Size.Width - 175.SpToPx();
+            titleLabel.PixelSize = 40.SpToPx();
+            titleLabel.FontFamily = "BreezeSans";
             
-            appBar.TitleContent = test;
+            appBar.TitleContent = titleLabel;
             // Places the title to the right of the back button, centred vertically and stretched
             // over the remaining width.
             RelativeLayout.SetLeftTarget(appBar.TitleContent, appBar.NavigationContent);

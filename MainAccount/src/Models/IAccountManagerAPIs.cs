@@ -18,7 +18,7 @@ namespace MainAccount.Models
         {
             public string name { get; set;}
 
-            public int AccountAdd(AccountItems name);
+            public int AccountAdd(AccountItems accountItems);
             
         }
     }
