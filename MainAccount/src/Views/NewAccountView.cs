@@ -11,8 +11,8 @@ namespace MainAccount.Views
     /// <summary>
     /// Holds no state; constructing it has no effect on the page.
     /// </summary>
-    internal class NewAccountVIew
+    internal class NewAccountView
     {
-        public NewAccountVIew() { }
+        public NewAccountView() { }
     }
 }
