@@ -88,8 +88,7 @@ namespace Apps
 
                 // Without the key, null is passed and the picker offers every visible app, with
                 // nothing hidden.
-                var status = appControlArgs.ReceivedAppControl.ExtraData.TryGet("taskBarPinnedApps", out IEnumerable<string> pinnedApps);
-                if (status)
+                if (appControlArgs.ReceivedAppControl.ExtraData.TryGet("taskBarPinnedApps", out IEnumerable<string> pinnedApps))
                 {
                     viewManager.LaunchSelectMode((List<string>)pinnedApps);
                 }
@@ -158,13 +157,13 @@ namespace Apps
             {
                 // A "taskBar" extra marks a taskbar launch. Any value other than "SelectApps" ends
                 // the app.
-                if (extraData.TryGet("taskBar", out string Values))
+                if (extraData.TryGet("taskBar", out string taskBarValue))
                 {
                     taskbarlaunched = true;
                     // Kept so ManageTaskbarView can read the pinned apps and the selection handler
                     // can reply.
                     appControlArgs = e;
-                    if (Values != "SelectApps")
+                    if (taskBarValue != "SelectApps")
                     {
                         this.Exit();
                     }
