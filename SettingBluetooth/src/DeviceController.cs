@@ -64,7 +64,7 @@ namespace SettingBluetooth
         {
             if (showDialog)
             {
-                Button disconnectButton = new Button() { Text = ((Tizen.NUI.NUIGadget)ResourceManager.TextResourceManager).NUIGadgetResourceManager.GetString("IDS_BT_SK_DISCONNECT") };
+                Button disconnectButton = new Button() { Text = ResourceManager.TextResourceManager.NUIGadgetResourceManager.GetString("IDS_BT_SK_DISCONNECT") };
                 disconnectButton.Clicked += (object obj, ClickedEventArgs ev) =>
                 {
                     Tizen.Log.Info(LogTag, $"Disconnect to the remote audio device");
@@ -95,7 +95,7 @@ namespace SettingBluetooth
         /// </summary>
         static private void DisconnectHid(BtDevice btDevice)
         {
-            Button disconnectButton = new Button() { Text = ((Tizen.NUI.NUIGadget)ResourceManager.TextResourceManager).NUIGadgetResourceManager.GetString("IDS_BT_SK_DISCONNECT") };
+            Button disconnectButton = new Button() { Text = ResourceManager.TextResourceManager.NUIGadgetResourceManager.GetString("IDS_BT_SK_DISCONNECT") };
             disconnectButton.Clicked += (object obj, ClickedEventArgs ev) =>
             {
                 Tizen.Log.Info(LogTag, $"Disconnect to the remote hid device");
