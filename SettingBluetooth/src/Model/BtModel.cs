@@ -193,8 +193,7 @@ namespace SettingBluetooth.Model
                     state = BtDeviceState.Idle;
                 }
                 var device = new global::SettingBluetooth.BtDevice(ev.DeviceFound, state);
-                BtDeviceChangedEventArgs btDeviceChangedEventArgs = new BtDeviceChangedEventArgs(device);
-                deviceChanged?.Invoke(null, btDeviceChangedEventArgs);
+                deviceChanged?.Invoke(null, new BtDeviceChangedEventArgs(device));
             }
             else if (ev.DiscoveryState == BluetoothDeviceDiscoveryState.Finished)
             {
