@@ -32,8 +32,8 @@ namespace SettingBluetooth
             var widgetSet = new System.Collections.Generic.Dictionary<Type, string>();
             // Maps the widget showing BtMainView to this widget id; the widget framework creates the instances.
             widgetSet.Add(typeof(BtWidget), "bluetooth@org.tizen.cssetting-bluetooth");
-            Program e = new Program(widgetSet);
-            e.Run(args);
+            Program app = new Program(widgetSet);
+            app.Run(args);
         }
     }
 }
