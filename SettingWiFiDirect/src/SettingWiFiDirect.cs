@@ -71,7 +71,7 @@ namespace SettingWiFiDirect
                 {
                     DefaultTitleItem item = new();
 
-                    item.WidthSpecification = -1;
+                    item.WidthSpecification = LayoutParamPolicies.MatchParent;
                     item.Label.SetBinding(TextLabel.TextProperty, "Title");
                     item.Label.HorizontalAlignment = HorizontalAlignment.Begin;
 

@@ -183,7 +183,7 @@ namespace SettingWiFiDirect
             try
             {
                 // Requests a 10-second discovery across all channels, not in listen-only mode.
-                WiFiDirectManager.StartDiscovery(false, 10, WiFiDirectDiscoveryChannel.FullScan);
+                WiFiDirectManager.StartDiscovery(false, WifiDirectConfig.DiscoveryTime, WiFiDirectDiscoveryChannel.FullScan);
             }
             catch (Exception e)
             {
