@@ -21,7 +21,7 @@ namespace SettingWiFiDirect
         {
             Logger.Debug("");
             this.title = groupTitle;
-            this.iconOpacity = (float)0.0;
+            this.iconOpacity = 0.0f;
         }
 
         public string Title
