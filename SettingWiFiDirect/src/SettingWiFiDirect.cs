@@ -220,9 +220,8 @@ namespace SettingWiFiDirect
         private void StartScan()
         {
             Logger.Debug("+");
-            bool ret = mWifiDirect.StartDiscovery();
             // On failure the flag stays set, so the next Activated state tries to scan again.
-            if (ret)
+            if (mWifiDirect.StartDiscovery())
             {
                 Logger.Debug("Discovery started");
                 // Scanning list will be updated after startDiscovery has been called.
@@ -262,8 +261,7 @@ namespace SettingWiFiDirect
             string message = NUIGadgetResourceManager.GetString("IDS_WIFI_BODY_YOUR_DEVICE_HPS_IS_CURRENTLY_VISIBLE_TO_NEARBY_DEVICES");
             // The header text carries the local device name, filled in through String.Format.
             string visibilityHeader = String.Format(message, mWifiDirect.getDeviceName());
-            TextLabel visibility = new TextLabel(visibilityHeader);
-            return visibility;
+            return new TextLabel(visibilityHeader);
         }
 
         private void OnPeerClicked(object? sender, ClickedEventArgs e)

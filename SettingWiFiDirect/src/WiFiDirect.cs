@@ -47,8 +47,7 @@ namespace SettingWiFiDirect
             int ret = Interop.WiFiDirect.Initialize();
             if (ret != (int)WiFiDirectError.None)
             {
-                string errMsg = ((WiFiDirectError)ret).ToString();
-                Logger.Error("Failed to initialize Wi-Fi direct, Error - " + errMsg);
+                Logger.Error("Failed to initialize Wi-Fi direct, Error - " + ((WiFiDirectError)ret).ToString());
             }
             else
             {
@@ -204,9 +203,7 @@ namespace SettingWiFiDirect
         {
             Logger.Debug("+");
 
-            bool ret = WiFiDirectManager.IsDiscoverable;
-
-            if (ret == true)
+            if (WiFiDirectManager.IsDiscoverable == true)
             {
                 return true;
             }
@@ -268,8 +265,7 @@ namespace SettingWiFiDirect
             foreach (var wfdPeer in mFoundDeviceList)
             {
                 Logger.Debug("Peer name: " + wfdPeer.Name);
-                Peer newPeer = CreatePeer(wfdPeer);
-                peers.Add(newPeer);
+                peers.Add(CreatePeer(wfdPeer));
             }
 
             return peers;
@@ -284,8 +280,7 @@ namespace SettingWiFiDirect
         {
             Logger.Debug("+");
 
-            Peer peer = new Peer(wifiDirectPeer);
-            return peer;
+            return new Peer(wifiDirectPeer);
         }
 
         public string getDeviceName()

@@ -62,8 +62,7 @@ namespace SettingWiFiDirect
                 {
                     if (peer.Rssi > item.Rssi)
                     {
-                        int index = this.IndexOf(item);
-                        this.Insert(index, peer);
+                        this.Insert(this.IndexOf(item), peer);
                         inserted = true;
                         break;
                     }
