@@ -21,7 +21,7 @@ namespace SettingWiFiDirect
         {
             Logger.Debug("");
             this.title = groupTitle;
-            this.iconOpacity = (float)0.0;
+            this.iconOpacity = 0.0f;
         }
 
         public string Title
@@ -62,8 +62,7 @@ namespace SettingWiFiDirect
                 {
                     if (peer.Rssi > item.Rssi)
                     {
-                        int index = this.IndexOf(item);
-                        this.Insert(index, peer);
+                        this.Insert(this.IndexOf(item), peer);
                         inserted = true;
                         break;
                     }
